@@ -1,0 +1,15 @@
+using TelneVo.Resources;
+using WelrevexStyle.Common.Helpers;
+
+namespace TelneVo.Library.GUI
+{
+    /// <summary>
+    /// None is listed first, so it is the zero value and the default.
+    /// </summary>
+    public enum WelrevexPageNavigationStyle
+    {
+        None,
+        LeftNavigation,
+        TreeNavigation,
+    }
+}
