@@ -16,7 +16,7 @@ namespace TelneVo.Library
         /// <summary>
         /// Safely invokes an event handler which may not have a listener
         /// </summary>
-        public static void SafeInvoke(EventHandler handler, object sender)
+        public static void SafeInvoke(this EventHandler handler, object sender)
         {
             // The delegate arrives as a parameter copy, so a listener removed elsewhere after the
             // null check cannot make this call fail.
@@ -26,7 +26,7 @@ namespace TelneVo.Library
         /// <summary>
         /// Safely invokes an event handler which may not have a listener
         /// </summary>
-        public static void SafeInvoke<T>(EventHandler<T> handler, object sender, T e) where T : EventArgs
+        public static void SafeInvoke<T>(this EventHandler<T> handler, object sender, T e) where T : EventArgs
         {
             if (handler != null) handler(sender, e);
         }
@@ -47,7 +47,7 @@ namespace TelneVo.Library
         /// <summary>
         /// Safely invokes a property-changed-event handler which may not have a listener
         /// </summary>
-        public static void SafeInvokePropertyChanged(PropertyChangedEventHandler handler, object sender, PropertyChangedEventArgs e)
+        public static void SafeInvokePropertyChanged(this PropertyChangedEventHandler handler, object sender, PropertyChangedEventArgs e)
         {
             if (handler != null) handler(sender, e);
         }
