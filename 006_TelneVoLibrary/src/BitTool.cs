@@ -45,7 +45,7 @@ namespace TelneVo.Library
             return UIntMaskOf(bitWidth);
         }
 
-        public static Int32 MSBOf(Int32 bitWidth)
+        public static Int32 MSBOf(this Int32 bitWidth)
         {
             // MSBOf(8) is 128; MSBOf(32) becomes Int32.MinValue after the cast.
             return (Int32)(1L << (bitWidth - 1));

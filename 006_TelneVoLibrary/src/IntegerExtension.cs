@@ -114,12 +114,6 @@ namespace TelneVo.Library
             => (byte)GetMasked((int)x, validBits);
 
         /// <summary>
-        /// The most significant bit of a validBits-wide field, e.g. 4 bits gives 0b1000.
-        /// </summary>
-        public static int MSBOf(this int validBits)
-            => validBits <= 0 ? 0 : 1 << (validBits - 1);
-
-        /// <summary>
         /// Sign-extends a validBits-wide field, e.g. 0xF with 4 bits gives -1.
         /// </summary>
         public static int ForceToSigned(this int x, int validBits)
