@@ -3,7 +3,7 @@ using System.Linq;
 
 using TelneVo.Library;
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 
 
 namespace TelneVo.Extensions

@@ -1,7 +1,7 @@
 namespace TelneVo.Extensions
 {
     using TelneVo.Data;
-    using TelneVo.Data.ProgramData;
+    using static TelneVo.Data.ProgramData;
     using TelneVo.Library;
     using TelneVo.Library.GUI;
     using System;

@@ -1,4 +1,4 @@
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Data;
 using TelneVo.Library;
 using TelneVo.Library.GUI;

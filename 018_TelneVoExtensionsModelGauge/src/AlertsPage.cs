@@ -9,7 +9,7 @@ namespace TelneVo.Extensions.ModelGauge
     using TelneVo.Resources;
     using TelneVo.Library.GUI;
     using TelneVo.Data;
-    using TelneVo.Data.ProgramData;
+    using static TelneVo.Data.ProgramData;
     using TelneVo.Library;
     using TelneVo.Setup;
     using TelneVo.UI.XWinForms;

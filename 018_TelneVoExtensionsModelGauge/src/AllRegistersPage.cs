@@ -3,7 +3,7 @@ using System;
 namespace TelneVo.Extensions.ModelGauge
 {
     using TelneVo.Resources;
-    using TelneVo.Data.ProgramData;
+    using static TelneVo.Data.ProgramData;
 
 
     class AllRegistersPage : RegisterGridViewContainedPage

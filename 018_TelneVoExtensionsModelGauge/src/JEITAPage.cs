@@ -3,7 +3,7 @@ using System.Linq;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Setup;
 using TelneVo.UI.XWinForms;
 

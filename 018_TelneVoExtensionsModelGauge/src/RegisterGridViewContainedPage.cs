@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 

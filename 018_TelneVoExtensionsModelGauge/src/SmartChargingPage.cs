@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Setup.AppData;

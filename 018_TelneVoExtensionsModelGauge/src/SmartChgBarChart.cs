@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.UI.XWinForms;

@@ -1,5 +1,5 @@
 using System;
-using TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData;
 using TelneVo.Library.GUI;
 
 namespace TelneVo.Extensions.ModelGauge

@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 using System.Drawing;
 
 using TelneVo.Data;
-using TelneVo.Data.ProgramData;
-using TelneVo.Data.ProgramData.Importing;
+using static TelneVo.Data.ProgramData;
+using static TelneVo.Data.ProgramData.Importing;
 using TelneVo.Setup.AppData;
 using TelneVo.Setup.AppData.Importing;
 
