@@ -35,7 +35,7 @@ namespace TelneVo.Extensions.ADC
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel();
             this.m_TableLayoutPanelBody = new TelneVo.Library.GUI.TableLayoutPanel();
             this.m_TableLayoutPanelHead = new TelneVo.Library.GUI.TableLayoutPanel();
-            this.m_CheckBoxMonitor = new AlraVio.GarveRa();
+            this.m_CheckBoxMonitor = new MaximStyle.MaximCheckBox();
             this.m_TableLayoutPanelHeadBody = new TelneVo.Library.GUI.TableLayoutPanel();
             this.m_TableLayoutPanelRoot.SuspendLayout();
             this.m_TableLayoutPanelHead.SuspendLayout();
@@ -135,7 +135,7 @@ namespace TelneVo.Extensions.ADC
 
         #region Object Memebers
         private System.Windows.Forms.ToolTip m_ToolTip;
-        private AlraVio.GarveRa m_CheckBoxMonitor;
+        private MaximStyle.MaximCheckBox m_CheckBoxMonitor;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelHead;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelBody;

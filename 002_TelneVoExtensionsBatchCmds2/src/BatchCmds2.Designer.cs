@@ -35,7 +35,7 @@ namespace TelneVo.Extensions.BatchCmds2
       this.tableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.tableLayoutPanelTop = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.tableLayoutPanelButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-      this.m_ButtonExecute = new WelrevexStyle.WelrevexButton();
+      this.m_ButtonExecute = new MaximStyle.MaximButton();
       this.groupBoxBatchCmd = new TelneVo.Library.GUI.GroupBox();
       this.tableLayoutPanelBatchCmd = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.m_ComboBoxBatchCmd = new System.Windows.Forms.ComboBox();
@@ -215,7 +215,7 @@ namespace TelneVo.Extensions.BatchCmds2
     private TableLayoutPanel tableLayoutPanelRoot;
     private TableLayoutPanel tableLayoutPanelTop;
     private TableLayoutPanel tableLayoutPanelButtons;
-    private WelrevexStyle.WelrevexButton m_ButtonExecute;
+    private MaximStyle.MaximButton m_ButtonExecute;
     private GroupBox groupBoxBatchCmd;
     private TableLayoutPanel tableLayoutPanelBatchCmd;
     private System.Windows.Forms.ComboBox m_ComboBoxBatchCmd;

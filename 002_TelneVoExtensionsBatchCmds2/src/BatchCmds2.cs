@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using WelrevexStyle;
+using MaximStyle;
 using TelneVo.Data;
 using TelneVo.Library;
 using TelneVo.Library.GUI;

@@ -6,7 +6,7 @@ using TelneVo.Data;
 using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions
 {
@@ -88,7 +88,7 @@ namespace TelneVo.Extensions
             _tableLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60));
             _tableLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
 
-            var _OKButton = new GarmeRa
+            var _OKButton = new MaximButton
             {
                 Margin = Padding.Empty,
                 Dock = DockStyle.Fill,
@@ -102,7 +102,7 @@ namespace TelneVo.Extensions
             // ターゲットレジスタが書き込み可能だった場合、キャンセルボタンを設置する。
             if (Target.Writeable)
             {
-                var _CancelButton = new GarmeRa
+                var _CancelButton = new MaximButton
                 {
                     Margin = Padding.Empty,
                     Dock = DockStyle.Fill,

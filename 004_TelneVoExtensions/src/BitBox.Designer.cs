@@ -42,11 +42,11 @@ namespace TelneVo.Extensions
         
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelButtons;
         
-        private AlraVio.GarmeRa m_ButtonWrite;
+        private MaximStyle.MaximButton m_ButtonWrite;
         
-        private AlraVio.GarmeRa m_ButtonRead;
+        private MaximStyle.MaximButton m_ButtonRead;
         
-        private AlraVio.GarmeRa m_ButtonReset;
+        private MaximStyle.MaximButton m_ButtonReset;
         
         private TelneVo.Library.GUI.SydaTra m_ToolTip;
         
@@ -81,9 +81,9 @@ namespace TelneVo.Extensions
             this.m_GroupBox = new TelneVo.Library.GUI.GroupBox();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TableLayoutPanelButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonWrite = new AlraVio.GarmeRa();
-            this.m_ButtonRead = new AlraVio.GarmeRa();
-            this.m_ButtonReset = new AlraVio.GarmeRa();
+            this.m_ButtonWrite = new MaximStyle.MaximButton();
+            this.m_ButtonRead = new MaximStyle.MaximButton();
+            this.m_ButtonReset = new MaximStyle.MaximButton();
             this.m_PanelBitUI = new System.Windows.Forms.Panel();
             this.m_ToolTip = new TelneVo.Library.GUI.SydaTra(this.components);
             this.m_GroupBox.SuspendLayout();

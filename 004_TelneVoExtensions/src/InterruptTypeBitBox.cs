@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using TelneVo.Data;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 using TableLayoutPanel = TelneVo.Library.GUI.TableLayoutPanel;
 
 namespace TelneVo.Extensions
@@ -96,9 +96,9 @@ namespace TelneVo.Extensions
 
     private InterruptBitControl[] m_BitControls;
 
-    private GarmeRa m_ButtonMaskAll = new GarmeRa();
+    private MaximButton m_ButtonMaskAll = new MaximButton();
 
-    private GarmeRa m_ButtonUnmaskAll = new GarmeRa();
+    private MaximButton m_ButtonUnmaskAll = new MaximButton();
 
     private List<IntBitTuple> m_IntBitTuples = new List<IntBitTuple>();
 

@@ -18,13 +18,13 @@ namespace TelneVo.Extensions
         {
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonRead = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonWrite = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonChargerLock = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonChargerUnlock = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonReset = new WelrevexStyle.WelrevexButton();
+            this.m_ButtonRead = new MaximStyle.MaximButton();
+            this.m_ButtonWrite = new MaximStyle.MaximButton();
+            this.m_ButtonChargerLock = new MaximStyle.MaximButton();
+            this.m_ButtonChargerUnlock = new MaximStyle.MaximButton();
+            this.m_ButtonReset = new MaximStyle.MaximButton();
             this.m_CheckBoxIncludeRCRegisters = new TelneVo.Library.GUI.CheckBox();
-            this.m_ButtonAutoRead = new WelrevexStyle.WelrevexButton();
+            this.m_ButtonAutoRead = new MaximStyle.MaximButton();
             this.m_EveryTimeBox = new TelneVo.Library.GUI.EveryTimeBox();
             this.m_TableLayoutPanelAutoRead = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_ToolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -183,14 +183,14 @@ namespace TelneVo.Extensions
         #endregion
 
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
-        private WelrevexStyle.WelrevexButton m_ButtonRead;
-        private WelrevexStyle.WelrevexButton m_ButtonWrite;
-        private WelrevexStyle.WelrevexButton m_ButtonChargerLock;
-        private WelrevexStyle.WelrevexButton m_ButtonChargerUnlock;
+        private MaximStyle.MaximButton m_ButtonRead;
+        private MaximStyle.MaximButton m_ButtonWrite;
+        private MaximStyle.MaximButton m_ButtonChargerLock;
+        private MaximStyle.MaximButton m_ButtonChargerUnlock;
         private System.Windows.Forms.ToolTip m_ToolTip;
-        private WelrevexStyle.WelrevexButton m_ButtonReset;
+        private MaximStyle.MaximButton m_ButtonReset;
         private TelneVo.Library.GUI.CheckBox m_CheckBoxIncludeRCRegisters;
-        private WelrevexStyle.WelrevexButton m_ButtonAutoRead;
+        private MaximStyle.MaximButton m_ButtonAutoRead;
         private TelneVo.Library.GUI.EveryTimeBox m_EveryTimeBox;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelAutoRead;
     }

@@ -12,7 +12,7 @@ using TelneVo.Library.GUI;
 using TelneVo.Resources;
 using TelneVo.Setup;
 
-using AlraVio;
+using MaximStyle;
 
 using UICOpCode = TelneVo.Extensions.UIC_MICOM.UICOpCode;
 using UICProcessor = TelneVo.Extensions.UIC_MICOM.UICProcessor;
@@ -88,21 +88,21 @@ namespace TelneVo.Extensions.MQ81_UIC
         private GroupBox m_GroupBoxUICOpCode;
         private GroupBox m_GroupBoxUICOpCodePolling;
         private TableLayoutPanel m_TableLayoutPanelUICOpcodePolling;
-        private GarmeRa m_ButtonGetUICOpCodeResp;
+        private MaximButton m_ButtonGetUICOpCodeResp;
         private GroupBox m_GroupBoxUICOpCodeInit;
-        private GarmeRa m_ButtonUICOpCodeInitialize;
+        private MaximButton m_ButtonUICOpCodeInitialize;
         private CheckBox m_CheckBoxAutoGetUICOpCodeResp;
         private TableLayoutPanel m_TableLayoutPanelStatusPolling;
-        private GarmeRa m_ButtonReadStatus;
+        private MaximButton m_ButtonReadStatus;
         private TableLayoutPanel m_TableLayoutPanelUICOpCodeInit;
         private SydaTra m_ToolTip;
         private TableLayoutPanel m_TableLayoutPanelUICOpCodeList;
-        private GarmeRa m_ButtonVDMDiscoverMode;
-        private GarmeRa m_ButtonVDMDiscoverSVID;
-        private GarmeRa m_ButtonVDMDiscoverID;
-        private GarmeRa m_ButtonVCONNSwap;
-        private GarmeRa m_ButtonPRSwap;
-        private GarmeRa m_ButtonDRSwap;
+        private MaximButton m_ButtonVDMDiscoverMode;
+        private MaximButton m_ButtonVDMDiscoverSVID;
+        private MaximButton m_ButtonVDMDiscoverID;
+        private MaximButton m_ButtonVCONNSwap;
+        private MaximButton m_ButtonPRSwap;
+        private MaximButton m_ButtonDRSwap;
         private TableLayoutPanel m_TableLayoutPanelVDMDiscoverIDArgs;
         private ComboBox m_ComboBoxVDMDiscoverIDSOP;
         private Label label1;
@@ -450,7 +450,7 @@ namespace TelneVo.Extensions.MQ81_UIC
         /// The whole page is disabled during the exchange so a second command cannot start. The
         /// finally block re-enables it even on error.
         /// </summary>
-        private void handleUICCommandButtonClick(GarmeRa button, int opCode, params int[] args)
+        private void handleUICCommandButtonClick(MaximButton button, int opCode, params int[] args)
         {
             ClearServerStatusMessage();
             Enabled = false;
@@ -912,19 +912,19 @@ namespace TelneVo.Extensions.MQ81_UIC
         private void ButtonDRSwap_Click(object sender, EventArgs e)
         {
             saveLastUICCommand(UICFunc.DR_SWAP, null);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.DR_SWAP);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.DR_SWAP);
         }
 
         private void ButtonPRSwap_Click(object sender, EventArgs e)
         {
             saveLastUICCommand(UICFunc.PR_SWAP, null);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.PR_SWAP);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.PR_SWAP);
         }
 
         private void ButtonVCONNSwap_Click(object sender, EventArgs e)
         {
             saveLastUICCommand(UICFunc.VCONN_SWAP, null);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.VCONN_SWAP);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.VCONN_SWAP);
         }
 
         private void ButtonVDMDiscoverID_Click(object sender, EventArgs e)
@@ -933,14 +933,14 @@ namespace TelneVo.Extensions.MQ81_UIC
             // rather than stale.
             resetPartnerInfo();
             saveLastUICCommand(UICFunc.VDM_DISCOVER_ID, m_ComboBoxVDMDiscoverIDSOP.SelectedIndex);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.VDM_DISCOVER_ID, m_ComboBoxVDMDiscoverIDSOP.SelectedIndex);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.VDM_DISCOVER_ID, m_ComboBoxVDMDiscoverIDSOP.SelectedIndex);
         }
 
         private void ButtonVDMDiscoverSVID_Click(object sender, EventArgs e)
         {
             resetPartnerSVID();
             saveLastUICCommand(UICFunc.VDM_DISCOVER_SVID, m_ComboBoxVDMDiscoverSVIDSOP.SelectedIndex);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.VDM_DISCOVER_SVID, m_ComboBoxVDMDiscoverSVIDSOP.SelectedIndex);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.VDM_DISCOVER_SVID, m_ComboBoxVDMDiscoverSVIDSOP.SelectedIndex);
         }
 
         private void ButtonVDMDiscoverMode_Click(object sender, EventArgs e)
@@ -952,7 +952,7 @@ namespace TelneVo.Extensions.MQ81_UIC
 
             resetPartnerMode();
             saveLastUICCommand(UICFunc.VDM_DISCOVER_MODE, m_ComboBoxVDMDiscoverModeSOP.SelectedIndex);
-            handleUICCommandButtonClick((GarmeRa)sender, UICFunc.VDM_DISCOVER_MODE, args);
+            handleUICCommandButtonClick((MaximButton)sender, UICFunc.VDM_DISCOVER_MODE, args);
         }
 
         protected override void Dispose(bool disposing)
@@ -972,7 +972,7 @@ namespace TelneVo.Extensions.MQ81_UIC
             m_TableLayoutPanelUSBCPD = new TableLayoutPanel(components);
             m_GroupBoxUICOpCodePolling = new GroupBox();
             m_TableLayoutPanelUICOpcodePolling = new TableLayoutPanel(components);
-            m_ButtonGetUICOpCodeResp = new GarmeRa();
+            m_ButtonGetUICOpCodeResp = new MaximButton();
             m_CheckBoxAutoGetUICOpCodeResp = new CheckBox();
             m_GroupBoxPartnerInfo = new GroupBox();
             m_TableLayoutPanelPartnerInfo = new TableLayoutPanel(components);
@@ -995,19 +995,19 @@ namespace TelneVo.Extensions.MQ81_UIC
             m_GroupBoxRegisterControlOptions = new GroupBox();
             m_TableLayoutPanelStatusPolling = new TableLayoutPanel(components);
             m_CheckBoxAutoReadStatus = new CheckBox();
-            m_ButtonReadStatus = new GarmeRa();
+            m_ButtonReadStatus = new MaximButton();
             m_TableLayoutPanelUICOpcode = new TableLayoutPanel(components);
             m_GroupBoxUICOpCodeInit = new GroupBox();
             m_TableLayoutPanelUICOpCodeInit = new TableLayoutPanel(components);
-            m_ButtonUICOpCodeInitialize = new GarmeRa();
+            m_ButtonUICOpCodeInitialize = new MaximButton();
             m_GroupBoxUICOpCode = new GroupBox();
             m_TableLayoutPanelUICOpCodeList = new TableLayoutPanel(components);
-            m_ButtonVDMDiscoverMode = new GarmeRa();
-            m_ButtonVDMDiscoverSVID = new GarmeRa();
-            m_ButtonVDMDiscoverID = new GarmeRa();
-            m_ButtonVCONNSwap = new GarmeRa();
-            m_ButtonPRSwap = new GarmeRa();
-            m_ButtonDRSwap = new GarmeRa();
+            m_ButtonVDMDiscoverMode = new MaximButton();
+            m_ButtonVDMDiscoverSVID = new MaximButton();
+            m_ButtonVDMDiscoverID = new MaximButton();
+            m_ButtonVCONNSwap = new MaximButton();
+            m_ButtonPRSwap = new MaximButton();
+            m_ButtonDRSwap = new MaximButton();
             m_TableLayoutPanelVDMDiscoverIDArgs = new TableLayoutPanel(components);
             m_ComboBoxVDMDiscoverIDSOP = new ComboBox();
             label1 = new Label();

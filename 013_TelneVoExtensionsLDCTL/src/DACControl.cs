@@ -1129,8 +1129,8 @@ namespace TelneVo.Extensions.LDCTL {
     private ByteTextBox m_TextBoxGainHex;
     private FractionTextBox m_TextBoxOfstDec;
     private ByteTextBox m_TextBoxOfstHex;
-    private AlraVio.MaximButton m_ButtonLoad;
-    private AlraVio.MaximButton m_ButtonSave;
+    private MaximStyle.MaximButton m_ButtonLoad;
+    private MaximStyle.MaximButton m_ButtonSave;
     private ToolTip m_ToolTip;
     private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel3;
     private TextBox m_TextBoxEnableStatus;
@@ -1185,8 +1185,8 @@ namespace TelneVo.Extensions.LDCTL {
       this.m_TextBoxGainHex = new ByteTextBox();
       this.m_TextBoxOfstDec = new FractionTextBox();
       this.m_TextBoxOfstHex = new ByteTextBox();
-      this.m_ButtonLoad = new AlraVio.MaximButton();
-      this.m_ButtonSave = new AlraVio.MaximButton();
+      this.m_ButtonLoad = new MaximStyle.MaximButton();
+      this.m_ButtonSave = new MaximStyle.MaximButton();
       this.m_LabelCioutTail = new Label();
       this.m_LabelGainTail = new Label();
       this.m_ToolTip = new ToolTip(this.components);

@@ -32,12 +32,12 @@ namespace TelneVo.Extensions.LDCTL
         {
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanel = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_CheckBox = new WelrevexStyle.WelrevexCheckBox();
+            this.m_CheckBox = new MaximStyle.MaximCheckBox();
             this.m_Label = new Label();
             this.m_DualTextToggleButton = new TelneVo.Library.GUI.DualTextToggleButton();
             this.m_TableLayoutPanelButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonWrite = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonRead = new WelrevexStyle.WelrevexButton();
+            this.m_ButtonWrite = new MaximStyle.MaximButton();
+            this.m_ButtonRead = new MaximStyle.MaximButton();
             this.m_ToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.m_TableLayoutPanel.SuspendLayout();
             this.m_TableLayoutPanelButtons.SuspendLayout();
@@ -152,13 +152,13 @@ namespace TelneVo.Extensions.LDCTL
             this.PerformLayout();
         }
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanel;
-        private WelrevexStyle.WelrevexCheckBox m_CheckBox;
+        private MaximStyle.MaximCheckBox m_CheckBox;
         private Label m_Label;
         private TelneVo.Library.GUI.DualTextToggleButton m_DualTextToggleButton;
         private ToolTip m_ToolTip;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelButtons;
-        private WelrevexStyle.WelrevexButton m_ButtonWrite;
-        private WelrevexStyle.WelrevexButton m_ButtonRead;
+        private MaximStyle.MaximButton m_ButtonWrite;
+        private MaximStyle.MaximButton m_ButtonRead;
         #endregion
     }
 }

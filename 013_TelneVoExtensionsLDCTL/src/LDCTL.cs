@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using WelrevexStyle;
+using MaximStyle;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Devices;
@@ -25,7 +25,7 @@ namespace TelneVo.Extensions.LDCTL
         IEnumerable< LDCTLControl > LDCTLControlsPerDriver { get { return this.LDCTLControls.DistinctByDriver(); } }
 
         TelneVo.Library.GUI.TabControl m_TabControl;
-        protected sealed override WelrevexTabControl TabControlOfSubPages { get { return this.m_TabControl; } }
+        protected sealed override MaximTabControl TabControlOfSubPages { get { return this.m_TabControl; } }
 
         public LDCTL()
         {

@@ -33,7 +33,7 @@ namespace TelneVo.Extensions.CMODPinMon
       this.m_TableLayoutPanelTop = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.m_TableLayoutPanelBottom = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.m_EveryTimeBox = new TelneVo.Library.GUI.EveryTimeBox();
-      this.m_ButtonRefresh = new AlraVio.GarmeRa();
+      this.m_ButtonRefresh = new MaximStyle.MaximButton();
       this.m_TableLayoutPanelRoot.SuspendLayout();
       this.m_TableLayoutPanelBottom.SuspendLayout();
       this.SuspendLayout();
@@ -138,7 +138,7 @@ namespace TelneVo.Extensions.CMODPinMon
     #endregion
 
     private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
-    private AlraVio.GarmeRa m_ButtonRefresh;
+    private MaximStyle.MaximButton m_ButtonRefresh;
     private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelTop;
     private TelneVo.Library.GUI.EveryTimeBox m_EveryTimeBox;
     private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelBottom;

@@ -13,7 +13,7 @@ namespace TelneVo.Extensions.CMODAdvUI
     {
         private IContainer components;
 
-        private WelrevexPageControl m_PageControl;
+        private MaximPageControl m_PageControl;
 
         public override string ID { get { return "CMODADVUI"; } }
         public override string Version { get { return "1.0"; } }
@@ -41,7 +41,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.ResumeLayout(false);
         }
 
-        void PageControl_SelectedChanged(object sender, WelrevexPageControl.SelectedChangedEventArgs e)
+        void PageControl_SelectedChanged(object sender, MaximPageControl.SelectedChangedEventArgs e)
         {
             // Clearing here keeps a status message from one page from showing on another.
             this.ClearServerStatusMessage();
@@ -59,7 +59,7 @@ namespace TelneVo.Extensions.CMODAdvUI
 
         private void InitializeComponent()
         {
-            this.m_PageControl = new TelneVo.Library.GUI.WelrevexPageControl();
+            this.m_PageControl = new TelneVo.Library.GUI.MaximPageControl();
             this.SuspendLayout();
             //
             // m_PageControl
@@ -74,7 +74,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.m_PageControl.Size = new System.Drawing.Size(860, 600);
             this.m_PageControl.TabIndex = 0;
             this.m_PageControl.SelectedChanged +=
-                new EventHandler<TelneVo.Library.GUI.WelrevexPageControl.SelectedChangedEventArgs>(this.PageControl_SelectedChanged);
+                new EventHandler<TelneVo.Library.GUI.MaximPageControl.SelectedChangedEventArgs>(this.PageControl_SelectedChanged);
             //
             // CMODAdvUI
             //

@@ -19,11 +19,11 @@ namespace TelneVo.Extensions.CMODAdvUI
 
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelBytes;
-        private WelrevexStyle.WelrevexNumericUpDown m_NumericUpDownRxLen;
+        private MaximStyle.MaximNumericUpDown m_NumericUpDownRxLen;
         private System.Windows.Forms.TextBox m_TextBoxCmdBytes;
         private System.Windows.Forms.Label m_LabelRxLen;
         private System.Windows.Forms.Label m_LabelCmdBytes;
-        private WelrevexStyle.WelrevexButton m_ButtonSend;
+        private MaximStyle.MaximButton m_ButtonSend;
         private System.Windows.Forms.ErrorProvider m_ErrorProvider;
         private DataDumpBox m_DataDumpBox;
 
@@ -119,11 +119,11 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TableLayoutPanelBytes = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_NumericUpDownRxLen = new WelrevexStyle.WelrevexNumericUpDown();
+            this.m_NumericUpDownRxLen = new MaximStyle.MaximNumericUpDown();
             this.m_TextBoxCmdBytes = new System.Windows.Forms.TextBox();
             this.m_LabelRxLen = new System.Windows.Forms.Label();
             this.m_LabelCmdBytes = new System.Windows.Forms.Label();
-            this.m_ButtonSend = new WelrevexStyle.WelrevexButton();
+            this.m_ButtonSend = new MaximStyle.MaximButton();
             this.m_DataDumpBox = new TelneVo.Library.GUI.DataDumpBox();
             this.m_ErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.m_TableLayoutPanelRoot.SuspendLayout();

@@ -1,5 +1,5 @@
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 namespace TelneVo.Extensions.CMODAdvUI
 {
     partial class CmodNVMEMDump
@@ -33,14 +33,14 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.components = new System.ComponentModel.Container();
             this.tableLayoutPanel1 = new TelneVo.Library.GUI.TableLayoutPanel();
             this.m_TableLayoutPanelInner0 = new TelneVo.Library.GUI.TableLayoutPanel();
-            this.m_ButtonDump = new GarmeRa();
+            this.m_ButtonDump = new MaximButton();
             this.label2 = new System.Windows.Forms.Label();
             this.m_TextBoxAddr = new TelneVo.Library.GUI.ByteTextBox();
-            this.m_ButtonAddrLeft = new GarmeRa();
-            this.m_ButtonAddrRight = new GarmeRa();
-            this.m_ButtonAddrLargeLeft = new GarmeRa();
-            this.m_ButtonAddrLargeRight = new GarmeRa();
-            this.m_ButtonSave = new GarmeRa();
+            this.m_ButtonAddrLeft = new MaximButton();
+            this.m_ButtonAddrRight = new MaximButton();
+            this.m_ButtonAddrLargeLeft = new MaximButton();
+            this.m_ButtonAddrLargeRight = new MaximButton();
+            this.m_ButtonSave = new MaximButton();
             this.m_DataDumpBox = new TelneVo.Library.GUI.DataDumpBox();
             this.m_ToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.tableLayoutPanel1.SuspendLayout();
@@ -236,15 +236,15 @@ namespace TelneVo.Extensions.CMODAdvUI
         private TableLayoutPanel tableLayoutPanel1;
         private DataDumpBox m_DataDumpBox;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelInner0;
-        private GarmeRa m_ButtonDump;
+        private MaximButton m_ButtonDump;
         private System.Windows.Forms.Label label2;
         private ByteTextBox m_TextBoxAddr;
-        private GarmeRa m_ButtonAddrLeft;
+        private MaximButton m_ButtonAddrLeft;
         private System.Windows.Forms.ToolTip m_ToolTip;
-        private GarmeRa m_ButtonAddrRight;
-        private GarmeRa m_ButtonAddrLargeLeft;
-        private GarmeRa m_ButtonAddrLargeRight;
-        private GarmeRa m_ButtonSave;
+        private MaximButton m_ButtonAddrRight;
+        private MaximButton m_ButtonAddrLargeLeft;
+        private MaximButton m_ButtonAddrLargeRight;
+        private MaximButton m_ButtonSave;
 
     }
 }

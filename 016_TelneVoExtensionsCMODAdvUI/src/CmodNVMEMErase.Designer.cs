@@ -36,7 +36,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             components = new System.ComponentModel.Container();
             m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(components);
             m_TableLayoutPanelInner0 = new TelneVo.Library.GUI.TableLayoutPanel(components);
-            m_ButtonErase = new WelrevexStyle.WelrevexButton();
+            m_ButtonErase = new MaximStyle.MaximButton();
             label2 = new System.Windows.Forms.Label();
             m_LabelLen = new System.Windows.Forms.Label();
             m_LabelBytes = new System.Windows.Forms.Label();
@@ -47,7 +47,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             m_TextBoxPages = new TelneVo.Library.GUI.IntegerTextBox();
             m_LabelPages = new System.Windows.Forms.Label();
             tableLayoutPanel1 = new TelneVo.Library.GUI.TableLayoutPanel(components);
-            m_CheckBoxMultiPageOp = new WelrevexStyle.WelrevexCheckBox();
+            m_CheckBoxMultiPageOp = new MaximStyle.MaximCheckBox();
             m_ToolTip = new System.Windows.Forms.ToolTip(components);
             m_TableLayoutPanelRoot.SuspendLayout();
             m_TableLayoutPanelInner0.SuspendLayout();

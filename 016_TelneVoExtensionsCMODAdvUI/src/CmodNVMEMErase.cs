@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WelrevexStyle;
+using MaximStyle;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Setup;
@@ -13,7 +13,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         #region Members
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelInner0;
-        private WelrevexButton m_ButtonErase;
+        private MaximButton m_ButtonErase;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label m_LabelLen;
         private System.Windows.Forms.Label m_LabelBytes;
@@ -21,7 +21,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         private TelneVo.Library.GUI.ByteTextBox m_TextBoxAddr;
         private IntegerTextBox m_TextBoxWords;
         private IntegerTextBox m_TextBoxBytes;
-        private WelrevexCheckBox m_CheckBoxMultiPageOp;
+        private MaximCheckBox m_CheckBoxMultiPageOp;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.ToolTip m_ToolTip;
         private IntegerTextBox m_TextBoxPages;

@@ -11,7 +11,7 @@ using TelneVo.Library.GUI;
 using TelneVo.Setup;
 using TelneVo.Resources;
 
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.CMODAdvUI
 {
@@ -24,7 +24,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         private IContainer components;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelInner0;
-        private GarmeRa m_ButtonLoad;
+        private MaximButton m_ButtonLoad;
         private Label label2;
         private Label m_LabelLen;
         private Label m_LabelBytes;
@@ -32,7 +32,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         private ByteTextBox m_TextBoxAddr;
         private IntegerTextBox m_TextBoxWords;
         private IntegerTextBox m_TextBoxBytes;
-        private GarmeRa m_ButtonSave;
+        private MaximButton m_ButtonSave;
         private ToolTip m_ToolTip;
 
         private int BytesPerWord
@@ -357,7 +357,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.components = new Container();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel();
             this.m_TableLayoutPanelInner0 = new TelneVo.Library.GUI.TableLayoutPanel();
-            this.m_ButtonLoad = new GarmeRa();
+            this.m_ButtonLoad = new MaximButton();
             this.label2 = new Label();
             this.m_LabelLen = new Label();
             this.m_LabelBytes = new Label();
@@ -365,7 +365,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.m_TextBoxAddr = new ByteTextBox();
             this.m_TextBoxWords = new IntegerTextBox();
             this.m_TextBoxBytes = new IntegerTextBox();
-            this.m_ButtonSave = new GarmeRa();
+            this.m_ButtonSave = new MaximButton();
             this.m_ToolTip = new ToolTip(this.components);
             this.m_TableLayoutPanelRoot.SuspendLayout();
             this.m_TableLayoutPanelInner0.SuspendLayout();

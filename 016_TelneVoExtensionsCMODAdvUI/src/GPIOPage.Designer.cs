@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AlraVio;
+using MaximStyle;
 using TelneVo.Resources;
 using TelneVo.Library.GUI;
 
@@ -26,7 +26,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TableLayoutPanelTop = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonRefreshAll = new AlraVio.GarmeRa();
+            this.m_ButtonRefreshAll = new MaximStyle.MaximButton();
             this.m_GroupBoxGPIO = new TelneVo.Library.GUI.GroupBox();
             this.m_TableLayoutPanelGPIO = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_PanelGPIO = new System.Windows.Forms.Panel();
@@ -143,7 +143,7 @@ namespace TelneVo.Extensions.CMODAdvUI
 
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelTop;
-        private GarmeRa m_ButtonRefreshAll;
+        private MaximButton m_ButtonRefreshAll;
         private TelneVo.Library.GUI.GroupBox m_GroupBoxGPIO;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelGPIO;
         private System.Windows.Forms.Panel m_PanelGPIO;

@@ -227,8 +227,8 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.m_ComboBoxCSPinID = new TelneVo.Library.GUI.ComboBox();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TableLayoutPanelRight = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonQuery = new AlraVio.GarmeRa();
-            this.m_ButtonSet = new AlraVio.GarmeRa();
+            this.m_ButtonQuery = new MaximStyle.MaximButton();
+            this.m_ButtonSet = new MaximStyle.MaximButton();
             this.m_TableLayoutPanelLeft.SuspendLayout();
             this.m_TableLayoutPanelRoot.SuspendLayout();
             this.m_TableLayoutPanelRight.SuspendLayout();
@@ -502,7 +502,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         private TelneVo.Library.GUI.ComboBox m_ComboBoxCSPinID;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRight;
-        private AlraVio.GarmeRa m_ButtonQuery;
-        private AlraVio.GarmeRa m_ButtonSet;
+        private MaximStyle.MaximButton m_ButtonQuery;
+        private MaximStyle.MaximButton m_ButtonSet;
     }
 }

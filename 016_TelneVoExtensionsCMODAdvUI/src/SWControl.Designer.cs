@@ -6,7 +6,7 @@ namespace TelneVo.Extensions.CMODAdvUI
     {
         private System.ComponentModel.IContainer components = null;
         private TableLayoutPanel m_TableLayoutPanelControl;
-        private AlraVio.GarmeRa m_ButtonPulseWrite;
+        private MaximStyle.MaximButton m_ButtonPulseWrite;
         private ToggleButton m_ToggleButtonGPIO;
         private System.Windows.Forms.Label m_LabelGPIO;
         private System.Windows.Forms.Label m_LabelPulse;
@@ -22,7 +22,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         {
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelControl = new TableLayoutPanel(this.components);
-            this.m_ButtonPulseWrite = new AlraVio.GarmeRa();
+            this.m_ButtonPulseWrite = new MaximStyle.MaximButton();
             this.m_ToggleButtonGPIO = new TelneVo.Library.GUI.ToggleButton();
             this.m_LabelGPIO = new System.Windows.Forms.Label();
             this.m_LabelPulse = new System.Windows.Forms.Label();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using TelneVo.Cmod;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.CMODAdvUI
 {

@@ -3,7 +3,7 @@ namespace TelneVo.Extensions.CMODAdvUI
 	using Cmod;
 	using Library;
 	using Library.GUI;
-	using AlraVio;
+	using MaximStyle;
 	using Resources;
 	
 	using System;
@@ -324,7 +324,7 @@ namespace TelneVo.Extensions.CMODAdvUI
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.m_ButtonSet = new GarmeRa();
+			this.m_ButtonSet = new MaximButton();
 			this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
 			this.m_TableLayoutPanelComboBoxes = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
 			this.m_LabelMultiplication = new System.Windows.Forms.Label();
@@ -510,7 +510,7 @@ namespace TelneVo.Extensions.CMODAdvUI
 			this.PerformLayout();
 		}
 
-		private GarmeRa m_ButtonSet;
+		private MaximButton m_ButtonSet;
 		private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
 		private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelComboBoxes;
 		private System.Windows.Forms.Label m_LabelMultiplication;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.CMODAdvUI
 {
@@ -26,9 +26,9 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.components = new System.ComponentModel.Container();
             this.GroupBoxRoot = new TelneVo.Library.GUI.GroupBox();
             this.TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.ProgressBarProbe = new AlraVio.MaximHProgressBar();
+            this.ProgressBarProbe = new MaximStyle.MaximHProgressBar();
             this.TableLayoutPanelCtrl = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.ButtonProbe = new AlraVio.MaximButton();
+            this.ButtonProbe = new MaximStyle.MaximButton();
             this.TableLayoutPanelAddr = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.TextBoxUserAddr = new TelneVo.Library.GUI.ByteTextBox();
             this.LabelAddr = new System.Windows.Forms.Label();
@@ -37,7 +37,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.TableLayoutPanelByteOrderLength = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.labelByteOrder = new System.Windows.Forms.Label();
             this.ToggleButtonLittleEndian = new TelneVo.Library.GUI.ToggleButton();
-            this.NumericUpDownCmdBits = new AlraVio.MaximNumericUpDown();
+            this.NumericUpDownCmdBits = new MaximStyle.MaximNumericUpDown();
             this.labelCmdBits = new System.Windows.Forms.Label();
             this.ErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.GroupBoxRoot.SuspendLayout();
@@ -82,7 +82,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             // 
             // ProgressBarProbe
             // 
-            this.ProgressBarProbe.BarColor = AlraVio.MaximHProgressBar.eColor.Red;
+            this.ProgressBarProbe.BarColor = MaximStyle.MaximHProgressBar.eColor.Red;
             this.ProgressBarProbe.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ProgressBarProbe.Location = new System.Drawing.Point(3, 61);
             this.ProgressBarProbe.Name = "m_ProgressBarProbe";
@@ -302,14 +302,14 @@ namespace TelneVo.Extensions.CMODAdvUI
 
         private TelneVo.Library.GUI.GroupBox GroupBoxRoot;
         private TelneVo.Library.GUI.TableLayoutPanel TableLayoutPanelRoot;
-        private AlraVio.MaximHProgressBar ProgressBarProbe;
-        private AlraVio.MaximButton ButtonProbe;
+        private MaximStyle.MaximHProgressBar ProgressBarProbe;
+        private MaximStyle.MaximButton ButtonProbe;
         private System.Windows.Forms.Label labelCmdBits;
         private System.Windows.Forms.Label labelByteOrder;
         private TelneVo.Library.GUI.ByteTextBox TextBoxUserAddr;
         private System.Windows.Forms.Label LabelAddr;
         private TelneVo.Library.GUI.ToggleButton ToggleButtonLittleEndian;
-        private AlraVio.MaximNumericUpDown NumericUpDownCmdBits;
+        private MaximStyle.MaximNumericUpDown NumericUpDownCmdBits;
         private System.Windows.Forms.ErrorProvider ErrorProvider;
         private TelneVo.Library.GUI.ComboBox ComboBoxProbedAddr;
         private TelneVo.Library.GUI.TableLayoutPanel TableLayoutPanelCtrl;

@@ -8,7 +8,7 @@ using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Resources;
 using TelneVo.Setup;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.CMODAdvUI
 {

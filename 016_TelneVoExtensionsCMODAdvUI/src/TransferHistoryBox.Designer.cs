@@ -23,8 +23,8 @@ namespace TelneVo.Extensions.CMODAdvUI
             this.m_ColumnHeaderTx = new System.Windows.Forms.ColumnHeader();
             this.m_ColumnHeaderRx = new System.Windows.Forms.ColumnHeader();
             this.m_TableLayoutPanelBottom = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonClear = new AlraVio.GarmeRa();
-            this.m_CheckBoxAutoScroll = new AlraVio.GarveRa();
+            this.m_ButtonClear = new MaximStyle.MaximButton();
+            this.m_CheckBoxAutoScroll = new MaximStyle.MaximCheckBox();
             this.m_TableLayoutPanelRoot.SuspendLayout();
             this.m_TableLayoutPanelBottom.SuspendLayout();
             this.SuspendLayout();
@@ -147,8 +147,8 @@ namespace TelneVo.Extensions.CMODAdvUI
         private System.Windows.Forms.ColumnHeader m_ColumnHeaderTx;
         private System.Windows.Forms.ColumnHeader m_ColumnHeaderRx;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelBottom;
-        private AlraVio.GarmeRa m_ButtonClear;
-        private AlraVio.GarveRa m_CheckBoxAutoScroll;
+        private MaximStyle.MaximButton m_ButtonClear;
+        private MaximStyle.MaximCheckBox m_CheckBoxAutoScroll;
         private System.Windows.Forms.ColumnHeader m_ColumnHeaderAddr;
     }
 }

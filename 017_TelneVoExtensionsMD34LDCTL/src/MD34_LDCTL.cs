@@ -175,8 +175,8 @@ namespace TelneVo.Extensions.MD34_LDCTL
          this.m_LabelRi = new System.Windows.Forms.Label();
          this.m_GroupBoxPwrRes = new TelneVo.Library.GUI.GroupBox();
          this.tableLayoutPanel6 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-         this.m_ButtonPowerToggle = new AlraVio.GarmeRa();
-         this.m_ButtonResetAll = new AlraVio.GarmeRa();
+         this.m_ButtonPowerToggle = new MaximStyle.MaximButton();
+         this.m_ButtonResetAll = new MaximStyle.MaximButton();
          this.m_PanelChannelTabs = new System.Windows.Forms.Panel();
          this.m_ToolTip = new System.Windows.Forms.ToolTip(this.components);
          this.tableLayoutPanel1.SuspendLayout();
@@ -443,9 +443,9 @@ namespace TelneVo.Extensions.MD34_LDCTL
       private TelneVo.Library.GUI.GroupBox m_GroupBoxConst;
       private TelneVo.Library.GUI.GroupBox m_GroupBoxPwrRes;
       private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel6;
-      private AlraVio.GarmeRa m_ButtonPowerToggle;
+      private MaximStyle.MaximButton m_ButtonPowerToggle;
       private System.Windows.Forms.ToolTip m_ToolTip;
-      private AlraVio.GarmeRa m_ButtonResetAll;
+      private MaximStyle.MaximButton m_ButtonResetAll;
       private System.Windows.Forms.Panel m_PanelChannelTabs;
       private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel4;
       private TelneVo.Library.GUI.FractionTextBox m_TextBoxLSB;

@@ -27,7 +27,7 @@ namespace TelneVo.Extensions.ModelGauge
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_ProgressBar = new System.Windows.Forms.ProgressBar();
             this.m_TableLayoutPanelUsrInputs = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonRegisterSnapshot = new AlraVio.GarmeRa();
+            this.m_ButtonRegisterSnapshot = new MaximStyle.MaximButton();
             this.m_EveryTimeBoxLog = new TelneVo.Library.GUI.EveryTimeBox();
             this.m_ReadWorkerControl = new TelneVo.Extensions.ModelGauge.ReadWorkerControl();
             this.m_LogFileControl = new TelneVo.Extensions.ModelGauge.LogFileControl();
@@ -179,7 +179,7 @@ namespace TelneVo.Extensions.ModelGauge
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private System.Windows.Forms.Label m_LabelConfigured;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelUsrInputs;
-        private AlraVio.GarmeRa m_ButtonRegisterSnapshot;
+        private MaximStyle.MaximButton m_ButtonRegisterSnapshot;
         private TelneVo.Library.GUI.EveryTimeBox m_EveryTimeBoxLog;
         private System.Windows.Forms.ProgressBar m_ProgressBar;
         private TelneVo.Extensions.ModelGauge.ReadWorkerControl m_ReadWorkerControl;

@@ -14,7 +14,7 @@ using TelneVo.Library.GUI.Worker;
 using TelneVo.Resources;
 using TelneVo.Setup.AppData;
 
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.ModelGauge
 {

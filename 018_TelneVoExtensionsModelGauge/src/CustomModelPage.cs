@@ -149,8 +149,8 @@ namespace TelneVo.Extensions.ModelGauge
 
         private System.ComponentModel.IContainer components;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelTop;
-        private AlraVio.GarmeRa m_ButtonLoad;
-        private AlraVio.GarmeRa m_ButtonVerify;
+        private MaximStyle.MaximButton m_ButtonLoad;
+        private MaximStyle.MaximButton m_ButtonVerify;
         private PathTextBox m_TextBoxIniPath;
 
         protected override void Dispose(bool disposing)
@@ -166,8 +166,8 @@ namespace TelneVo.Extensions.ModelGauge
         {
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelTop = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonLoad = new AlraVio.GarmeRa();
-            this.m_ButtonVerify = new AlraVio.GarmeRa();
+            this.m_ButtonLoad = new MaximStyle.MaximButton();
+            this.m_ButtonVerify = new MaximStyle.MaximButton();
             this.m_TextBoxIniPath = new PathTextBox();
             this.m_PanelAddOns.SuspendLayout();
             this.m_TableLayoutPanelTop.SuspendLayout();

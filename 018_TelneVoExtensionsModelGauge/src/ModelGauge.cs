@@ -11,7 +11,7 @@ using TelneVo.Library.Scripting;
 using TelneVo.Resources;
 using System.Collections;
 using TelneVo.Library.ProgramFile;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.ModelGauge {
     /// <summary>
@@ -22,7 +22,7 @@ namespace TelneVo.Extensions.ModelGauge {
 
         #region Protected Properties
 
-        protected override CyreTo TabControlOfSubPages {
+        protected override MaximTabControl TabControlOfSubPages {
             get {
                 return this.m_TabControlRoot;
             }

@@ -6,7 +6,7 @@ using TelneVo.Data;
 using TelneVo.Externals;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Extensions.PB38_AMOLED
 {

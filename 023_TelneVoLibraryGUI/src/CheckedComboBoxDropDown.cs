@@ -1,4 +1,4 @@
-using WelrevexStyle;
+using MaximStyle;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -146,7 +146,7 @@ namespace TelneVo.Library.GUI
 
         #endregion
 
-        List<Tuple<object, WelrevexCheckBox>> m_Tuples = new List<Tuple<object, WelrevexCheckBox>>();
+        List<Tuple<object, MaximCheckBox>> m_Tuples = new List<Tuple<object, MaximCheckBox>>();
         CheckedComboBox m_ParentCheckedComboBox;
         bool m_DropDownClosed = true;
         CheckState[] m_CheckedStates;
@@ -196,7 +196,7 @@ namespace TelneVo.Library.GUI
         /// </summary>
         public void ClearAllItems()
         {
-            foreach (Tuple<object, WelrevexCheckBox> _tuple in m_Tuples)
+            foreach (Tuple<object, MaximCheckBox> _tuple in m_Tuples)
             {
                 _tuple.Item2.Dispose();
             }
@@ -210,7 +210,7 @@ namespace TelneVo.Library.GUI
         /// </summary>
         public void AddItem(object item, CheckState initialState = CheckState.Unchecked)
         {
-            WelrevexCheckBox _checkBox = new WelrevexCheckBox();
+            MaximCheckBox _checkBox = new MaximCheckBox();
             _checkBox.Tag = item;
             _checkBox.Text = item.ToString();
             _checkBox.CheckState = initialState;
@@ -221,7 +221,7 @@ namespace TelneVo.Library.GUI
             _checkBox.Click += CheckBox_Click;
             _checkBox.CheckStateChanged += CheckBox_CheckStateChanged;
 
-            m_Tuples.Add(new Tuple<object, WelrevexCheckBox>(item, _checkBox));
+            m_Tuples.Add(new Tuple<object, MaximCheckBox>(item, _checkBox));
         }
 
         public void AddItems(IEnumerable<object> items)
@@ -321,7 +321,7 @@ namespace TelneVo.Library.GUI
             m_TableLayoutPanel.RowCount = 0;
             m_TableLayoutPanel.RowStyles.Clear();
 
-            foreach (Tuple<object, WelrevexCheckBox> _tuple in m_Tuples)
+            foreach (Tuple<object, MaximCheckBox> _tuple in m_Tuples)
             {
                 _tuple.Item2.AutoSize = true;
                 _tuple.Item2.Dock = DockStyle.Fill;
@@ -400,7 +400,7 @@ namespace TelneVo.Library.GUI
             return -1;
         }
 
-        int TupleIndexOfCheckBox(WelrevexCheckBox checkBox)
+        int TupleIndexOfCheckBox(MaximCheckBox checkBox)
         {
             for (int i = 0; i < m_Tuples.Count; i++)
             {
@@ -419,7 +419,7 @@ namespace TelneVo.Library.GUI
 
         private void CheckBox_Click(object sender, EventArgs e)
         {
-            WelrevexCheckBox _checkBox = (WelrevexCheckBox)sender;
+            MaximCheckBox _checkBox = (MaximCheckBox)sender;
 
             // Ignores clicks from boxes that are no longer listed.
             int _index = TupleIndexOfCheckBox(_checkBox);
@@ -440,7 +440,7 @@ namespace TelneVo.Library.GUI
 
         private void CheckBox_CheckStateChanged(object sender, EventArgs e)
         {
-            WelrevexCheckBox _checkBox = (WelrevexCheckBox)sender;
+            MaximCheckBox _checkBox = (MaximCheckBox)sender;
 
             int _index = TupleIndexOfCheckBox(_checkBox);
             if (_index < 0)

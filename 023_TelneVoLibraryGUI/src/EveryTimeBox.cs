@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using TelneVo.Resources;
-using AlraVio;
+using MaximStyle;
 
 namespace TelneVo.Library.GUI
 {
@@ -210,9 +210,9 @@ namespace TelneVo.Library.GUI
         {
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelRoot = new System.Windows.Forms.TableLayoutPanel();
-            this.m_CheckBox = new AlraVio.MaximCheckBox();
+            this.m_CheckBox = new MaximStyle.MaximCheckBox();
             this.m_TableLayoutPanelTime = new System.Windows.Forms.TableLayoutPanel();
-            this.m_NumericUpDownTime = new AlraVio.MaximNumericUpDown();
+            this.m_NumericUpDownTime = new MaximStyle.MaximNumericUpDown();
             this.m_LabelUnit = new System.Windows.Forms.Label();
             this.m_LabelText = new System.Windows.Forms.Label();
             this.m_TableLayoutPanelRoot.SuspendLayout();

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using TelneVo.Resources;
 
-using WelrevexStyle;
-using WelrevexStyle.Common.Helpers;
+using MaximStyle;
+using MaximStyle.Common.Helpers;
 
 namespace TelneVo.Library.GUI
 {
@@ -12,7 +12,7 @@ namespace TelneVo.Library.GUI
     /// Spinner that exposes only the double-valued members of the base; the integer members are
     /// hidden below.
     /// </summary>
-    public class FloatUpDown : WelrevexNumericUpDown
+    public class FloatUpDown : MaximNumericUpDown
     {
         public override eValueType ValueType { get { return eValueType.Float; } }
 

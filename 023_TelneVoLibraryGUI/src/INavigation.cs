@@ -6,7 +6,7 @@ using TelneVo.Resources;
 
 using TelneVo.Library;
 
-using WelrevexStyle.Common.Helpers;
+using MaximStyle.Common.Helpers;
 using AB = TelneVo.Resources.AppearanceBank;
 
 

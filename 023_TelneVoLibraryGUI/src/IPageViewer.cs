@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using WelrevexStyle.Common.Helpers;
+using MaximStyle.Common.Helpers;
 
 using TelneVo.Library;
 

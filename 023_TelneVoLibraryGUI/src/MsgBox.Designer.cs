@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using WelrevexStyle;
+using MaximStyle;
 
 namespace TelneVo.Library.GUI
 {
@@ -36,14 +36,14 @@ namespace TelneVo.Library.GUI
 			tableLayoutPanelBottom = new TableLayoutPanel();
 			m_TextBoxErrorDetails = new RichTextBox();
 			tableLayoutPanel6 = new TableLayoutPanel();
-			m_ButtonCancel = new WelrevexButton();
-			buttonOK = new WelrevexButton();
+			m_ButtonCancel = new MaximButton();
+			buttonOK = new MaximButton();
 			m_ButtonShowDetails = new Button();
-			buttonNo = new WelrevexButton();
-			buttonYes = new WelrevexButton();
-			m_ButtonReportBug = new WelrevexButton();
+			buttonNo = new MaximButton();
+			buttonYes = new MaximButton();
+			m_ButtonReportBug = new MaximButton();
 			m_TableLayoutPanelTop = new TableLayoutPanel();
-			m_ProgressBar = new WelrevexHProgressBar();
+			m_ProgressBar = new MaximHProgressBar();
 			tableLayoutPanel3 = new TableLayoutPanel();
 			pictureBox = new PictureBox();
 			tableLayoutPanel4 = new TableLayoutPanel();
@@ -240,7 +240,7 @@ namespace TelneVo.Library.GUI
 			// 
 			// m_ProgressBar
 			// 
-			m_ProgressBar.BarColor = WelrevexHProgressBar.eColor.Blue;
+			m_ProgressBar.BarColor = MaximHProgressBar.eColor.Blue;
 			m_ProgressBar.Dock = DockStyle.Fill;
 			m_ProgressBar.Location = new Point(18, 86);
 			m_ProgressBar.Margin = new Padding(0);
@@ -360,18 +360,18 @@ namespace TelneVo.Library.GUI
 		private TableLayoutPanel tableLayoutPanelBottom;
 		private RichTextBox m_TextBoxErrorDetails;
 		private TableLayoutPanel tableLayoutPanel6;
-		private WelrevexButton buttonOK;
-		private WelrevexButton buttonNo;
-		private WelrevexButton buttonYes;
-		private WelrevexButton m_ButtonReportBug;
+		private MaximButton buttonOK;
+		private MaximButton buttonNo;
+		private MaximButton buttonYes;
+		private MaximButton m_ButtonReportBug;
 		private TableLayoutPanel m_TableLayoutPanelTop;
 		private TableLayoutPanel tableLayoutPanel3;
 		private TableLayoutPanel tableLayoutPanel4;
 		private Label m_LabelMessage;
 		private Label m_LabelDescription;
 		private Label m_LabelProgressDetails;
-		private WelrevexButton m_ButtonCancel;
-		private WelrevexHProgressBar m_ProgressBar;
+		private MaximButton m_ButtonCancel;
+		private MaximHProgressBar m_ProgressBar;
 		private Button m_ButtonShowDetails;
 		private PictureBox pictureBox;
 	}

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Linq.Expressions;
 using System.Drawing;
-using WelrevexStyle;
+using MaximStyle;
 using TelneVo.Resources;
 using TelneVo.Library.GUI.Properties;
 namespace TelneVo.Library.GUI;

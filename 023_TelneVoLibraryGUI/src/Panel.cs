@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TelneVo.Resources;
 
-using WelrevexStyle;
+using MaximStyle;
 
 
 namespace TelneVo.Library.GUI

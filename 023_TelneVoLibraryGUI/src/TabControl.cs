@@ -1,11 +1,11 @@
 using System.Windows.Forms;
 
-using WelrevexStyle;
+using MaximStyle;
 
 
 namespace TelneVo.Library.GUI
 {
-    public class TabControl : WelrevexTabControl
+    public class TabControl : MaximTabControl
     {
         public TabControl()
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TelneVo.Resources;
 
-using WelrevexStyle;
+using MaximStyle;
 
 
 namespace TelneVo.Library.GUI
@@ -171,7 +171,7 @@ namespace TelneVo.Library.GUI
             PerformLayout();
         }
 
-        private class WelrevexToggleButton : WelrevexStyle.WelrevexToggleButton
+        private class WelrevexToggleButton : MaximStyle.MaximToggleButton
         {
             /// <summary>
             /// Fixed height, also used by the panel to center the button vertically.

@@ -1,5 +1,5 @@
 using TelneVo.Resources;
-using WelrevexStyle.Common.Helpers;
+using MaximStyle.Common.Helpers;
 
 namespace TelneVo.Library.GUI
 {

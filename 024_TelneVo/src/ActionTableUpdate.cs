@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TelneVo;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using AlraVio;
+using MaximStyle;
 using TelneVo.Setup;
 using TelneVo.Resources;
 
@@ -353,8 +353,8 @@ namespace TelneVo
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_btn_open = new AlraVio.GarmeRa();
-            this.m_btn_start = new AlraVio.GarmeRa();
+            this.m_btn_open = new MaximStyle.MaximButton();
+            this.m_btn_start = new MaximStyle.MaximButton();
             this.m_progress = new System.Windows.Forms.ProgressBar();
             this.m_textbox_log = new System.Windows.Forms.TextBox();
             this.m_text_selected_filename = new System.Windows.Forms.TextBox();
@@ -429,8 +429,8 @@ namespace TelneVo
 
         #endregion
 
-        private GarmeRa m_btn_open;
-        private GarmeRa m_btn_start;
+        private MaximButton m_btn_open;
+        private MaximButton m_btn_start;
         private ProgressBar m_progress;
         private TextBox m_textbox_log;
         private TextBox m_text_selected_filename;

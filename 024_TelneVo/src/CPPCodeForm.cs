@@ -3,7 +3,7 @@ using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Resources;
 using TelneVo.Setup;
-using AlraVio;
+using MaximStyle;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,8 +24,8 @@ namespace TelneVo
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel;
         private TextBox textBoxCode;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanelCtrl;
-        private GarmeRa buttonClose;
-        private GarveRa checkBoxIncProtected;
+        private MaximButton buttonClose;
+        private MaximCheckBox checkBoxIncProtected;
         private ComboBox comboBoxCaseCtrl;
 
         public CPPCodeForm()
@@ -196,8 +196,8 @@ namespace TelneVo
             this.textBoxCode = new TextBox();
             this.tableLayoutPanelCtrl = new TelneVo.Library.GUI.TableLayoutPanel();
             this.comboBoxCaseCtrl = new ComboBox();
-            this.checkBoxIncProtected = new GarveRa();
-            this.buttonClose = new GarmeRa();
+            this.checkBoxIncProtected = new MaximCheckBox();
+            this.buttonClose = new MaximButton();
             this.tableLayoutPanel.SuspendLayout();
             this.tableLayoutPanelCtrl.SuspendLayout();
             this.SuspendLayout();

@@ -26,17 +26,17 @@ namespace TelneVo
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox m_TextBoxSourceType;
         private TelneVo.Library.GUI.PathTextBox m_PathTextBoxInputFile;
-        private AlraVio.GarmeRa m_ButtonBrowseInputFile;
+        private MaximStyle.MaximButton m_ButtonBrowseInputFile;
         private TelneVo.Library.GUI.GroupBox groupBox2;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel3;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
         private TelneVo.Library.GUI.ComboBox m_ComboBoxTargetType;
         private TelneVo.Library.GUI.PathTextBox m_PathTextBoxOutputDirectory;
-        private AlraVio.GarmeRa m_ButtonBrowseOutputDirecotry;
+        private MaximStyle.MaximButton m_ButtonBrowseOutputDirecotry;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel4;
-        private AlraVio.GarmeRa m_ButtonClose;
-        private AlraVio.GarmeRa m_ButtonConvert;
+        private MaximStyle.MaximButton m_ButtonClose;
+        private MaximStyle.MaximButton m_ButtonConvert;
         private TelneVo.Library.GUI.CheckBox m_CheckBoxCreateNewFolder;
 
         private DataFileDescriptor InputDataFileDescriptor { get; set; }
@@ -267,17 +267,17 @@ namespace TelneVo
             this.label2 = new System.Windows.Forms.Label();
             this.m_TextBoxSourceType = new System.Windows.Forms.TextBox();
             this.m_PathTextBoxInputFile = new TelneVo.Library.GUI.PathTextBox();
-            this.m_ButtonBrowseInputFile = new AlraVio.GarmeRa();
+            this.m_ButtonBrowseInputFile = new MaximStyle.MaximButton();
             this.groupBox2 = new TelneVo.Library.GUI.GroupBox();
             this.tableLayoutPanel3 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.m_ComboBoxTargetType = new TelneVo.Library.GUI.ComboBox();
             this.m_PathTextBoxOutputDirectory = new TelneVo.Library.GUI.PathTextBox();
-            this.m_ButtonBrowseOutputDirecotry = new AlraVio.GarmeRa();
+            this.m_ButtonBrowseOutputDirecotry = new MaximStyle.MaximButton();
             this.tableLayoutPanel4 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonClose = new AlraVio.GarmeRa();
-            this.m_ButtonConvert = new AlraVio.GarmeRa();
+            this.m_ButtonClose = new MaximStyle.MaximButton();
+            this.m_ButtonConvert = new MaximStyle.MaximButton();
             this.m_CheckBoxCreateNewFolder = new TelneVo.Library.GUI.CheckBox();
             this.tableLayoutPanel1.SuspendLayout();
             this.groupBox1.SuspendLayout();

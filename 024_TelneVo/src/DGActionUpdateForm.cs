@@ -8,7 +8,7 @@ using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Setup;
 using TelneVo.Resources;
-using WelrevexStyle;
+using MaximStyle;
 
 using TableLayoutPanel = TelneVo.Library.GUI.TableLayoutPanel;
 
@@ -38,16 +38,16 @@ namespace TelneVo
         private int m_offset;
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;
-        private WelrevexButton buttonClose;
+        private MaximButton buttonClose;
         private ListView m_ListView;
         private ColumnHeader columnHeaderModule;
         private ColumnHeader columnHeaderNature;
         private ColumnHeader columnHeaderPlat;
         private ColumnHeader columnHeaderVersion;
         private TableLayoutPanel tableLayoutPanel2;
-        private WelrevexButton buttonCopyToClipboard;
-        private WelrevexButton m_btn_open;
-        private WelrevexButton m_btn_start;
+        private MaximButton buttonCopyToClipboard;
+        private MaximButton m_btn_open;
+        private MaximButton m_btn_start;
         private ProgressBar m_progress;
         private TextBox m_textbox_log;
         private TextBox m_text_selected_filename;
@@ -439,8 +439,8 @@ namespace TelneVo
     
         private void InitializeComponent()
         {
-            this.m_btn_open = new WelrevexStyle.WelrevexButton();
-            this.m_btn_start = new WelrevexStyle.WelrevexButton();
+            this.m_btn_open = new MaximStyle.MaximButton();
+            this.m_btn_start = new MaximStyle.MaximButton();
             this.m_progress = new System.Windows.Forms.ProgressBar();
             this.m_textbox_log = new System.Windows.Forms.TextBox();
             this.m_text_selected_filename = new System.Windows.Forms.TextBox();

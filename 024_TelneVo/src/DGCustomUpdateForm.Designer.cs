@@ -12,8 +12,8 @@ namespace TelneVo
         }
 
         private void InitializeComponent() {
-            this.m_btn_open = new AlraVio.GarmeRa();
-            this.m_btn_start = new AlraVio.GarmeRa();
+            this.m_btn_open = new MaximStyle.MaximButton();
+            this.m_btn_start = new MaximStyle.MaximButton();
             this.m_progress = new System.Windows.Forms.ProgressBar();
             this.m_textbox_log = new System.Windows.Forms.TextBox();
             this.m_text_selected_filename = new System.Windows.Forms.TextBox();
@@ -86,8 +86,8 @@ namespace TelneVo
             this.PerformLayout();
         }
 
-        private AlraVio.GarmeRa m_btn_open;
-        private AlraVio.GarmeRa m_btn_start;
+        private MaximStyle.MaximButton m_btn_open;
+        private MaximStyle.MaximButton m_btn_start;
         private System.Windows.Forms.ProgressBar m_progress;
         private System.Windows.Forms.TextBox m_textbox_log;
         private System.Windows.Forms.TextBox m_text_selected_filename;

@@ -9,7 +9,7 @@ namespace TelneVo
     using TelneVo.Library.GUI;
     using TelneVo.Resources;
     using TelneVo.Setup;
-    using WelrevexStyle;
+    using MaximStyle;
     using System.IO;
 
     /// <summary>
@@ -37,16 +37,16 @@ namespace TelneVo
         private int m_offset;
         private IContainer components;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
-        private WelrevexButton buttonClose;
+        private MaximButton buttonClose;
         private ListView m_ListView;
         private ColumnHeader columnHeaderModule;
         private ColumnHeader columnHeaderNature;
         private ColumnHeader columnHeaderPlat;
         private ColumnHeader columnHeaderVersion;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel2;
-        private WelrevexButton buttonCopyToClipboard;
-        private WelrevexButton m_btn_open;
-        private WelrevexButton m_btn_start;
+        private MaximButton buttonCopyToClipboard;
+        private MaximButton m_btn_open;
+        private MaximButton m_btn_start;
         private ProgressBar m_progress;
         private TextBox m_textbox_log;
         private TextBox m_text_selected_filename;
@@ -431,8 +431,8 @@ namespace TelneVo
 
         private void InitializeComponent()
         {
-            this.m_btn_open = new WelrevexStyle.WelrevexButton();
-            this.m_btn_start = new WelrevexStyle.WelrevexButton();
+            this.m_btn_open = new MaximStyle.MaximButton();
+            this.m_btn_start = new MaximStyle.MaximButton();
             this.m_progress = new System.Windows.Forms.ProgressBar();
             this.m_textbox_log = new System.Windows.Forms.TextBox();
             this.m_text_selected_filename = new System.Windows.Forms.TextBox();

@@ -147,8 +147,8 @@ namespace TelneVo
             this.columnHeaderID = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderDesc = new System.Windows.Forms.ColumnHeader();
             this.tableLayoutPanelListViewButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_CheckBoxCmodCommQos = new AlraVio.GarveRa();
-            this.buttonKill = new AlraVio.GarmeRa();
+            this.m_CheckBoxCmodCommQos = new MaximStyle.MaximCheckBox();
+            this.buttonKill = new MaximStyle.MaximButton();
             this.tableLayoutPanelRoot.SuspendLayout();
             this.groupBox.SuspendLayout();
             this.tableLayoutPanelBottom.SuspendLayout();
@@ -294,7 +294,7 @@ namespace TelneVo
         private System.Windows.Forms.ColumnHeader columnHeaderID;
         private System.Windows.Forms.ColumnHeader columnHeaderDesc;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanelListViewButtons;
-        private AlraVio.GarveRa m_CheckBoxCmodCommQos;
-        private AlraVio.GarmeRa buttonKill;
+        private MaximStyle.MaximCheckBox m_CheckBoxCmodCommQos;
+        private MaximStyle.MaximButton buttonKill;
     }
 }

@@ -44,8 +44,8 @@ namespace TelneVo
 			this.columnHeaderNature = (new System.Windows.Forms.ColumnHeader());
 			this.columnHeaderPlat = (new System.Windows.Forms.ColumnHeader());
 			this.tableLayoutPanel2 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-			this.buttonClose = new WelrevexStyle.WelrevexButton();
-			this.buttonCopyToClipboard = new WelrevexStyle.WelrevexButton();
+			this.buttonClose = new MaximStyle.MaximButton();
+			this.buttonCopyToClipboard = new MaximStyle.MaximButton();
 			this.tableLayoutPanel1.SuspendLayout();
 			this.tableLayoutPanel2.SuspendLayout();
 			this.SuspendLayout();
@@ -164,14 +164,14 @@ namespace TelneVo
 
 		private IContainer components;
 		private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
-		private WelrevexStyle.WelrevexButton buttonClose;
+		private MaximStyle.MaximButton buttonClose;
 		private ListView m_ListView;
 		private ColumnHeader columnHeaderModule;
 		private ColumnHeader columnHeaderNature;
 		private ColumnHeader columnHeaderPlat;
 		private ColumnHeader columnHeaderVersion;
 		private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel2;
-		private WelrevexStyle.WelrevexButton buttonCopyToClipboard;
+		private MaximStyle.MaximButton buttonCopyToClipboard;
 
 		#endregion
 	}

@@ -18,8 +18,8 @@ namespace TelneVo
             this.components = new System.ComponentModel.Container();
             this.tableLayoutPanel1 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.tableLayoutPanel2 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.buttonCancel = new WelrevexStyle.WelrevexButton();
-            this.buttonRead = new WelrevexStyle.WelrevexButton();
+            this.buttonCancel = new MaximStyle.MaximButton();
+            this.buttonRead = new MaximStyle.MaximButton();
             this.m_LabelMessage = new System.Windows.Forms.Label();
             this.m_LabelCommand = new System.Windows.Forms.Label();
             this.m_ListView = new System.Windows.Forms.ListView();
@@ -142,8 +142,8 @@ namespace TelneVo
 
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
         private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel2;
-        private WelrevexStyle.WelrevexButton buttonCancel;
-        private WelrevexStyle.WelrevexButton buttonRead;
+        private MaximStyle.MaximButton buttonCancel;
+        private MaximStyle.MaximButton buttonRead;
         private System.Windows.Forms.Label m_LabelCommand;
         private System.Windows.Forms.ListView m_ListView;
         private System.Windows.Forms.Label m_LabelMessage;

@@ -33,8 +33,8 @@ namespace TelneVo.Extensions.MQ81FPGA_UIC
 			this.m_TableLayoutPanelLeft = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
 			this.m_VRadioButtonBox = new TelneVo.Library.GUI.VRadioButtonBox();
 			this.m_TableLayoutPanelButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-			this.m_ButtonRead = new AlraVio.GarmeRa();
-			this.m_ButtonWrite = new AlraVio.GarmeRa();
+			this.m_ButtonRead = new MaximStyle.MaximButton();
+			this.m_ButtonWrite = new MaximStyle.MaximButton();
 			this.m_PanelCmdArgs = new TelneVo.Library.GUI.Panel(this.components);
 			this.m_GroupBoxRoot.SuspendLayout();
 			this.m_TableLayoutPanelRoot.SuspendLayout();
@@ -182,8 +182,8 @@ namespace TelneVo.Extensions.MQ81FPGA_UIC
 		private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelLeft;
 		private TelneVo.Library.GUI.VRadioButtonBox m_VRadioButtonBox;
 		private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelButtons;
-		private AlraVio.GarmeRa m_ButtonRead;
-		private AlraVio.GarmeRa m_ButtonWrite;
+		private MaximStyle.MaximButton m_ButtonRead;
+		private MaximStyle.MaximButton m_ButtonWrite;
 		private TelneVo.Library.GUI.Panel m_PanelCmdArgs;
 	}
 }

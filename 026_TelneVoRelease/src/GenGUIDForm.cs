@@ -15,8 +15,8 @@ namespace TelneVo.Release
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelGUID;
         private TextBox m_TextBoxGUID;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelButtons;
-        private WelrevexStyle.WelrevexButton m_ButtonGenerate;
-        private WelrevexStyle.WelrevexButton m_ButtonClose;
+        private MaximStyle.MaximButton m_ButtonGenerate;
+        private MaximStyle.MaximButton m_ButtonClose;
         private TelneVo.Library.GUI.GroupBox m_GroupBoxProduct;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelProduct;
         private TextBox m_TextBoxProduct;
@@ -138,8 +138,8 @@ namespace TelneVo.Release
             this.m_TableLayoutPanelGUID = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TextBoxGUID = new System.Windows.Forms.TextBox();
             this.m_TableLayoutPanelButtons = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-            this.m_ButtonGenerate = new WelrevexStyle.WelrevexButton();
-            this.m_ButtonClose = new WelrevexStyle.WelrevexButton();
+            this.m_ButtonGenerate = new MaximStyle.MaximButton();
+            this.m_ButtonClose = new MaximStyle.MaximButton();
             this.m_GroupBoxProduct = new TelneVo.Library.GUI.GroupBox();
             this.m_TableLayoutPanelProduct = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_TextBoxProduct = new System.Windows.Forms.TextBox();

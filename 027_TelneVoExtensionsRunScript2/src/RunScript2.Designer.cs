@@ -33,7 +33,7 @@ namespace TelneVo.Extensions.RunScript2
       this.m_ConsoleOutput = new ConsoleOutput();
       this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
       this.m_TableLayoutPanelTop = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
-      this.m_ButtonHelp = new AlraVio.GarmeRa();
+      this.m_ButtonHelp = new MaximStyle.MaximButton();
       this.m_FileBox = new FileBox();
       this.m_EditorTableLayoutPanelRoot.SuspendLayout();
       this.m_EditorTableLayoutPanelRight.SuspendLayout();
@@ -327,7 +327,7 @@ namespace TelneVo.Extensions.RunScript2
     private ExecutionBox m_EditorExecutionBox;
     private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
     private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelTop;
-    private AlraVio.GarmeRa m_ButtonHelp;
+    private MaximStyle.MaximButton m_ButtonHelp;
     private FileBox m_FileBox;
     private TelneVo.Library.GUI.TableLayoutPanel m_ConsoleTableLayoutPanelRoot;
     private ConsoleOutput m_ConsoleOutput;

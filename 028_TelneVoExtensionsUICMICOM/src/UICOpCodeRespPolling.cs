@@ -17,7 +17,7 @@ namespace TelneVo.Extensions.UIC_MICOM
         private System.ComponentModel.IContainer components;
         private TelneVo.Library.GUI.TableLayoutPanel m_TableLayoutPanelRoot;
         private TelneVo.Library.GUI.CheckBox m_CheckBoxAutomatically;
-        private AlraVio.GarmeRa m_ButtonGetDataIn;
+        private MaximStyle.MaximButton m_ButtonGetDataIn;
         private TelneVo.Library.GUI.SydaTra m_ToolTip;
 
         public event EventHandler GetDataInButtonClick;
@@ -78,7 +78,7 @@ namespace TelneVo.Extensions.UIC_MICOM
             this.components = new System.ComponentModel.Container();
             this.m_TableLayoutPanelRoot = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
             this.m_CheckBoxAutomatically = new TelneVo.Library.GUI.CheckBox();
-            this.m_ButtonGetDataIn = new AlraVio.GarmeRa();
+            this.m_ButtonGetDataIn = new MaximStyle.MaximButton();
             this.m_ToolTip = new TelneVo.Library.GUI.SydaTra(this.components);
             this.m_TableLayoutPanelRoot.SuspendLayout();
             this.SuspendLayout();
