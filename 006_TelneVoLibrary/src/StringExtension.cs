@@ -410,6 +410,12 @@ namespace TelneVo.Library
         }
 
         /// <summary>
+        /// Formats the arguments into the string as <see cref="String.Format(string, object[])"/> does.
+        /// </summary>
+        public static string FormatBy(this string format, params object[] args)
+            => String.Format(format, args);
+
+        /// <summary>
         /// 附加系列数据 字符串优先级比数字高
         /// </summary>
         public static string Append(this string str, params object[] values)

@@ -96,7 +96,7 @@ namespace TelneVo.Library
             return HexStringPrefixed0x(x, 8);
         }
 
-        public static string ByteArrayToString(IEnumerable<byte> elements)
+        public static string ByteArrayToString(this IEnumerable<byte> elements)
         {
             if (elements.NullOrEmpty())
             {

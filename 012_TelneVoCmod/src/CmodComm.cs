@@ -410,6 +410,7 @@ namespace TelneVo.Cmod
             // Set only after Connect returns; a throwing Connect leaves the previous timestamp.
             ConnectionTimeStamp = DateTime.Now;
             IdentifyConnectedHWInfo(ConnectedCMODCPUName);
+            connectGPIOIF();
             connectSWireIF();
             ConnectI2CIF();
             ConnectSPIIF();
@@ -892,11 +893,16 @@ namespace TelneVo.Cmod
             m_SelectedGPIOBank = uint.MaxValue;
 
             foreach (PinInfo pinInfo in GPIOInfos)
+            {
+                pinInfo.PropertyChanged += GPIOInfo_PropertyChanged;
                 pinInfo.Read(this, true);
+            }
         }
 
         void disconnectGPIOIF()
         {
+            foreach (PinInfo pinInfo in GPIOInfos)
+                pinInfo.PropertyChanged -= GPIOInfo_PropertyChanged;
         }
 
         /// <summary>
@@ -995,6 +1001,10 @@ namespace TelneVo.Cmod
             /// output
             /// </summary>
             Out = 1,
+
+            // the names the pin panels use
+            Input = In,
+            Output = Out,
         }
         
         /// <summary>
@@ -1014,6 +1024,10 @@ namespace TelneVo.Cmod
             /// high/true
             /// </summary>
             High = 1,
+
+            // the names the pin panels use
+            Set = High,
+            Clear = Low,
         };
 
         public class PinInfo : ObservableContainer, INameable
@@ -1073,11 +1087,24 @@ namespace TelneVo.Cmod
             /// </summary>
             /// <param name="cmodComm"></param>
             /// <param name="changeDir"></param>
+            /// <param name="refreshUI">a pin view asks: the direction follows the access, and listeners are told even when nothing changed</param>
+            /// <param name="throwExceptions">false: a failed read is logged and gives NotSet</param>
+            /// <param name="externalAccess">a panel drives the pin: the direction follows the access</param>
             /// <returns>pin state : High / Low</returns>
-            public PinState Read(CmodComm cmodComm, bool changeDir = false)
+            public PinState Read(CmodComm cmodComm, bool changeDir = false, bool refreshUI = false, bool throwExceptions = true, bool externalAccess = false)
             {
+                if (!throwExceptions)
+                {
+                    try { return Read(cmodComm, changeDir, refreshUI, true, externalAccess); }
+                    catch (Exception x) { LogCenter.ErrorLine(Name, "pin read failed: " + x.Message); return PinState.NotSet; }
+                }
+
+                changeDir |= refreshUI | externalAccess;
                 using (BoolCounterExtension.GetOneTimeFlag(PropertyChangedEventTap))
                 {
+                    if (refreshUI)
+                        NotifyPropertyChanged();
+
                     // Reading a pin recorded as output throws unless changeDir is set. Only the
                     // recorded Dir changes; the read is the only command sent.
                     if (Dir != PinDir.In && !changeDir)
@@ -1096,10 +1123,16 @@ namespace TelneVo.Cmod
             /// <param name="cmodComm"></param>
             /// <param name="state"></param>
             /// <param name="changeDir"></param>
-            public void Write(CmodComm cmodComm, PinState state, bool changeDir = false)
+            /// <param name="refreshUI">a pin view asks: the direction follows the access, and listeners are told even when nothing changed</param>
+            /// <param name="externalAccess">a panel drives the pin: the direction follows the access</param>
+            public void Write(CmodComm cmodComm, PinState state, bool changeDir = false, bool refreshUI = false, bool externalAccess = false)
             {
+                changeDir |= refreshUI | externalAccess;
                 using (BoolCounterExtension.GetOneTimeFlag(PropertyChangedEventTap))
                 {
+                    if (refreshUI)
+                        NotifyPropertyChanged();
+
                     if (Dir != PinDir.Out && !changeDir)
                         throw Exceptions.New<InvalidOperationException>();
 
@@ -1762,7 +1795,7 @@ namespace TelneVo.Cmod
                 }
 
                 // b must hold two bytes.
-                rdata = b.ToUInt16();
+                rdata = b.ToUInt16(true);
                 return true;
             }
         }
@@ -1845,7 +1878,7 @@ namespace TelneVo.Cmod
                     return false;
                 }
 
-                rdata = rbuf.ToUInt16();
+                rdata = rbuf.ToUInt16(true);
                 return true;
             }
         }
@@ -2547,7 +2580,7 @@ namespace TelneVo.Cmod
                 // Only odd-index response bytes are checked; every one must equal 183.
                 if (!resp.ElementsAtOddIndices().All(_resp => _resp == 183)) // 167 + 0x10 (0x10: ACK)
                 {
-                    LogCenter.ErrorLine(__FUNCTION_NAME__, "[{0}] received NACK on recording a script for the SWire communication: {1}", loops_of_retry, resp.ByteArrayToStrings());
+                    LogCenter.ErrorLine(__FUNCTION_NAME__, "[{0}] received NACK on recording a script for the SWire communication: {1}", loops_of_retry, resp.ByteArrayToString());
                     continue;
                 }
 
@@ -2577,7 +2610,7 @@ namespace TelneVo.Cmod
 
                 if (resp[3] != 169 + 0x10 /* 0x10: ACK */)
                 {
-                    LogCenter.ErrorLine(__FUNCTION_NAME__, "[{0}] received NACK on executing a script for the SWire communication: {1}", loops_of_retry, resp.ByteArrayToStrings());
+                    LogCenter.ErrorLine(__FUNCTION_NAME__, "[{0}] received NACK on executing a script for the SWire communication: {1}", loops_of_retry, resp.ByteArrayToString());
                     continue;
                 }
 
