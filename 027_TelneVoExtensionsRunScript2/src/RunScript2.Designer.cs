@@ -1,3 +1,5 @@
+using TelneVo.Extensions.WP12_DEMO;
+
 namespace TelneVo.Extensions.RunScript2
 {
   partial class RunScript2

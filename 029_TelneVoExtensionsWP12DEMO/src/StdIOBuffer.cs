@@ -4,22 +4,22 @@ using System.Linq;
 using System.Collections;
 using TelneVo.Library;
 
-namespace TelneVo.Extensions.WP12_DEMO {
-	internal class StdIOBufferEventArgs : EventArgs {
+namespace TelneVo.Library {
+	public class StdIOBufferEventArgs : EventArgs {
 		public StdIOBufferType BufferType { get; private set; }
 		public StdIOBufferEventArgs(StdIOBufferType bufferType) {
 			BufferType = bufferType;
 		}
 	}
 
-	internal class StdIOBufferAddedEventArgs : StdIOBufferEventArgs {
+	public class StdIOBufferAddedEventArgs : StdIOBufferEventArgs {
 		public string[] BufferData { get; private set; }
 		public StdIOBufferAddedEventArgs(StdIOBufferType bufferType, string[] bufferData) : base(bufferType) {
 			BufferData = bufferData;
 		}
 	}
 
-	internal class StdIOBuffer {
+	public class StdIOBuffer {
 
 		#region Events
 		public event EventHandler<StdIOBufferEventArgs> BufferCleared = null;
