@@ -12,6 +12,14 @@ namespace TelneVo.Library
         #region Public Static Methods
         
         /// <summary>
+        /// NameableValue.CommaedToDictionary as an extension of the text.
+        /// </summary>
+        public static Dictionary<string, string> CommaedToDictionary(this string expr)
+        {
+            return NameableValue.CommaedToDictionary(expr);
+        }
+
+        /// <summary>
         /// Gets a sequence of string that values of item in the specified source.
         /// </summary>
         /// <typeparam name="T">The specified type of object that derives from <see cref="NameableValue"/>.</typeparam>

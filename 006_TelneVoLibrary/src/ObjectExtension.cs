@@ -35,6 +35,14 @@ namespace TelneVo.Library
         #region Public Static Methods
 
         /// <summary>
+        /// <paramref name="obj"/> cast to <typeparamref name="T"/>; null when it is not one.
+        /// </summary>
+        public static T As<T>(this object obj) where T : class
+        {
+            return obj as T;
+        }
+
+        /// <summary>
         /// Determines whether <paramref name="obj"/> is <see cref="ValueType"/>.
         /// </summary>
         /// <param name="obj">The specified instance.</param>

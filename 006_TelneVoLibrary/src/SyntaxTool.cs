@@ -53,7 +53,7 @@ namespace TelneVo.Library
         {
             return x ? "TRUE" : "FALSE";
         }
-        public static bool StringToBool(string str, bool returnValueIfStringIsNotMeaningful = false)
+        public static bool StringToBool(this string str, bool returnValueIfStringIsNotMeaningful = false)
         {
             return str.IsNotMeaningful()
                 ? returnValueIfStringIsNotMeaningful
@@ -249,7 +249,7 @@ namespace TelneVo.Library
         /// Infinities are written with a sign, and the invariant culture keeps "." as the decimal
         /// point whatever the locale.
         /// </summary>
-        public static string DoubleToString(double number, string format = null)
+        public static string DoubleToString(this double number, string format = null)
         {
             if (double.IsNaN(number))
             {

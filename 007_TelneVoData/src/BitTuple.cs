@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TelneVo.Library;
+using static TelneVo.Data.ProgramData;
 
 namespace TelneVo.Data
 {

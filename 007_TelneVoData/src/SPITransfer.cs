@@ -4,6 +4,7 @@ using System.Linq;
 
 using TelneVo.Cmod;
 using TelneVo.Library;
+using static TelneVo.Data.ProgramData;
 
 namespace TelneVo.Data
 {
