@@ -13,7 +13,7 @@ namespace TelneVo.Data
     {
         #region IRegisterOrBit, IBit, IValueDescriptable
 
-        public static bool ReadOnly(this IRegisterOrBit source) { return !source.Writeable; }
+        public static bool ReadOnly(this IAccessRightCapable source) { return !source.Writeable; }
 
         /// <summary>
         /// <paramref name="value"/> cut to the element's bit length.
@@ -118,9 +118,9 @@ namespace TelneVo.Data
             }
         }
 
-        public static IEnumerable<Bit> CollectBits(this IEnumerable<BitTuple> bitTuples)
+        public static IEnumerable<Bit> CollectBits<T>(this IEnumerable<T> bitCollections) where T : IHasBitCollection
         {
-            return bitTuples.SelectMany(_tuple => _tuple.Bits).Distinct();
+            return bitCollections.SelectMany(_collection => _collection.Bits).Distinct();
         }
 
         #endregion
@@ -144,6 +144,12 @@ namespace TelneVo.Data
         {
             return registers.Where(_register => _register.Block.InsensitivelyEquals(block));
         }
+
+        /// <summary>
+        /// A register's location in the slave tree is its block.
+        /// </summary>
+        public static IEnumerable<string> Locations(this IEnumerable<Register> registers) { return registers.Blocks(); }
+        public static IEnumerable<Register> LocateAt(this IEnumerable<Register> registers, string location) { return registers.BlockMember(location); }
 
         public static void SetValueDirty(this IEnumerable<Register> registers, bool dirty) { registers.ForEach(_register => _register.SetValueDirty(dirty)); }
 

@@ -32,6 +32,12 @@ namespace TelneVo.Data
             public IEnumerable<Bit> Bits { get { return new[] { this }; } }
 
             public int BitShift { get; private set; }
+
+            /// <summary>
+            /// The bit's place in its slave's address map: the register's address times its bit
+            /// length, plus the bit's shift.
+            /// </summary>
+            public int Address { get { return Register.Address * Register.BitLength + BitShift; } }
             public int BitLength { get; private set; }
             public bool HasSignBit { get; internal set; }
             int FieldMask { get { return (int)BitTool.UIntMaskOf(BitLength) << BitShift; } }
@@ -159,6 +165,8 @@ namespace TelneVo.Data
             #region Value description
 
             public ValueDescriptor ValueDescriptor { get; internal set; }
+
+            public string ValueFormulaUnit() { return DataExtension.ValueFormulaUnit(this); }
 
             public int MinBitValueDescriptable() { return HasSignBit ? BitTool.SignedMinValueOf(BitLength) : 0; }
             public int MaxBitValueDescriptable() { return HasSignBit ? BitTool.SignedMaxValueOf(BitLength) : (int)BitTool.UIntMaskOf(BitLength); }

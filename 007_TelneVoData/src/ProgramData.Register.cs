@@ -96,6 +96,7 @@ namespace TelneVo.Data
                     int changed = m_Value ^ value;
                     if (changed == 0) return;
                     m_Value = value;
+                    BufferWriteTimeStamp = DateTime.Now;
                     m_OvrMask |= changed;
                     NotifyValueChanged();
                 }
@@ -140,6 +141,11 @@ namespace TelneVo.Data
             }
             public DateTime OnlineTimeStamp { get { return m_OnlineTimeStamp; } }
 
+            /// <summary>
+            /// When the buffered value last changed.
+            /// </summary>
+            public DateTime BufferWriteTimeStamp { get; private set; }
+
             public Tap ValueChangedEventTap { get { return m_ValueChangedEventTap; } }
 
             public void DiscardPendingValueChanged() { m_ValueChangedPending = false; }
@@ -158,6 +164,7 @@ namespace TelneVo.Data
             {
                 m_OnlineTimeStamp = DateTime.Now;
                 m_Value = m_Value.UpdateBits(mask, devValue) & (int)BitTool.UIntMaskOf(BitLength);
+                BufferWriteTimeStamp = DateTime.Now;
                 m_Dirty = false;
                 NotifyValueChanged();
             }
@@ -169,6 +176,7 @@ namespace TelneVo.Data
             {
                 m_OnlineTimeStamp = DateTime.Now;
                 m_Value = m_Value.UpdateBits(mask, written) & (int)BitTool.UIntMaskOf(BitLength);
+                BufferWriteTimeStamp = DateTime.Now;
                 m_OvrMask &= ~mask;
                 if (mask == (int)BitTool.UIntMaskOf(BitLength)) m_Dirty = false;
                 NotifyValueChanged();

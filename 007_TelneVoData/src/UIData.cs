@@ -166,6 +166,16 @@ namespace TelneVo.Data
             return dic;
         }
 
+        /// <summary>
+        /// The bits the items' values name (within the default slave, else by full name); items
+        /// naming no bit are left out.
+        /// </summary>
+        public static IEnumerable<Bit> ValueToBit(this IEnumerable<ExtUIDataItem> items)
+        {
+            return items.Select(_item => ProgramData.TryParseBitExpression(_item.Value.TrimDoubleQutoes(), _item.Site.DefaultSlave)
+                ?? ProgramData.TryParseBitExpression(_item.Value.TrimDoubleQutoes(), null)).NotNull();
+        }
+
         public static IEnumerable<UIDataItem> ChildrenOrEmpty(this UIDataItem item)
         {
             return item == null ? new UIDataItem[0] : item.Children;
