@@ -162,7 +162,7 @@ namespace TelneVo.Library
             set { this.m_IgnoreCase = value; }
         }
 
-        public ObservableString(bool ignoreCase,
+        public ObservableString(bool ignoreCase = false,
             String initial = null, EventHandler onValueChanged = null)
             : base(initial, onValueChanged)
         {

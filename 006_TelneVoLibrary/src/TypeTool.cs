@@ -8,7 +8,7 @@ namespace TelneVo.Library
 {
     public static class TypeTool
     {
-        public static String GetPropertyName<T>(Expression<Func<T>> propertyLambda)
+        public static String GetPropertyName<T>(this Expression<Func<T>> propertyLambda)
         {
             // Only a plain member access body is accepted. A body that is a method call or a
             // conversion throws ArgumentException. A field access returns the field's name.

@@ -516,7 +516,7 @@ namespace TelneVo.Library.GUI
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private Panel m_Panel;
+        private System.Windows.Forms.Panel m_Panel;
         private TableLayoutPanel m_TableLayoutPanel;
     }
 }

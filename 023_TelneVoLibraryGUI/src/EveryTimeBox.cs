@@ -337,12 +337,12 @@ namespace TelneVo.Library.GUI
 
         private System.ComponentModel.IContainer components;
 
-        private TableLayoutPanel m_TableLayoutPanelRoot;
+        private System.Windows.Forms.TableLayoutPanel m_TableLayoutPanelRoot;
         private System.Windows.Forms.Label m_LabelText;
         private System.Windows.Forms.Label m_LabelUnit;
         private MaximNumericUpDown m_NumericUpDownTime;
         private MaximCheckBox m_CheckBox;
-        private TableLayoutPanel m_TableLayoutPanelTime;
+        private System.Windows.Forms.TableLayoutPanel m_TableLayoutPanelTime;
 
         #endregion
     }

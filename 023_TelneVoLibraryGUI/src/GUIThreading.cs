@@ -51,12 +51,12 @@ namespace TelneVo.Library.GUI
         /// <summary>
         /// A null handler yields a completed result, so handler is never called when null here.
         /// </summary>
-        public static void RaiseEvent(EventHandler handler, object sender)
+        public static void RaiseEvent(this EventHandler handler, object sender)
         {
           if (tryAsyncInvokeEvent(handler, sender, EventArgs.Empty) == null)
             handler(sender, EventArgs.Empty);
         }
-        public static void RaiseEvent<T>(EventHandler<T> handler, object sender, T e) where T : EventArgs
+        public static void RaiseEvent<T>(this EventHandler<T> handler, object sender, T e) where T : EventArgs
         {
           if (tryAsyncInvokeEvent(handler, sender, e) == null)
             handler(sender, e);

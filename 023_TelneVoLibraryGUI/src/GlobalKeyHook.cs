@@ -59,9 +59,16 @@ namespace TelneVo.Library.GUI
 
         public static void Hook(Form mainForm)
         {
-            IntPtr hInstance = LoadLibrary("user32.dll");
-            keyboardHookCallback = new KeyboardHookProc(HookProc);
-            hhook = SetWindowsHookEx(WH_KEYBOARD_LL, keyboardHookCallback, hInstance, 0);
+            try
+            {
+                IntPtr hInstance = LoadLibrary("user32.dll");
+                keyboardHookCallback = new KeyboardHookProc(HookProc);
+                hhook = SetWindowsHookEx(WH_KEYBOARD_LL, keyboardHookCallback, hInstance, 0);
+            }
+            catch (TypeLoadException)
+            {
+                // No user32/kernel32 (Mono): the program goes on without the hook.
+            }
             MainForm = mainForm;
         }
 

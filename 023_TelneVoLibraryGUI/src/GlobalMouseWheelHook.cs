@@ -44,9 +44,16 @@ namespace TelneVo.Library.GUI
         public static void Hook(Form mainForm)
         {
             // With threadId 0 a low-level hook needs a module handle, and user32 supplies one.
-            IntPtr hInstance = LoadLibrary("user32.dll");
-            mouseHookCallback = new MouseHookProc(HookProc);
-            hhook = SetWindowsHookEx(WH_MOUSE_LL, mouseHookCallback, hInstance, 0);
+            try
+            {
+                IntPtr hInstance = LoadLibrary("user32.dll");
+                mouseHookCallback = new MouseHookProc(HookProc);
+                hhook = SetWindowsHookEx(WH_MOUSE_LL, mouseHookCallback, hInstance, 0);
+            }
+            catch (TypeLoadException)
+            {
+                // No user32/kernel32 (Mono): the program goes on without the hook.
+            }
             MainForm = mainForm;
         }
 

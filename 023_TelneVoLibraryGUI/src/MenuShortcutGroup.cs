@@ -20,7 +20,7 @@ namespace TelneVo.Library.GUI
         /// Separator column. The hiding read-only properties keep the layout set in the constructor
         /// from being changed through this type.
         /// </summary>
-        class Border : Panel
+        class Border : System.Windows.Forms.Panel
         {
             /// <summary>
             /// With the shown constants this is 1 + 3 * 2 = 7 pixels. It is used both as the

@@ -32,7 +32,7 @@ namespace TelneVo.Library.GUI
           // Scaling is switched off because font size is managed explicitly via FontScale.
           base.AutoScaleMode = AutoScaleMode.None;
           base.BackColor = Color.White;
-          base.Icon = Properties.Resources.MAXIM;
+          base.Icon = Properties.Resources.WELREVEX;
           base.DoubleBuffered = true;
 
           // Applied once before the handlers are attached, so the form starts with the default

@@ -4,12 +4,13 @@ using MaximStyle.Common.Helpers;
 namespace TelneVo.Library.GUI
 {
     /// <summary>
-    /// None is listed first, so it is the zero value and the default.
+    /// NoNavigation is listed first, so it is the zero value and the default.
     /// </summary>
-    public enum WelrevexPageNavigationStyle
+    public enum MaximPageNavigationStyle
     {
-        None,
+        NoNavigation,
         LeftNavigation,
         TreeNavigation,
+        NavigationOnly,
     }
 }
