@@ -5,7 +5,7 @@ using TelneVo.Data;
 using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using TelneVo.Setup.AppData;
+using static TelneVo.Setup.AppData;
 
 namespace TelneVo.Extensions.ModelGauge
 {

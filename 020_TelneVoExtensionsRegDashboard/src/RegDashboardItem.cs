@@ -6,8 +6,8 @@ using System.Drawing;
 using TelneVo.Data;
 using static TelneVo.Data.ProgramData;
 using static TelneVo.Data.ProgramData.Importing;
-using TelneVo.Setup.AppData;
-using TelneVo.Setup.AppData.Importing;
+using static TelneVo.Setup.AppData;
+using static TelneVo.Setup.AppData.Importing;
 
 using TelneVo.Library;
 using TelneVo.Library.GUI;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using TelneVo.Setup.AppData;
+using static TelneVo.Setup.AppData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Library.CmodFirmwareUpgrader;
