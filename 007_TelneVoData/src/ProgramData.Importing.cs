@@ -56,7 +56,7 @@ namespace TelneVo.Data
                     if (name.IsNotMeaningful() || address.IsNotMeaningful())
                         throw Exceptions.New<FormatException>("{0}: a register row needs both NAME and ADDRESS.", slave.ID);
 
-                    var register = new Register(slave, address.ConvertSigned(), name);
+                    var register = new Register(slave, (int)address.ConvertUnsigned(), name);
                     register.Type = cell(row, "TYPE", "RW");
                     register.Function = cell(row, "FUNCTION", "");
                     register.ResetType = cell(row, "RESET_TYPE", "");

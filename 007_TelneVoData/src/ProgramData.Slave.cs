@@ -134,7 +134,7 @@ namespace TelneVo.Data
                 Name = get("NAME", null);
                 if (Name.IsNotMeaningful()) throw Exceptions.New<FormatException>("A slave description has no NAME.");
                 ID = get("ID", Name);
-                Address = get("ADDRESS", "0").ConvertSigned();
+                Address = (int)get("ADDRESS", "0").ConvertUnsigned();
                 BusType bus;
                 if (!Enum.TryParse(get("BUS", "I2C"), true, out bus)) throw Exceptions.New<FormatException>("Slave {0}: unknown bus \"{1}\".", Name, get("BUS", ""));
                 Bus = bus;

@@ -123,7 +123,10 @@ namespace TelneVo.Data
         /// </summary>
         public IEnumerable<KeyValuePair<string, ExtUIData>> SearchExtUIData(string pattern)
         {
-            return m_ExtUIData.Where(_pair => _pair.Key.RegexMatchSuccess(pattern, true)).ToArray();
+            // Keyed by the client ID, the table name less its "@", which is what MainForm creates
+            // clients from and what ExtClientExtUIDataBased searches as "@ID$".
+            return m_ExtUIData.Where(_pair => _pair.Key.RegexMatchSuccess(pattern, true))
+                .Select(_pair => new KeyValuePair<string, ExtUIData>(_pair.Key.TrimStart('@'), _pair.Value)).ToArray();
         }
 
         #endregion
