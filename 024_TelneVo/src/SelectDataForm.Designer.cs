@@ -1,0 +1,149 @@
+namespace TelneVo
+{
+    partial class SelectDataForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.tableLayoutPanel1 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
+            this.tableLayoutPanel2 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
+            this.buttonCancel = new MaximStyle.MaximButton();
+            this.buttonOK = new MaximStyle.MaximButton();
+            this.m_LabelMessage = new System.Windows.Forms.Label();
+            this.m_LabelHelp = new System.Windows.Forms.Label();
+            this.m_ListView = new System.Windows.Forms.ListView();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.tableLayoutPanel2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 3);
+            this.tableLayoutPanel1.Controls.Add(this.m_LabelMessage, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.m_LabelHelp, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.m_ListView, 0, 2);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 4;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(383, 296);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // tableLayoutPanel2
+            // 
+            this.tableLayoutPanel2.AutoSize = true;
+            this.tableLayoutPanel2.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanel2.ColumnCount = 3;
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
+            this.tableLayoutPanel2.Controls.Add(this.buttonCancel, 2, 0);
+            this.tableLayoutPanel2.Controls.Add(this.buttonOK, 1, 0);
+            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 264);
+            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
+            this.tableLayoutPanel2.RowCount = 1;
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(377, 29);
+            this.tableLayoutPanel2.TabIndex = 0;
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonCancel.Location = new System.Drawing.Point(230, 3);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(144, 23);
+            this.buttonCancel.TabIndex = 0;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.ButtonCancel_Click);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonOK.Location = new System.Drawing.Point(80, 3);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(144, 23);
+            this.buttonOK.TabIndex = 0;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.ButtonOK_Click);
+            // 
+            // m_LabelMessage
+            // 
+            this.m_LabelMessage.AutoSize = true;
+            this.m_LabelMessage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_LabelMessage.Location = new System.Drawing.Point(3, 6);
+            this.m_LabelMessage.Margin = new System.Windows.Forms.Padding(3, 6, 3, 18);
+            this.m_LabelMessage.Name = "m_LabelMessage";
+            this.m_LabelMessage.Size = new System.Drawing.Size(377, 15);
+            this.m_LabelMessage.TabIndex = 0;
+            this.m_LabelMessage.Text = "Select program data file:";
+            // 
+            // m_LabelHelp
+            // 
+            this.m_LabelHelp.AutoSize = true;
+            this.m_LabelHelp.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_LabelHelp.Location = new System.Drawing.Point(3, 39);
+            this.m_LabelHelp.Name = "m_LabelHelp";
+            this.m_LabelHelp.Size = new System.Drawing.Size(377, 15);
+            this.m_LabelHelp.TabIndex = 0;
+            this.m_LabelHelp.Text = "Select none to run without program data.";
+            // 
+            // m_ListView
+            // 
+            this.m_ListView.MultiSelect = false;
+            this.m_ListView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_ListView.FullRowSelect = true;
+            this.m_ListView.GridLines = true;
+            this.m_ListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            this.m_ListView.HideSelection = false;
+            this.m_ListView.Location = new System.Drawing.Point(3, 57);
+            this.m_ListView.Name = "m_ListView";
+            this.m_ListView.Size = new System.Drawing.Size(377, 201);
+            this.m_ListView.TabIndex = 0;
+            this.m_ListView.TabStop = false;
+            this.m_ListView.UseCompatibleStateImageBehavior = false;
+            this.m_ListView.View = System.Windows.Forms.View.Details;
+            // 
+            // SelectDataForm
+            // 
+            this.ClientSize = new System.Drawing.Size(383, 296);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "SelectDataForm";
+            this.Text = "Select Data";
+            this.Load += new System.EventHandler(this.SelectDataForm_Load);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel1.PerformLayout();
+            this.tableLayoutPanel2.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
+        private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel2;
+        private MaximStyle.MaximButton buttonCancel;
+        private MaximStyle.MaximButton buttonOK;
+        private System.Windows.Forms.Label m_LabelHelp;
+        private System.Windows.Forms.ListView m_ListView;
+        private System.Windows.Forms.Label m_LabelMessage;
+    }
+}

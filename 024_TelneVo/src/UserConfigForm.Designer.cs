@@ -1,0 +1,120 @@
+namespace TelneVo
+{
+    partial class UserConfigForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.tableLayoutPanel1 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
+            this.tableLayoutPanel2 = new TelneVo.Library.GUI.TableLayoutPanel(this.components);
+            this.buttonClose = new MaximStyle.MaximButton();
+            this.m_LabelMessage = new System.Windows.Forms.Label();
+            this.m_ListView = new System.Windows.Forms.ListView();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.tableLayoutPanel2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 2);
+            this.tableLayoutPanel1.Controls.Add(this.m_LabelMessage, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.m_ListView, 0, 1);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 3;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(600, 400);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // tableLayoutPanel2
+            // 
+            this.tableLayoutPanel2.AutoSize = true;
+            this.tableLayoutPanel2.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanel2.ColumnCount = 3;
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
+            this.tableLayoutPanel2.Controls.Add(this.buttonClose, 2, 0);
+            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 264);
+            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
+            this.tableLayoutPanel2.RowCount = 1;
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(377, 29);
+            this.tableLayoutPanel2.TabIndex = 0;
+            // 
+            // buttonClose
+            // 
+            this.buttonClose.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonClose.Location = new System.Drawing.Point(230, 3);
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Size = new System.Drawing.Size(144, 23);
+            this.buttonClose.TabIndex = 0;
+            this.buttonClose.Text = "Close";
+            this.buttonClose.UseVisualStyleBackColor = true;
+            this.buttonClose.Click += new System.EventHandler(this.ButtonClose_Click);
+            // 
+            // m_LabelMessage
+            // 
+            this.m_LabelMessage.AutoSize = true;
+            this.m_LabelMessage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_LabelMessage.Location = new System.Drawing.Point(3, 6);
+            this.m_LabelMessage.Margin = new System.Windows.Forms.Padding(3, 6, 3, 18);
+            this.m_LabelMessage.Name = "m_LabelMessage";
+            this.m_LabelMessage.Size = new System.Drawing.Size(377, 15);
+            this.m_LabelMessage.TabIndex = 0;
+            this.m_LabelMessage.Text = "";
+            // 
+            // m_ListView
+            // 
+            this.m_ListView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_ListView.FullRowSelect = true;
+            this.m_ListView.GridLines = true;
+            this.m_ListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            this.m_ListView.HideSelection = false;
+            this.m_ListView.Location = new System.Drawing.Point(3, 57);
+            this.m_ListView.Name = "m_ListView";
+            this.m_ListView.Size = new System.Drawing.Size(377, 201);
+            this.m_ListView.TabIndex = 0;
+            this.m_ListView.TabStop = false;
+            this.m_ListView.UseCompatibleStateImageBehavior = false;
+            this.m_ListView.View = System.Windows.Forms.View.Details;
+            // 
+            // UserConfigForm
+            // 
+            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+            this.Name = "UserConfigForm";
+            this.Text = "User Configurations";
+            this.Load += new System.EventHandler(this.UserConfigForm_Load);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel1.PerformLayout();
+            this.tableLayoutPanel2.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel1;
+        private TelneVo.Library.GUI.TableLayoutPanel tableLayoutPanel2;
+        private MaximStyle.MaximButton buttonClose;
+        private System.Windows.Forms.ListView m_ListView;
+        private System.Windows.Forms.Label m_LabelMessage;
+    }
+}
