@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ComboBox = TelneVo.Library.GUI.ComboBox;
 
 namespace TelneVo
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using static TelneVo.Setup.AppData;
+using TelneVo.Setup;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Library.CmodFirmwareUpgrader;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 #region Library References
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using TelneVo.Library.Exceptions;
+using static TelneVo.Library.Exceptions;
 using TelneVo.Resources;
 using TelneVo.Setup;
 using MaximStyle;

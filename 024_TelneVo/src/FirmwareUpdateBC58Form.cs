@@ -5,7 +5,7 @@ namespace TelneVo
     using System.Drawing;
     using System.Windows.Forms;
     using TelneVo.Library;
-    using TelneVo.Library.Exceptions;
+    using static TelneVo.Library.Exceptions;
     using TelneVo.Library.GUI;
     using TelneVo.Resources;
     using TelneVo.Setup;

@@ -22,6 +22,7 @@ using System.Windows.Forms;
 
 
 using Slave = TelneVo.Data.ProgramData.Slave;
+using Panel = TelneVo.Library.GUI.Panel;
 
 
 namespace TelneVo
@@ -1404,7 +1405,7 @@ CmodComm);
                     dlg.Product = AppData.ProgramData.Header.MaximProductName;
                 }
 
-                dlg.Show(this);
+                dlg.ShowDialog(this);
             }
         }
 
@@ -1594,6 +1595,7 @@ CmodComm);
                             MainForm_Connect(
                             MenuToolStrip_GetSelectedCmodType(),
                             portIndex);
+                            MainForm_IdentifyConnected();
 
                             MainForm_SyncDevice();
                         }
@@ -2806,12 +2808,19 @@ CmodComm);
         {
             base.OnHandleCreated(e);
 
+            try
+            {
             IntPtr hSysMenu = GetSystemMenu(this.Handle, false);
             AppendMenu(hSysMenu, MF_SEPARATOR, 0, string.Empty);
             AppendMenu(hSysMenu, MF_STRING, SYSMENU_SHOW_MENU_SHORTCUTS_ID, "Show/Hide Menu Shortcuts");
             AppendMenu(hSysMenu, MF_SEPARATOR, 0, string.Empty);
             AppendMenu(hSysMenu, MF_STRING, SYSMENU_JOB_MANAGER_ID, "Job Manager...");
             AppendMenu(hSysMenu, MF_STRING, SYSMENU_INFO_ID, "Information...");
+            }
+            catch (Exception exc) when (exc is DllNotFoundException || exc is EntryPointNotFoundException)
+            {
+                // No user32 system menu (e.g. under Mono): the window goes on without these items.
+            }//try-catch
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace TelneVo
 
             foreach (ListViewItem item in m_ListView.Items)
             {
-                string ite1 = item.SubItems[2].Text.ToString();
+                string ite1 = item.Tag.ToString();
                 string ite2 = item.SubItems[1].Text.ToString();
 
                 if (ite1 == ftdi_dev_id.ToString() && ite2 == port)
