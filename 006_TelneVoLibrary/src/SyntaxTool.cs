@@ -81,7 +81,7 @@ namespace TelneVo.Library
             return BinStringPrefixed0b(x, 8);
         }
 
-        public static string HexStringPrefixed0x(int x, int bitLength = 0)
+        public static string HexStringPrefixed0x(this int x, int bitLength = 0)
         {
             return "0x" + x.HexString(bitLength);
         }
@@ -186,7 +186,7 @@ namespace TelneVo.Library
             return str.BetweenBraces();
         }
 
-        public static string TrimArraySymbols(string str)
+        public static string TrimArraySymbols(this string str)
         {
             return str.TrimBraces();
         }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Message = TelneVo.Library.GUI.MessageForm;
+using Message = TelneVo.Library.GUI.MsgBox;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Extensions.LDCTL;

@@ -5,7 +5,7 @@ using TelneVo.Library;
 using TelneVo.Devices;
 using TelneVo.Extensions.LDCTL;
 
-using Message = TelneVo.Library.GUI.MessageForm;
+using Message = TelneVo.Library.GUI.MsgBox;
 
 namespace TelneVo.Extensions.MD14_LDCTL
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using TelneVo.Library.GUI;
+using Panel = System.Windows.Forms.Panel;
 
 namespace TelneVo.Extensions.MD14_LDCTL
 {

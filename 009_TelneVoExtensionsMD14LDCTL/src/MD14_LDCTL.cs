@@ -9,7 +9,7 @@ using TelneVo.Library.INIFile;
 using TelneVo.Library.Serial;
 using TelneVo.Library.Comments;
 using TelneVo.Library.Settings;
-using Message = TelneVo.Library.GUI.MessageForm;
+using Message = TelneVo.Library.GUI.MsgBox;
 using TelneVo.Library.TabControlTransition;
 
 using TelneVo.Extensions;

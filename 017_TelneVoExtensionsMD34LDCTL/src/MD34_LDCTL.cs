@@ -116,6 +116,7 @@ namespace TelneVo.Extensions.MD34_LDCTL
          try
          {
             SwitchDevicePower(PowerUp.Toggle());
+            PowerUp = PowerUp.Toggle();
          }
          catch (Exception ex)
          {
