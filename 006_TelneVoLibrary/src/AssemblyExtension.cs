@@ -41,6 +41,13 @@ namespace TelneVo.Library
             }
             return strings.Join(".");
         }
+        /// <summary>
+        /// One format for all four parts, e.g. "D4" turns 1.2.0.7 into "0001.0002.0000.0007".
+        /// </summary>
+        public static string GetVersionString(this Assembly assembly, string format)
+        {
+            return assembly.GetVersionString(format, format, format, format);
+        }
 
         public static string GetCopyright(this Assembly assembly)
         {

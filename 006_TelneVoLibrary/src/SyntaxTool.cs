@@ -191,7 +191,7 @@ namespace TelneVo.Library
             return str.TrimBraces();
         }
 
-        public static string EncloseWithArraySymbols(string str)
+        public static string EncloseWithArraySymbols(this string str)
         {
             return str.EncloseWithBraces();
         }
@@ -393,7 +393,7 @@ namespace TelneVo.Library
         /// TB threshold from overflowing int. align, when set, becomes a composite-format width,
         /// and a negative value pads on the right.
         /// </summary>
-        public static string ByteSizeFriendlyString(long size, string format = null, int? align = null)
+        public static string ByteSizeFriendlyString(this long size, string format = null, int? align = null)
         {
             double num;
             string str;
@@ -464,7 +464,7 @@ namespace TelneVo.Library
         {
             return dateTime.ToString("yyyy/MM/dd_HH:mm:ss.ff", CultureInfo.InvariantCulture);
         }
-        public static string DateTimeStamp(DateTime dateTime)
+        public static string DateTimeStamp(this DateTime dateTime)
         {
             return dateTime.ToString("yyyy/MM/dd HH:mm:ss.ff", CultureInfo.InvariantCulture);
         }
@@ -525,7 +525,7 @@ namespace TelneVo.Library
 
         // Removes comments in each line.
         // Supports comment string: '#', ';', '//'
-        public static string[] RemoveComment(string[] lines)
+        public static string[] RemoveComment(this string[] lines)
         {
             // Lines that end up with no meaningful content are dropped, so the result may be
             // shorter than the input.

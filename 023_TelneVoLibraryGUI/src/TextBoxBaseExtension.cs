@@ -1,5 +1,6 @@
 namespace TelneVo.Library.GUI
 {
+    using System.Drawing;
     using System.Windows.Forms;
 
     public static class TextBoxBaseExtension
@@ -11,6 +12,20 @@ namespace TelneVo.Library.GUI
         {
             textBox.SelectionStart = textBox.TextLength;
             textBox.ScrollToCaret();
+        }
+
+        /// <summary>
+        /// Appends the text in the color at the end, then puts the caret and the selection back
+        /// where they were, so the view is not moved to the end.
+        /// </summary>
+        public static void AppendText_NonScrolling(this RichTextBox richTextBox, Color color, string text)
+        {
+            int selectionStart = richTextBox.SelectionStart;
+            int selectionLength = richTextBox.SelectionLength;
+            richTextBox.Select(richTextBox.TextLength, 0);
+            richTextBox.SelectionColor = color;
+            richTextBox.AppendText(text);
+            richTextBox.Select(selectionStart, selectionLength);
         }
     }
 }
