@@ -63,7 +63,7 @@ namespace TelneVo.Library
         /// <summary>
         /// A bitLength of 0 is passed through unchanged to BinaryString.
         /// </summary>
-        public static string BinStringPrefixed0b(int x, int bitLength = 0)
+        public static string BinStringPrefixed0b(this int x, int bitLength = 0)
         {
             return "0b" + x.BinaryString(bitLength);
         }
@@ -91,7 +91,7 @@ namespace TelneVo.Library
             return HexStringPrefixed0x(x, 16);
         }
 
-        public static string HexStringPrefixed0x(byte x)
+        public static string HexStringPrefixed0x(this byte x)
         {
             return HexStringPrefixed0x(x, 8);
         }
@@ -175,7 +175,7 @@ namespace TelneVo.Library
             return signedStringToArray(str, _x => _x.ToShortestBytes(littleEndian));
         }
 
-        public static byte[] SignedStringToShortestByteArray(string str)
+        public static byte[] SignedStringToShortestByteArray(this string str)
         {
             // Uses the machine's byte order.
             return SignedStringToShortestByteArray(str, BitConverter.IsLittleEndian);
@@ -428,7 +428,7 @@ namespace TelneVo.Library
         /// <summary>
         /// Uses 1000-based steps. For example, 2500000 Hz gives 2.5 with "MHz".
         /// </summary>
-        public static string FrequencyFriendlyString(double hz, string format = null, int? align = null)
+        public static string FrequencyFriendlyString(this double hz, string format = null, int? align = null)
         {
             double freq;
             string str;

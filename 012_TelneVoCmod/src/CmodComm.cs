@@ -2418,23 +2418,29 @@ namespace TelneVo.Cmod
             if (data.NullOrEmpty())
                 return;
 
-            // For example, wordAddr 0xC070 with 32 elements gives firstPage 0xC070 / 128 = 384 and
-            // lastPage (0xC070 + 31) / 128 = 385, so two pages are rewritten.
+            // For example, wordAddr 0xC070 with 64 bytes (32 words) gives firstPage 0xC070 / 128 =
+            // 384 and lastPage (0xC070 + 31) / 128 = 385, so two pages are rewritten.
             int firstPage = wordAddr.DivRoundDown(HWInfo.MemoryPageWordLength);
-            int lastPage = (wordAddr + data.Length - 1).DivRoundDown(HWInfo.MemoryPageWordLength);
-            int consumed = wordAddr - firstPage * HWInfo.MemoryPageWordLength;
+            int lastPage = (wordAddr + data.Length.DivRoundUp(HWInfo.MemoryWordByteLength) - 1).DivRoundDown(HWInfo.MemoryPageWordLength);
+            int consumed = 0;
 
             // Each page is read, spliced, erased, rewritten and verified in turn. Content outside
             // the spliced span comes from the read and is kept.
             for (int page = firstPage; page <= lastPage; page++)
             {
                 int pageaddr = page * HWInfo.MemoryPageWordLength;
-                int reloffset = wordAddr + consumed - pageaddr;
+                int reloffset = (wordAddr - pageaddr) * HWInfo.MemoryWordByteLength + consumed;
 
-                var pagedata = eraseAndWriteNVMEMPageBuf(page, data.Skip(consumed), reloffset);
-                consumed += (data.Length - consumed).LimitMax(HWInfo.MemoryPageWordLength - reloffset);
+                byte[] pagedata, rdata;
+                NVMEMRead(pageaddr, NVMEMPageByteLength, out pagedata);
+                data.Skip(consumed).Take(NVMEMPageByteLength - reloffset).ToArray().CopyTo(pagedata, reloffset);
+                consumed += (data.Length - consumed).LimitMax(NVMEMPageByteLength - reloffset);
 
-                eraseAndWriteNVMEMPage(page, pagedata);
+                NVMEMErase(pageaddr);
+                NVMEMWrite(pageaddr, pagedata);
+                NVMEMRead(pageaddr, NVMEMPageByteLength, out rdata);
+                if (!rdata.SequenceEqual(pagedata))
+                    throw Exceptions.New<IOException>();
             }
         }
 

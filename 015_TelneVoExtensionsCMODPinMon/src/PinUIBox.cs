@@ -119,7 +119,7 @@ namespace TelneVo.Extensions.CMODPinMon
       }
       else
       {
-        m_ToolTip.ToolTipTitle = "{0}: {1}".Format(PinName, PinAlias);
+        m_ToolTip.ToolTipTitle = "{0}: {1}".FormatBy(PinName, PinAlias);
       }
       // The checks run in priority order: disconnected, then no pin, then disabled, then High
       // (red), Low (blue), and otherwise green.

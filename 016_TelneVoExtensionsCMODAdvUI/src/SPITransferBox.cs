@@ -108,9 +108,9 @@ namespace TelneVo.Extensions.CMODAdvUI
                 if (AppData.IsCmodConnected == false)
                     throw Exceptions.CMODNotConnException;
 
-                // m_MISOBuffer is passed by ref and is only displayed and logged after the call
+                // m_MISOBuffer is passed as out and is only displayed and logged after the call
                 // returns without throwing.
-                AppData.CmodComm.SPITransfer(m_MOSIBuffer, ref m_MISOBuffer);
+                AppData.CmodComm.SPITransfer(m_MOSIBuffer, out m_MISOBuffer);
 
                 UpdateMISOBufferText();
                 m_ComboBoxMOSI.Items.Add(m_ComboBoxMOSI.Text);

@@ -6,7 +6,7 @@ namespace TelneVo.Library.GUI
     /// <summary>
     /// Extension methods for combo boxes.
     /// </summary>
-    public static class ComboBoxExtension
+    public static partial class ComboBoxExtension
     {
         /// <summary>
         /// Width that shows the widest of the items and the text beside the drop-down button.

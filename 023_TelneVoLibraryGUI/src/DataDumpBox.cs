@@ -14,6 +14,8 @@ namespace TelneVo.Library.GUI
         /// </summary>
         public enum AddressModeType
         {
+            NoAddress = -1, // lines without an address
+            Offset = 0, // the byte offset added to the start address
             Byte = 0,   // << 0
             Word = 1,   // << 1
             DWord = 2,  // << 2
@@ -74,7 +76,7 @@ namespace TelneVo.Library.GUI
                 var _dataAddress = SyntaxTool.HexStringPrefixed0x(
                     address + (_index >> (int)this.AddressMode), 
                     this.AddressWidth);
-                var _addressPart = _dataAddress + ": ";
+                var _addressPart = (this.AddressMode == AddressModeType.NoAddress) ? "" : _dataAddress + ": ";
                 
                 _sbHex.Append(_addressPart);
                 _sbHex.Append(MakeHexLine(byteArray, _index, _count));

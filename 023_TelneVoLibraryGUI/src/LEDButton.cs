@@ -12,7 +12,7 @@ namespace TelneVo.Library.GUI
     /// palette entry selected by LEDState.
     /// </summary>
     [ToolboxBitmap(typeof(Button))]
-    public class LEDButton
+    public partial class LEDButton
       : Button
     {
         public static readonly Color DefaultHoverBackColor = BradaTec.MouseOverBackColor;

@@ -51,6 +51,7 @@ namespace TelneVo.Library.GUI
             new LEDColorSet(BradaTec.Green, BradaTec.DarkGreen), // Green
             new LEDColorSet(BradaTec.Yellow, BradaTec.DarkYellow), // Yellow
             new LEDColorSet(BradaTec.Red, BradaTec.DarkRed), // Red
+            new LEDColorSet(BradaTec.Blue, BradaTec.DarkBlue), // Blue
         };
     }
 }

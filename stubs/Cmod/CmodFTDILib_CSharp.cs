@@ -13,6 +13,8 @@
 // - NVMEM: 65536 words of flash in pages of 128 words; erase sets a page to 0xFFFF, a write
 //   only clears bits;
 // - the firmware's pulse script (record 0xA7, run 0xA9) drives the pin it names;
+// - the firmware's low-level I2C commands (0xA0 start, 0xA1 write a byte, 0xA2 read a byte,
+//   0xA3 stop, 0xA4 nine clocks) reach the same devices a byte at a time;
 // - with logging on, every access is reported through LogUpdated.
 // The board (devices, pins, flash) outlives a connection, as the hardware does.
 using System;
@@ -183,6 +185,17 @@ namespace TelneVo.Cmod
         const byte CMD_SCRIPT_RECORD = 0xA7;
         const byte CMD_SCRIPT_RUN = 0xA9;
         const byte CMD_ACK = 0x10;
+        const byte CMD_I2C_START = 0xA0;
+        const byte CMD_I2C_WRITE = 0xA1;
+        const byte CMD_I2C_READ = 0xA2;
+        const byte CMD_I2C_STOP = 0xA3;
+        const byte CMD_I2C_CLOCK9 = 0xA4;
+
+        // Low-level I2C: after a start the next byte written is the address; the device it names
+        // (null: nobody answered) takes the register pointer, then data.
+        bool m_LowLevelAddressNext;
+        bool m_LowLevelPointerNext;
+        I2CDevice m_LowLevelDevice;
 
         /// <summary>
         /// Pulse script: records of {0xA7, offset, 0xF0 | pin, level} are stored, each answered
@@ -220,6 +233,10 @@ namespace TelneVo.Cmod
                 resp.AddRange(commandBuffer.Take(3));
                 resp.Add((byte)(CMD_SCRIPT_RUN + CMD_ACK));
             }
+            else if (commandBuffer[0] >= CMD_I2C_START && commandBuffer[0] <= CMD_I2C_CLOCK9 && commandBuffer.Length == 2)
+            {
+                resp.AddRange(lowLevelI2C(commandBuffer[0], commandBuffer[1]));
+            }
             else
             {
                 log("CMD {0} refused", SyntaxTool.ByteArrayToString(commandBuffer));
@@ -229,6 +246,48 @@ namespace TelneVo.Cmod
             log("CMD {0} {1}: {2}", comment, SyntaxTool.ByteArrayToString(commandBuffer), SyntaxTool.ByteArrayToString(resp));
             respBuffer = resp.Take(Math.Max(bytecount_rx, 0)).ToArray();
             return true;
+        }
+
+        /// <summary>
+        /// The answer ends with the command plus ACK, or the command alone when no device
+        /// acknowledged; a read puts the byte (0xFF from an empty bus) before it.
+        /// </summary>
+        byte[] lowLevelI2C(byte cmd, byte arg)
+        {
+            bool ack = true;
+            var resp = new List<byte>();
+            switch (cmd)
+            {
+                case CMD_I2C_START:
+                    m_LowLevelAddressNext = true;
+                    break;
+                case CMD_I2C_WRITE:
+                    if (m_LowLevelAddressNext)
+                    {
+                        m_LowLevelDevice = i2cDevice(arg);
+                        m_LowLevelAddressNext = false;
+                        m_LowLevelPointerNext = (arg & 0x01) == 0;
+                    }
+                    else if (m_LowLevelDevice != null && m_LowLevelPointerNext)
+                    {
+                        m_LowLevelDevice.Pointer = arg;
+                        m_LowLevelPointerNext = false;
+                    }
+                    else if (m_LowLevelDevice != null)
+                        m_LowLevelDevice.Registers[m_LowLevelDevice.Pointer++] = arg;
+                    ack = m_LowLevelDevice != null;
+                    break;
+                case CMD_I2C_READ:
+                    ack = m_LowLevelDevice != null;
+                    resp.Add(ack ? m_LowLevelDevice.Registers[m_LowLevelDevice.Pointer++] : (byte)0xFF);
+                    break;
+                default:   // stop, nine clocks: the bus is released
+                    m_LowLevelAddressNext = false;
+                    m_LowLevelDevice = null;
+                    break;
+            }
+            resp.Add((byte)(ack ? cmd + CMD_ACK : cmd));
+            return resp.ToArray();
         }
 
         #endregion
