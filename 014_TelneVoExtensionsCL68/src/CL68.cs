@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using TelneVo.Data;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
+using GroupBox = TelneVo.Library.GUI.GroupBox;
+using TableLayoutPanel = TelneVo.Library.GUI.TableLayoutPanel;
 
 namespace TelneVo.Extensions.CL68
 {
