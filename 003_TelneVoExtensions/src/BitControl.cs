@@ -8,6 +8,7 @@ namespace TelneVo.Extensions
     using System.Drawing;
     using System.Linq.Expressions;
     using System.Windows.Forms;
+    using Panel = System.Windows.Forms.Panel;
 
     /// <summary>
     /// Abstract row with an index label and a name label in a head panel, and a body panel that

@@ -67,8 +67,8 @@ namespace TelneVo.Extensions
 
             // Create members
             this.m_ObservableProperties = new ObservableContainer(
-                                                this, onObservablePropertiesChanged, trackChanged: true);
-            this.m_BusyCounter = new BoolCounter(this, this.onBusyStatusChanged);
+                                                this, onObservablePropertiesChanged);
+            this.m_BusyCounter = new BoolCounter(this, onBusyStatusChanged);
             this.m_UpdateTap = new Tap(this,
                                         onUpdateTapSuspended,
                                         onUpdateTapResumed);

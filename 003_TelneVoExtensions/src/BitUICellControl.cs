@@ -17,6 +17,7 @@ using TelneVo.Forms;
 using TelneVo.LogPackage;
 
 using ComboBox = TelneVo.Library.GUI.ComboBox;
+using Panel = System.Windows.Forms.Panel;
 
 namespace TelneVo.Extensions
 {
@@ -599,7 +600,7 @@ namespace TelneVo.Extensions
             if(textBox == null)
                 return;
 
-            owner.m_ObservableProperties.RemoveKey(() => owner.Value, removeCache: true);
+            owner.m_ObservableProperties.RemoveKey(() => owner.Value);
             textBox.BestInvokeSync(delegate {
                 textBox.Text = null;
             });
@@ -776,7 +777,7 @@ namespace TelneVo.Extensions
             if(comboBox == null)
                 return;
 
-            owner.m_ObservableProperties.RemoveKey(() => owner.Value, removeCache: true);
+            owner.m_ObservableProperties.RemoveKey(() => owner.Value);
             comboBox.BestInvokeSync(delegate {
                 comboBox.SelectedItem = null;
             });

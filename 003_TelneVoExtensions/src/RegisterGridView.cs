@@ -301,9 +301,16 @@ namespace TelneVo.Extensions
             SortByRegister = 4,
             SortByName = 5,
             ShowHideBits = 6,
+            Bits = ShowHideBits,
 
             IOAll = 0x100,
+            // The panels' names: AppendAll extends an operation to the whole list; ByGroup (the
+            // whole list) and ByName (named rows) together cover every IO item. ByName stands
+            // before Reset so that Enum.GetName of 0x600 still gives "Reset".
+            AppendAll = IOAll,
+            ByGroup = IOAll,
             IOOPMask = 0x600,
+            ByName = IOOPMask,
             Read = 0x200,
             Write = 0x400,
             Reset = 0x600,
@@ -716,6 +723,8 @@ namespace TelneVo.Extensions
                 m_DataGridViewEx.IsDataBinding = true;
                 ((BindingList<DataSourceRow>)m_DataGridViewEx.DataSource).RaiseListChangedEvents = true;
                 ((BindingList<DataSourceRow>)m_DataGridViewEx.DataSource).ResetBindings();
+                // Mono rebinds a reset list at once and raises no DataBindingComplete for it.
+                if (Type.GetType("Mono.Runtime") != null) m_DataGridViewEx.IsDataBinding = false;
                 while (m_DataGridViewEx.IsDataBinding) Application.DoEvents();
                 GUIThreading.RaiseEvent(DataSourceEditCompleted, this);
 
@@ -873,6 +882,21 @@ namespace TelneVo.Extensions
         }
 
         /// <summary>
+        /// Null or empty clears the source; otherwise only the rows of registers missing from the
+        /// new set are removed and only new registers are added.
+        /// </summary>
+        public void ReplaceSource(IEnumerable<Register> registers)
+        {
+            if (registers.NullOrEmpty())
+            {
+                Clear();
+                return;
+            }
+            RemoveSource(SourceRegisters.Except(registers).ToArray());
+            AddSource(registers);
+        }
+
+        /// <summary>
         /// This doesn't actually remove row, just simply select it
         /// </summary>
         /// <param name="devElements"></param>
@@ -1010,7 +1034,7 @@ namespace TelneVo.Extensions
             eventArgs.OriginalValue = TargetValueBeforeEdit;
             eventArgs.NewValue = TargetValueAfterEdit;
             EditFormTarget = null;
-            GUIThreading.DelayedRaiseEvent(HexColumnChanged, this, eventArgs);
+            GUIThreading.DelayedRaiseEvent(HexColumnChanged, this, eventArgs, 0);
             return;
         }
 

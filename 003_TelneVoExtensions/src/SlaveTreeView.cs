@@ -482,6 +482,9 @@ namespace TelneVo.Extensions
             Explore = 1 << 0,
             Read = 1 << 8,
             Write = 1 << 9,
+            // The panels' name for the IO items; it stands before Reset so that Enum.GetName of
+            // Reset's value still gives "Reset".
+            ByMask = IOMask,
             /// <summary>
             /// Reset holds both the Read and Write bits, so a test of "key &amp; Reset" is non-zero
             /// for Read, Write and Reset, but zero for Explore and None.

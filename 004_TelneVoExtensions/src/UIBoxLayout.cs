@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using INameable = TelneVo.Library.INameable;
 using TableLayoutPanel = TelneVo.Library.GUI.TableLayoutPanel;
+using Panel = System.Windows.Forms.Panel;
 
 namespace TelneVo.Extensions
 {

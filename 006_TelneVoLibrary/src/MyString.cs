@@ -8,7 +8,7 @@ namespace TelneVo.Library
     /// <summary>
     /// A class that defines extention method for strings of <see cref="String"/> in this assembly.
     /// </summary>
-    public class MyString
+    public static class MyString
     {
         /// <summary>
         /// GetFormat returns this only for ICustomFormatter, which makes String.Format send every
@@ -85,7 +85,7 @@ namespace TelneVo.Library
         /// <param name="start">The specified object.</param>
         /// <param name="followers">The following specified object.</param>
         /// <returns>a <see cref="String"/>.</returns>
-        public static string New(object start, params object[] followers)
+        public static string New(this object start, params object[] followers)
         {
             // Calls ToString on start, so start must not be null.
             return start.ToString().Append(followers);

@@ -20,6 +20,14 @@ namespace TelneVo.Library
         }
 
         /// <summary>
+        /// NameableValue.ParseCommaed as an extension of the text.
+        /// </summary>
+        public static IEnumerable<NameableValue> ParseCommaed(this string expr)
+        {
+            return NameableValue.ParseCommaed(expr);
+        }
+
+        /// <summary>
         /// Gets a sequence of string that values of item in the specified source.
         /// </summary>
         /// <typeparam name="T">The specified type of object that derives from <see cref="NameableValue"/>.</typeparam>

@@ -20,6 +20,7 @@ namespace TelneVo.Data
 
     public interface IBufferrable
     {
+        int IntValue { get; }
         bool IsValueDirty { get; }
         Tap ValueChangedEventTap { get; }
     }
@@ -109,5 +110,7 @@ namespace TelneVo.Data
         bool IsValueOvr { get; set; }
         int BitLength { get; }
         void WriteDev(int value);
+        new bool IsValueDirty { get; }
+        new Tap ValueChangedEventTap { get; }
     }
 }

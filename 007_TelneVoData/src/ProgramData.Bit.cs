@@ -9,7 +9,7 @@ namespace TelneVo.Data
 {
     public partial class ProgramData
     {
-        public class Bit : IBit, IRegisterOrBit, ITipTextable, IDisplayable, IDeviceAccessable, IHideable, IAttributable, IHasParent<Register>, IComparable<Bit>
+        public class Bit : IBit, IRegisterOrBit, IBitwiseOperable, ITipTextable, IDisplayable, IDeviceAccessable, IHideable, IAttributable, IHasParent<Register>, IComparable<Bit>
         {
             public event EventHandler ValueChanged;
 

@@ -11,7 +11,7 @@ namespace TelneVo.Data
 {
     public partial class ProgramData
     {
-        public class Register : IRegisterOrBit, IHasBitCollection, IHideable, IHasParent<Slave>
+        public class Register : IRegisterOrBit, IBitwiseOperable, IHasBitCollection, IHideable, IHasParent<Slave>
         {
             public event EventHandler ValueChanged;
 
@@ -34,6 +34,9 @@ namespace TelneVo.Data
 
             public BusType Bus { get { return Slave.Bus; } }
             public int BitLength { get { return Slave.RegisterDataBitWidth; } }
+            public int BitShift { get { return 0; } }
+            public bool HasSignBit { get { return HasDelegableBit && DelegableBit.HasSignBit; } }
+            public string BitName { get { return Name; } }
             public string AccessTypeString { get { return Type; } }
 
             public string GetAddressHexString() { return "0x" + Address.HexString(Slave.RegisterAddressBitWidth); }

@@ -27,6 +27,10 @@ namespace TelneVo.Data
         public IEnumerable<TItem> Children { get { return m_Children; } }
         public int NumberOfChildren { get { return m_Children.Length; } }
         public TItem this[int index] { get { return m_Children[index]; } }
+        /// <summary>
+        /// The first child named <paramref name="name"/>, or null.
+        /// </summary>
+        public TItem this[string name] { get { return m_Children.FirstOrDefault(_child => _child.Name.InsensitivelyEquals(name)); } }
 
         /// <summary>
         /// The value of the child named <paramref name="name"/>, or <paramref name="defaultValue"/>.
