@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using TelneVo.CMOD;
+using TelneVo.Cmod;
 using TelneVo.Data;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
