@@ -86,7 +86,7 @@ namespace TelneVo.Library
             return "0x" + x.HexString(bitLength);
         }
 
-        public static string HexStringPrefixed0x(ushort x)
+        public static string HexStringPrefixed0x(this ushort x)
         {
             return HexStringPrefixed0x(x, 16);
         }
@@ -130,7 +130,7 @@ namespace TelneVo.Library
         /// the sequence again on every line, and bytePerLine must be positive or the loop never
         /// ends.
         /// </summary>
-        public static IEnumerable<string> ByteArrayToStrings(IEnumerable<byte> elements, int bytePerLine)
+        public static IEnumerable<string> ByteArrayToStrings(this IEnumerable<byte> elements, int bytePerLine)
         {
             for (var bytePos = 0; bytePos < elements.Count(); bytePos += bytePerLine)
             {
@@ -156,7 +156,7 @@ namespace TelneVo.Library
             return signedStringToArray(str, _x => new[] { (byte)(_x & byte.MaxValue) });
         }
 
-        public static int[] SignedStringToInt32Array(string str)
+        public static int[] SignedStringToInt32Array(this string str)
         {
             return signedStringToArray(str, _x => new[] { _x });
         }

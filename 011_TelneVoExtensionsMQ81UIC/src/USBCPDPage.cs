@@ -21,6 +21,7 @@ using TableLayoutPanel = TelneVo.Library.GUI.TableLayoutPanel;
 using GroupBox = TelneVo.Library.GUI.GroupBox;
 using CheckBox = TelneVo.Library.GUI.CheckBox;
 using ComboBox = TelneVo.Library.GUI.ComboBox;
+using Panel = TelneVo.Library.GUI.Panel;
 
 namespace TelneVo.Extensions.MQ81_UIC
 {
@@ -183,7 +184,7 @@ namespace TelneVo.Extensions.MQ81_UIC
                 ntlpDRStatus.PerformLayout();
 
                 // Setup status reading bits
-                IEnumerable<BitTuple> ituples = new NakedBitTableLayoutPanel[] { ntlpBCStatus, ntlpCCStatus, ntlpDRStatus }.BitUICells().Sources();
+                IEnumerable<BitTuple> ituples = new NakedBitTableLayoutPanel[] { ntlpBCStatus, ntlpCCStatus, ntlpDRStatus }.BitUICells().Sources<BitTuple>();
                 // readStatus reads exactly these bits, which are every bit shown in the three
                 // status panels.
                 m_ReadingBits = ituples.CollectBits().ToArray();
