@@ -49,7 +49,7 @@ namespace TelneVo.Library
             return isInputPattern ? "(^|\\W)" + str + "($|\\W)" : throw Exceptions.TBD;
         }
 
-        public static string BoolToString(bool x)
+        public static string BoolToString(this bool x)
         {
             return x ? "TRUE" : "FALSE";
         }

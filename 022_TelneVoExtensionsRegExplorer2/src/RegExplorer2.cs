@@ -711,12 +711,12 @@ namespace TelneVo.Extensions.RegExplorer2
             ProgramData.Slave slave = null;
             ProgramData.Register register = null;
 
-            int slaveAddr;
-            // Export writes addresses with GetAddressHexString, so a saved file reloads only if
-            // TryConvertSigned accepts that form.
-            if (data.ElementAt(0).TryConvertSigned(out slaveAddr))
+            uint slaveAddr;
+            // Export writes addresses with GetAddressHexString, so they are read unsigned: read
+            // signed, "0x90" would be negative and match no slave.
+            if (data.ElementAt(0).TryConvertUnsigned(out slaveAddr))
             {
-                slave = AppData.ProgramData.Device.Slave(slaveAddr);
+                slave = AppData.ProgramData.Device.Slave((int)slaveAddr);
             }
             else
             {
@@ -732,13 +732,13 @@ namespace TelneVo.Extensions.RegExplorer2
             // below.
             if (data.ElementAt(1).IsMeaningful())
             {
-                int regAddr;
-                if (!data.ElementAt(1).TryConvertSigned(out regAddr))
+                uint regAddr;
+                if (!data.ElementAt(1).TryConvertUnsigned(out regAddr))
                 {
                     return null;
                 }
 
-                register = slave[regAddr];
+                register = slave[(int)regAddr];
             }
 
             if (data.ElementAtOrDefault(2).IsMeaningful())
@@ -839,8 +839,8 @@ namespace TelneVo.Extensions.RegExplorer2
         private bool ExcelAppSupported
         {
             // Evaluated on every access. It is null when no Excel.Application ProgID is
-            // registered.
-            get { return Type.GetTypeFromProgID("Excel.Application") != null; }
+            // registered; Mono has no COM and throws NotImplementedException, the same answer.
+            get { try { return Type.GetTypeFromProgID("Excel.Application") != null; } catch (NotImplementedException) { return false; } }
         }
 
         private bool ExcelWorksheetOpened
