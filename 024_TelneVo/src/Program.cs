@@ -19,7 +19,13 @@ namespace TelneVo
             // into ExecParams, before the main window reads them.
             UserConfigCollection userconfigs = AppData.UserConfigs;
 
-            Application.Run(new MainForm());
+            // The handle is made before the window is shown: Mono records a control's thread only
+            // once its handle is made, and Load runs within that when the window is first shown,
+            // so the startup worker's Invoke calls would otherwise run on the worker's thread.
+            MainForm mainForm = new MainForm();
+            IntPtr handle = mainForm.Handle;
+
+            Application.Run(mainForm);
         }
     }
 }
