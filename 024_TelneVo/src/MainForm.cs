@@ -422,6 +422,7 @@ namespace TelneVo
         private void ExtClients_SetupCmodTools()
         {
             m_CmodAdvUIForm = ExtClients_SetupCmodTool("CMODADVUI", ExtClients_CMODAdvUIMenuItemClick);
+            m_CmodPinMonForm = ExtClients_SetupCmodTool("CMODPINMON", ExtClients_CMODPinMonitorMenuItemClick);
         }
 
         /// <summary>
