@@ -6,27 +6,27 @@ using System.Linq;
 using System.Windows.Forms;
 
 using TelneVo.Library;
-//using TelneVo.Extensions.ADC; // joins when 001 builds
+using TelneVo.Extensions.ADC;
 //using TelneVo.Extensions.BatchCmds2; // joins when 002 builds
-//using TelneVo.Extensions.CL30_ADC; // joins when 010 builds
-//using TelneVo.Extensions.CL30_LDCTL; // joins when 013 builds
+using TelneVo.Extensions.CL30_ADC;
+using TelneVo.Extensions.CL30_LDCTL;
 //using TelneVo.Extensions.CL40_PROFILE; // joins when 008 builds
-//using TelneVo.Extensions.CL52_GPIO; // joins when 021 builds
-//using TelneVo.Extensions.CL52_LDCTL; // joins when 021 builds
+using TelneVo.Extensions.CL52_GPIO;
+using TelneVo.Extensions.CL52_LDCTL;
 //using TelneVo.Extensions.CL68; // joins when 014 builds
 using TelneVo.Extensions.CMODAdvUI;
 using TelneVo.Extensions.CMODPinMon;
-//using TelneVo.Extensions.LDCTL; // joins when 013 builds
+using TelneVo.Extensions.LDCTL;
 //using TelneVo.Extensions.ModelGauge; // joins when 018 builds
 //using TelneVo.Extensions.MQ81_UIC; // joins when 011 builds
 //using TelneVo.Extensions.MQ81FPGA_UIC; // joins when 025 builds
-//using TelneVo.Extensions.MD34_ADC; // joins when 001 builds
-//using TelneVo.Extensions.MD34_LDCTL; // joins when 017 builds
-//using TelneVo.Extensions.MD14_LDCTL; // joins when 009 builds
-//using TelneVo.Extensions.MD03_LDCTL; // joins when 013 builds
+using TelneVo.Extensions.MD34_ADC;
+using TelneVo.Extensions.MD34_LDCTL;
+using TelneVo.Extensions.MD14_LDCTL;
+using TelneVo.Extensions.MD03_LDCTL;
 //using TelneVo.Extensions.UIC_MICOM; // joins when 028 builds
 //using TelneVo.Extensions.PB38_AMOLED; // joins when 019 builds
-//using TelneVo.Extensions.PB56_LDCTL; // joins when 013 builds
+using TelneVo.Extensions.PB56_LDCTL;
 //using TelneVo.Extensions.RegDashboard; // joins when 020 builds
 //using TelneVo.Extensions.RegExplorer2; // joins when 022 builds
 //using TelneVo.Extensions.RunScript2; // joins when 027 builds
@@ -106,28 +106,28 @@ namespace TelneVo.Extensions
             //typeof(RegDashboard.RegDashboard), // joins when 020 builds
             //typeof(RunScript2.RunScript2), // joins when 027 builds
             //typeof(BatchCmds2.BatchCmds2), // joins when 002 builds
-            //typeof(ADC.ADC), // joins when 001 builds
-            //typeof(LDCTL.LDCTL), // joins when 013 builds
+            typeof(ADC.ADC),
+            typeof(LDCTL.LDCTL),
             //typeof(ModelGauge.ModelGauge), // joins when 018 builds
             //typeof(UIC_MICOM.UIC_MAXQ), // joins when 028 builds
             //typeof(UIC_MICOM.UIC_8051) // joins when 028 builds
         };
         private static readonly Type[] ProductOnlyClientTypes = {
-            //typeof(CL30_ADC.CL30_ADC), // joins when 010 builds
-            //typeof(CL30_LDCTL.CL30_LDCTL), // joins when 013 builds
+            typeof(CL30_ADC.CL30_ADC),
+            typeof(CL30_LDCTL.CL30_LDCTL),
             //typeof(CL40_PROFILE.CL40_PROFILE), // joins when 008 builds
-            //typeof(CL52_GPIO.CL52_GPIO), // joins when 021 builds
-            //typeof(CL52_LDCTL.CL52_LDCTL), // joins when 021 builds
+            typeof(CL52_GPIO.CL52_GPIO),
+            typeof(CL52_LDCTL.CL52_LDCTL),
             //typeof(CL68.CL68), // joins when 014 builds
             //typeof(PB38_AMOLED.PB38_AMOLED), // joins when 019 builds
             //typeof(MQ81_UIC.MQ81_UIC), // joins when 011 builds
             //typeof(MQ81FPGA_UIC.MQ81FPGA_UIC), // joins when 025 builds
-            //typeof(PB56_LDCTL.PB56_LDCTL), // joins when 013 builds
-            //typeof(MD03_LDCTL.MD03_LDCTL), // joins when 013 builds
+            typeof(PB56_LDCTL.PB56_LDCTL),
+            typeof(MD03_LDCTL.MD03_LDCTL),
             //typeof(WP12_DEMO.WP12_DEMO), // joins when 029 builds
-            //typeof(MD34_ADC.MD34_ADC), // joins when 001 builds
-            //typeof(MD34_LDCTL.MD34_LDCTL), // joins when 017 builds
-            //typeof(MD14_LDCTL.MD14_LDCTL) // joins when 009 builds
+            typeof(MD34_ADC.MD34_ADC),
+            typeof(MD34_LDCTL.MD34_LDCTL),
+            typeof(MD14_LDCTL.MD14_LDCTL)
         };
 
         private static IEnumerable<Type> SupportedClientTypes

@@ -45,7 +45,9 @@ namespace TelneVo.Data
             {
                 get
                 {
-                    return valuesOf(KeyUsrCfgOvr).SelectMany(_value => _value.CommaedToDictionary()).ToArray();
+                    // The value may hold commas itself, e.g. "TOOL CLIENTS=ADC,LDCTL".
+                    return valuesOf(KeyUsrCfgOvr).Where(_value => _value.Contains('=')).Select(_value => new KeyValuePair<string, string>(
+                        _value.Substring(0, _value.IndexOf('=')).Trim(), _value.Substring(_value.IndexOf('=') + 1).Trim())).ToArray();
                 }
             }
 

@@ -106,7 +106,7 @@ namespace TelneVo.Tests
         [Fact]
         public void OpenSharesTheChipsDriver_TheLastCloseClosesIt()
         {
-            Driver first = Open("MAX5815@0x90"), second = Open("max5815 @ 0x90"), other = Open("SX1503@0xD8");
+            Driver first = Open("MAX5815@0x94"), second = Open("max5815 @ 0x94"), other = Open("SX1503@0xD8");
             Assert.Same(first, second);
             Assert.True(first.MatchName("MAX5815"));
             Assert.Equal("MAX5815", Device.GetName("MAX5815@0x90"));
