@@ -27,8 +27,8 @@ using TelneVo.Extensions.MD03_LDCTL;
 //using TelneVo.Extensions.UIC_MICOM; // joins when 028 builds
 //using TelneVo.Extensions.PB38_AMOLED; // joins when 019 builds
 using TelneVo.Extensions.PB56_LDCTL;
-//using TelneVo.Extensions.RegDashboard; // joins when 020 builds
-//using TelneVo.Extensions.RegExplorer2; // joins when 022 builds
+using TelneVo.Extensions.RegDashboard;
+using TelneVo.Extensions.RegExplorer2;
 //using TelneVo.Extensions.RunScript2; // joins when 027 builds
 //using TelneVo.Extensions.WP12_DEMO; // joins when 029 builds
 
@@ -96,14 +96,14 @@ namespace TelneVo.Extensions
         /// as declared; lookup ignores case, so either form resolves.
         /// </summary>
         public static readonly String CMODToolModeClientID = typeof(CMODAdvUI.CMODAdvUI).Name.ToUpperInvariant();
-        public static readonly String ExplorerModeClientID = "REGEXPLORER2"; // joins when 022 builds: typeof(RegExplorer2.RegExplorer2).Name.ToUpperInvariant();
+        public static readonly String ExplorerModeClientID = typeof(RegExplorer2.RegExplorer2).Name.ToUpperInvariant();
 
         private static readonly Type[] CommonClientTypes = {
             typeof(PlainUI),
             typeof(CMODAdvUI.CMODAdvUI),
             typeof(CMODPinMon.CMODPinMon),
-            //typeof(RegExplorer2.RegExplorer2), // joins when 022 builds
-            //typeof(RegDashboard.RegDashboard), // joins when 020 builds
+            typeof(RegExplorer2.RegExplorer2),
+            typeof(RegDashboard.RegDashboard),
             //typeof(RunScript2.RunScript2), // joins when 027 builds
             //typeof(BatchCmds2.BatchCmds2), // joins when 002 builds
             typeof(ADC.ADC),

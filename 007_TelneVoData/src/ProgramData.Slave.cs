@@ -39,6 +39,16 @@ namespace TelneVo.Data
 
             public IEnumerable<Register> Registers { get { return m_Registers; } }
 
+            /// <summary>
+            /// The register at <paramref name="address"/>, or null.
+            /// </summary>
+            public Register this[int address] { get { return m_Registers.FirstOrDefault(_register => _register.Address == address); } }
+
+            /// <summary>
+            /// The register named <paramref name="name"/> (case ignored), or null.
+            /// </summary>
+            public Register this[string name] { get { return m_Registers.FirstOrDefault(_register => _register.Name.InsensitivelyEquals(name)); } }
+
             internal TransferPhy Phy { get; private set; }
             internal int BurstSize { get; private set; }
             internal bool SequentialMultiIO { get; private set; }
