@@ -18,13 +18,13 @@ using TelneVo.Extensions.CMODAdvUI;
 using TelneVo.Extensions.CMODPinMon;
 using TelneVo.Extensions.LDCTL;
 //using TelneVo.Extensions.ModelGauge; // joins when 018 builds
-//using TelneVo.Extensions.MQ81_UIC; // joins when 011 builds
-//using TelneVo.Extensions.MQ81FPGA_UIC; // joins when 025 builds
+using TelneVo.Extensions.MQ81_UIC;
+using TelneVo.Extensions.MQ81FPGA_UIC;
 using TelneVo.Extensions.MD34_ADC;
 using TelneVo.Extensions.MD34_LDCTL;
 using TelneVo.Extensions.MD14_LDCTL;
 using TelneVo.Extensions.MD03_LDCTL;
-//using TelneVo.Extensions.UIC_MICOM; // joins when 028 builds
+using TelneVo.Extensions.UIC_MICOM;
 //using TelneVo.Extensions.PB38_AMOLED; // joins when 019 builds
 using TelneVo.Extensions.PB56_LDCTL;
 using TelneVo.Extensions.RegDashboard;
@@ -109,8 +109,8 @@ namespace TelneVo.Extensions
             typeof(ADC.ADC),
             typeof(LDCTL.LDCTL),
             //typeof(ModelGauge.ModelGauge), // joins when 018 builds
-            //typeof(UIC_MICOM.UIC_MAXQ), // joins when 028 builds
-            //typeof(UIC_MICOM.UIC_8051) // joins when 028 builds
+            typeof(UIC_MICOM.UIC_MAXQ),
+            typeof(UIC_MICOM.UIC_8051)
         };
         private static readonly Type[] ProductOnlyClientTypes = {
             typeof(CL30_ADC.CL30_ADC),
@@ -120,8 +120,8 @@ namespace TelneVo.Extensions
             typeof(CL52_LDCTL.CL52_LDCTL),
             //typeof(CL68.CL68), // joins when 014 builds
             //typeof(PB38_AMOLED.PB38_AMOLED), // joins when 019 builds
-            //typeof(MQ81_UIC.MQ81_UIC), // joins when 011 builds
-            //typeof(MQ81FPGA_UIC.MQ81FPGA_UIC), // joins when 025 builds
+            typeof(MQ81_UIC.MQ81_UIC),
+            typeof(MQ81FPGA_UIC.MQ81FPGA_UIC),
             typeof(PB56_LDCTL.PB56_LDCTL),
             typeof(MD03_LDCTL.MD03_LDCTL),
             //typeof(WP12_DEMO.WP12_DEMO), // joins when 029 builds

@@ -10,7 +10,7 @@ namespace TelneVo.Data
     /// <summary>
     /// For the purpose of holding a virtual bit concatenated from multiple physical bits together.
     /// </summary>
-    public class BitTuple : IBit, IRegisterOrBit, INotifyValueChanged
+    public class BitTuple : IBit, IRegisterOrBit, INotifyValueChanged, IBitwiseOperable
     {
         public event EventHandler ValueChanged;
 

@@ -5,7 +5,7 @@
 // - I2C: each answering 7-bit address has 256 byte registers that keep what is written; a write
 //   sets the register pointer with its first byte and stores the rest from there on, a read
 //   continues from the pointer. Only the addresses named in CmodFTDILib_CSharp.cfg beside the
-//   program answer (a line "I2C = 0x48, 0x6C"); without the file 0x48 and 0x6C answer;
+//   program answer (a line "I2C = 0x48, 0x6C"); without the file the sample data's slaves answer;
 // - SPI: 128 byte registers; the first byte sent names the register (bit 7 set: read), the
 //   bytes after it are written there or clock the registers out;
 // - GPIO: two banks of pins that keep their direction and level (a read makes a pin an input,
@@ -30,8 +30,8 @@ namespace TelneVo.Cmod
     {
         #region the board
 
-        const int SETTINGS_I2C_DEFAULT_1 = 0x48;
-        const int SETTINGS_I2C_DEFAULT_2 = 0x6C;
+        // the sample data's slaves: TOP 0x90, CHARGER 0xD8, UIC 0x4A, CHGR 0xD2 and the fuel gauge 0x6C
+        static readonly int[] SETTINGS_I2C_DEFAULTS = { 0x48, 0x6C, 0x25, 0x69, 0x36 };
         const string SETTINGS_FILE_NAME = "CmodFTDILib_CSharp.cfg";
         const string ADAPTER_PORT_NAME = "A";
         const string ADAPTER_COM_PORT = "COM1";
@@ -76,7 +76,7 @@ namespace TelneVo.Cmod
                             .Select(_s => (int)_s.ConvertUnsigned() & 0x7F).ToArray();
                 }
             }
-            return new[] { SETTINGS_I2C_DEFAULT_1, SETTINGS_I2C_DEFAULT_2 };
+            return SETTINGS_I2C_DEFAULTS;
         }
 
         #endregion

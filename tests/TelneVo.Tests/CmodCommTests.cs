@@ -100,10 +100,11 @@ namespace TelneVo.Tests
         }
 
         [Fact]
-        public void SilentAddress_ReadGivesNoData_WriteRaises()
+        public void SilentAddress_ReadAndWriteRaise()
         {
             Connect();
-            Assert.Null(Cmod.I2CReadBytes(0xA0, new byte[] { 0x00 }, 1));
+            // a failed read checks the module's DS4424 at 0x4A (the sample's UIC answers there)
+            Assert.Throws<IOException>(() => Cmod.I2CReadBytes(0xA0, new byte[] { 0x00 }, 1));
             var e = Assert.Throws<IOException>(() => Cmod.I2CWriteBytes(0xA0, new byte[] { 0x00, 0x01 }));
             Assert.Contains("0xA0", e.Message);
         }

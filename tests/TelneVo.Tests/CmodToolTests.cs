@@ -1,5 +1,5 @@
 // Tests of the command-module tools (016 Advanced UI, 015 GPIO Monitor) as a user drives them on
-// screen, against the memory-backed module stand-in (I2C 0x90 and 0xD8 answer). Run under a
+// screen, against the memory-backed module stand-in (the sample data's I2C slaves answer). Run under a
 // display (xvfb-run).
 using System;
 using System.Linq;
@@ -57,7 +57,7 @@ namespace TelneVo.Tests
             var ui = Show(new CMODAdvUI());
             Click(ui, "m_ButtonProbe");
             var found = Find<ComboBox>(ui, "m_ComboBoxProbedAddr").Items.Cast<string>().Skip(1).Select(_item => _item.Split(' ')[0]);
-            Assert.Equal(new[] { "0x90", "0xD8" }, found);
+            Assert.Equal(new[] { "0x4A", "0x6C", "0x90", "0xD2", "0xD8" }, found);
         }
 
         [Fact]

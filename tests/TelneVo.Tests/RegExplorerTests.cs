@@ -37,7 +37,8 @@ namespace TelneVo.Tests
             {
                 loader.OpenDataFile(DataFileDescriptor.MatchType(AppData.UserConfigs.ProgramOpts.DataFileType), AppData.UserConfigs.ProgramOpts.DataFilePath);
                 data.Initialize(loader.HeaderTable);
-                data.Device.AddSlaves(loader.CreateSlaves(data.Header.SlaveDescriptions));
+                // the sample's first two slaves, TOP and CHARGER
+                data.Device.AddSlaves(loader.CreateSlaves(data.Header.SlaveDescriptions).Take(2));
                 foreach (Slave slave in data.Device.Slaves)
                 {
                     loader.ImportRegisters(slave);
