@@ -10,9 +10,9 @@ using TelneVo.Data;
 using static TelneVo.Data.ProgramData;
 using TelneVo.Library;
 using TelneVo.Library.GUI;
-using TelneVo.Library.GUI.Worker;
+using static TelneVo.Library.GUI.Worker;
 using TelneVo.Resources;
-using TelneVo.Setup.AppData;
+using static TelneVo.Setup.AppData;
 
 using MaximStyle;
 

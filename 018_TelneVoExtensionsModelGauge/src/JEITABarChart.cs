@@ -57,14 +57,16 @@ namespace TelneVo.Extensions.ModelGauge
             m_TempBits.Clear();
             m_TempBits.SetValues(tempBits);
             this.handleBindedBitValueChanged(m_TempBits, this.AxisX);
+            m_TempBits.Values.AddValueChangedListener(onTempBitValueChanged);
         }
 
         public void BindDataBits(IEnumerable<KeyValuePair<string, Bit>> dataBits)
         {
-            m_DataBits.Values.RemoveValueChangedListener(onTempBitValueChanged);
+            m_DataBits.Values.RemoveValueChangedListener(onDataBitValueChanged);
             m_DataBits.Clear();
             m_DataBits.SetValues(dataBits);
             this.handleBindedBitValueChanged(m_DataBits, this.AxisY);
+            m_DataBits.Values.AddValueChangedListener(onDataBitValueChanged);
         }
 
         /// <summary>
@@ -78,7 +80,7 @@ namespace TelneVo.Extensions.ModelGauge
             {
                 m_TempBits.Values.RemoveValueChangedListener(onTempBitValueChanged);
                 m_TempBits.Clear();
-                m_DataBits.Values.RemoveValueChangedListener(onTempBitValueChanged);
+                m_DataBits.Values.RemoveValueChangedListener(onDataBitValueChanged);
                 m_DataBits.Clear();
             }
         }

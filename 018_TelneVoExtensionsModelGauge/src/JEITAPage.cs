@@ -15,7 +15,7 @@ namespace TelneVo.Extensions.ModelGauge
     using global::System.Windows.Forms;
     using global::TelneVo.Library.GUI;
     using global::TelneVo.Data;
-    using global::TelneVo.Data.ProgramData;
+    using static global::TelneVo.Data.ProgramData;
     using global::TelneVo.Library;
     using global::TelneVo.Setup;
     using global::TelneVo.UI.XWinForms;

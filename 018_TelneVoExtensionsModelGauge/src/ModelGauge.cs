@@ -9,6 +9,7 @@ using TelneVo.Library;
 using TelneVo.Library.GUI;
 using TelneVo.Library.Scripting;
 using TelneVo.Resources;
+using TelneVo.Setup;
 using System.Collections;
 using TelneVo.Library.ProgramFile;
 using MaximStyle;

@@ -39,7 +39,7 @@ namespace TelneVo.Extensions.ModelGauge
         {
             m_SplitContainer = new System.Windows.Forms.SplitContainer();
             m_PanelAddOns = new System.Windows.Forms.Panel();
-            m_RegisterGridView = new TelneVo.Library.GUI.RegisterGridView();
+            m_RegisterGridView = new TelneVo.Extensions.RegisterGridView();
             ((System.ComponentModel.ISupportInitialize)(m_SplitContainer)).BeginInit();
             m_SplitContainer.Panel1.SuspendLayout();
             m_SplitContainer.Panel2.SuspendLayout();

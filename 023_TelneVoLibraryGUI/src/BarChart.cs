@@ -14,7 +14,7 @@ namespace TelneVo.Library.GUI
         /// <summary>
         /// Ordered by Value alone.
         /// </summary>
-        protected abstract class AxisData : IComparable<AxisData>
+        public abstract class AxisData : IComparable<AxisData>
         {
             public Double Value
             {
@@ -32,7 +32,7 @@ namespace TelneVo.Library.GUI
             }
         }
 
-        protected class XData : AxisData
+        public class XData : AxisData
         {
             public XData()
                 : base()
@@ -40,7 +40,7 @@ namespace TelneVo.Library.GUI
             }
         }
 
-        protected class YData : AxisData
+        public class YData : AxisData
         {
             public Color Color
             {

@@ -31,7 +31,7 @@ namespace MaximStyle
         public new int Value
         {
             get { return IsFloat ? m_Value : (int)base.Value; }
-            set { if (IsFloat) m_Value = value; else base.Value = value; }
+            set { if (IsFloat) m_Value = value; else base.Value = Math.Min(Math.Max(value, base.Minimum), base.Maximum); }
         }
 
         public new int Minimum
