@@ -228,14 +228,14 @@ namespace TelneVo.Data
         public static IEnumerable<Slave> Public(this IEnumerable<Slave> slaves) { return slaves.Where(_slave => _slave.IsPublic); }
 
         /// <summary>
-        /// After the module connected or disconnected: every register is to be read again, and
-        /// its listeners hear of the changed online state.
+        /// After the module connected or disconnected: its listeners hear of the changed online
+        /// state; after a disconnect every register is to be read again (a connect reads them).
         /// </summary>
         public static void HandleCmodCommConnectionStatusChanged(this IEnumerable<Slave> slaves, CmodComm cmodcomm)
         {
             foreach (Register register in slaves.Registers())
             {
-                register.SetValueDirty(true);
+                if (!cmodcomm.IsConnected) register.SetValueDirty(true);
                 register.NotifyValueChanged();
             }
         }

@@ -193,13 +193,13 @@ namespace TelneVo.Data
             public string WriteMessageFormat(BusType bus) { return Slave.WriteMessageFormat(bus, false); }
 
             /// <summary>
-            /// Reads the device into the buffer; bits overridden by the user keep their value.
+            /// Reads the device into the buffer, the bits the user has overridden too.
             /// </summary>
             public void ReadDev()
             {
                 if (!Readable) throw Exceptions.New<InvalidOperationException>("{0} is not readable.", FullID);
                 int value = Slave.Phy.VolatileReadRegister(CmodComm.Current, this);
-                UpdateOnRead(value, ~m_OvrMask);
+                UpdateOnRead(value, ~0);
             }
 
             /// <summary>

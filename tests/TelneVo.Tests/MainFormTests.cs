@@ -1,0 +1,153 @@
+// Tests of the start (024): the program run as Program.Main starts it, on the sample data file and
+// the command module stand-in (TOP at 8-bit 0x90, CHARGER at 0xD8); the steps run from the main
+// window's message loop once it is up, and a timer answers the dialogs as a user would.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using TelneVo.Cmod;
+using TelneVo.Data;
+using TelneVo.Extensions;
+using TelneVo.Setup;
+using Xunit;
+using static TelneVo.Data.ProgramData;
+
+namespace TelneVo.Tests
+{
+    [Collection("CmodComm")]
+    public class MainFormTests : IDisposable
+    {
+        static CmodComm Cmod => CmodComm.Current;
+        readonly List<string> m_Answered = new List<string>();
+        Func<Form, string> m_Answer = _form => "OK";
+
+        public void Dispose() { Cmod.ConnClose(); }
+
+        static IEnumerable<T> Find<T>(Control root) where T : Control =>
+            root.Controls.Cast<Control>().SelectMany(_child => (_child is T ? new[] { (T)_child } : new T[0]).Concat(Find<T>(_child)));
+
+        /// <summary>
+        /// Runs Program.Main (it also gives xunit's test domain the entry assembly the window's Load
+        /// reads) and, once the window is up and the splash gone, steps; then closes the window.
+        /// A dialog gets the button m_Answer names, else OK or No; each answer goes to m_Answered.
+        /// </summary>
+        void RunProgram(Action<MainForm> steps)
+        {
+            Exception failure = new Exception("The main window did not open.");
+            using (var stepper = new Timer { Interval = 50 })
+            using (var answerer = new Timer { Interval = 50 })
+            {
+                stepper.Tick += (_sender, _e) =>
+                {
+                    MainForm form = Application.OpenForms.OfType<MainForm>().SingleOrDefault();
+                    if (form == null || !form.Visible || Application.OpenForms.OfType<SplashScreenForm>().Any()) return;
+                    stepper.Stop();
+                    try { steps(form); failure = null; } catch (Exception exc) { failure = exc; } finally { form.Close(); }
+                };
+                answerer.Tick += (_sender, _e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(_form => _form.Visible && !(_form is MainForm)).ToArray())
+                    {
+                        Button button = new[] { m_Answer(dialog), "OK", "No" }.SelectMany(_text => Find<Button>(dialog).Where(_button => _button.Visible && _button.Text == _text)).FirstOrDefault();
+                        if (button == null) continue;
+                        m_Answered.Add(dialog.Text + ":" + button.Text);
+                        button.PerformClick();
+                    }
+                };
+                stepper.Start();
+                answerer.Start();
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location);
+            }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        static void ClickMenu(MainForm form, string name) => ((ToolStripItem)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+
+        static void Connect() { Cmod.FTDIScan(CMOD.FTDIMPSSE); Cmod.ConnOpen(CMOD.FTDIMPSSE, 0); }
+        static void WriteDev(Register register, int value) => Cmod.I2CWriteBytes(register.Slave.Address, new[] { (byte)register.Address, (byte)value });
+        static int ReadDev(Register register) => Cmod.I2CReadBytes(register.Slave.Address, new[] { (byte)register.Address }, 1)[0];
+
+        [Fact]
+        public void Startup_BuildsPlainUIsTabsOfBitBoxesFromTheSampleData()
+        {
+            RunProgram(_form =>
+            {
+                var client = (ExtClientExtUIDataBasedBitBoxAddable)_form.Clients.Single();
+
+                Assert.Equal(new[] { "Control", "Status" }, client.SubPageKeys);
+                Assert.Subset(new HashSet<string>(Find<BitControlIBitContained>(client).Select(_control => _control.Name)),
+                    new HashSet<string> { "Enable", "Mode", "Charger Enable", "Charge Current" });
+            });
+            Assert.Empty(m_Answered);
+        }
+
+        [Fact]
+        public void Connect_IdentifiesTheDeviceAndSynchronizesIt()
+        {
+            m_Answer = _form => _form.Text == "Connect" ? "Yes" : "Read";
+            RunProgram(_form =>
+            {
+                Register id = AppData.ProgramData.DevIDReference;
+                Connect();
+                WriteDev(id, 0x33);
+                Cmod.ConnClose();
+
+                ClickMenu(_form, "m_ConnectToolStripMenuItem");
+
+                Assert.True(Cmod.IsConnected);
+                Assert.Equal(0x33, id.IntValue);
+                Assert.DoesNotContain(AppData.ProgramData.Device.Slaves.Registers(), _register => _register.IsValueDirty);
+            });
+            Assert.Equal(new[] { "Connect:Yes", "Synchronize:Read" }, m_Answered);
+        }
+
+        [Fact]
+        public void Synchronize_ReadsEveryRegisterOfTheCheckedSlaves()
+        {
+            m_Answer = _form =>
+            {
+                if (_form is SyncDevForm) Find<ListView>(_form).Single().Items.Cast<ListViewItem>().Single(_item => _item.Text == "CHARGER").Checked = false;
+                return "Read";
+            };
+            RunProgram(_form =>
+            {
+                Register control = ParseRegisterExpression("TOP.CONTROL", null);
+                Connect();
+                WriteDev(control, 0x07);
+
+                ClickMenu(_form, "m_SynchronizeToolStripMenuItem");
+
+                Assert.Equal(0x07, control.IntValue);
+                Assert.All(AppData.ProgramData.Device.Slaves.Registers(), _register => Assert.Equal(_register.Slave.Name == "CHARGER", _register.IsValueDirty));
+            });
+            Assert.Equal(new[] { "Synchronize:Read" }, m_Answered);
+        }
+
+        [Fact]
+        public void BitBox_WriteSendsTheToggledBit_ReadShowsTheDevice()
+        {
+            RunProgram(_form =>
+            {
+                Register control = ParseRegisterExpression("TOP.CONTROL", null);
+                Connect();
+                WriteDev(control, 0x00);
+                BitControlIBitContained enable = Find<BitControlIBitContained>(_form).Single(_control => _control.Name == "Enable");
+                Control box = enable;
+                while (!(box is BitBox)) box = box.Parent;
+                void Click(string text) => Find<Button>(box).Single(_button => _button.Text == text).PerformClick();
+                void Toggle() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<CheckBox>(enable).Single(), new object[] { EventArgs.Empty });
+
+                Toggle();
+                Click("Write");
+                Assert.Equal(0x01, ReadDev(control));
+                Toggle();
+                Click("Read");
+                Application.DoEvents();
+                Assert.Equal(1, enable.IntValue);
+            });
+            Assert.Empty(m_Answered);
+        }
+    }
+}
