@@ -1,4 +1,4 @@
-// Admin > SW Dev Tools > Encrypt: asks for the encryption key.
+// Admin > SW Dev Tools > Encrypt and Decrypt: asks for the key.
 using System;
 using System.Windows.Forms;
 

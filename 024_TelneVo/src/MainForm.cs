@@ -1146,6 +1146,7 @@ CmodComm);
 
                     Worker.SafeDestroy(ref lWork);
                 }
+                MenuToolStrip_InitializeAdminMenu(); // again: the registers C++ Code needs are loaded now
 
                 ResumeLayout(false);
                 PerformLayout();
@@ -1391,9 +1392,63 @@ CmodComm);
             }//try-catch
         }//private void MainForm_EncryptMenuItemClick(object sender, EventArgs e)
 
+        /// <summary>
+        /// Reverses Encrypt with the same key dialog. The output name defaults to the input name
+        /// without ".encrypted".
+        /// </summary>
         private void MainForm_DecryptMenuItemClick(object sender, EventArgs e)
         {
-            // Nothing to do here.
+            string caption = "Decrypt";
+
+            // Key Input
+            CryptionKeyForm keyDlg = new CryptionKeyForm();
+            if (keyDlg.ShowDialog() != DialogResult.OK) return;
+            if (keyDlg.Key.IsNotMeaningful()) return;
+
+            // Open
+            OpenFileDialog openDlg = new OpenFileDialog();
+            openDlg.Title = "Open Decrypting File";
+            openDlg.Filter = "All files (*.*)|*.*";
+            openDlg.RestoreDirectory = true;
+            openDlg.Multiselect = false;
+            if (openDlg.ShowDialog() != DialogResult.OK) return;
+
+            // Save
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.Title = "Save Decrypted File";
+            saveDlg.InitialDirectory = Path.GetDirectoryName(openDlg.FileName);
+            saveDlg.FileName = Path.GetFileName(openDlg.FileName).Replace(".encrypted", "");
+            saveDlg.RestoreDirectory = true;
+            saveDlg.OverwritePrompt = true;
+            saveDlg.Filter = "All files (*.*)|*.*";
+            if (saveDlg.ShowDialog() != DialogResult.OK) return;
+
+            // Decrypt
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(openDlg.FileName)))
+                {
+                    File.WriteAllBytes(saveDlg.FileName, ms.Decrypt(keyDlg.Key).ReadBytes());
+                }//using
+
+                string message =
+                    Path.GetFileName(openDlg.FileName) + " is decrypted\r\n" +
+                    "and saved as " + Path.GetFileName(saveDlg.FileName) + ".";
+                InfoMsgBox.Show(
+                    this,
+                    "Decryption is completed successfully.",
+                    caption,
+                    message,
+                    TelneVoFontType.MaximDefault);
+            }
+            catch (Exception exc)
+            {
+                ErrMsgBox.Show(
+                    this,
+                    exc,
+                    caption,
+                    TelneVoFontType.MaximDefault);
+            }//try-catch
         }//private void MainForm_DecryptMenuItemClick(object sender, EventArgs e)
 
         private void MainForm_GenerateGUIDMenuItemClick(object sender, EventArgs e)
@@ -1455,6 +1510,7 @@ CmodComm);
                     dlg.CreateProductDirectory = false;
                     dlg.ReleaseStandaloneCmodTool = true;
                     dlg.Config = "RELEASE"; // Force "RELEASE" configuration
+                    dlg.MainAssemblySourceFilePath = AppDomain.CurrentDomain.FriendlyName;
                     dlg.DataSourceFiles = new string[0];
                     dlg.ReleaseTargetDirectory = targetDirectory;
                     dlg.PublishingTargetDirectory = targetDirectory;
