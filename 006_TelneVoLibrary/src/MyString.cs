@@ -114,7 +114,7 @@ namespace TelneVo.Library
         /// <param name="format">The specified format.</param>
         /// <param name="args">The specified sources collection.</param>
         /// <returns>a <see cref="String"/>.</returns>
-        public static string Format(string format, params object[] args)
+        public static string Format(this string format, params object[] args)
         {
             // With no arguments, format is returned untouched, so escaped braces are not
             // unescaped: "{{" stays "{{".

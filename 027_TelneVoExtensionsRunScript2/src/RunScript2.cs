@@ -367,13 +367,13 @@ namespace TelneVo.Extensions.RunScript2
       {
         
         writeStdOut("Imported Modules:\r\n");
-        // These commands use Python 2 print-statement syntax and refer to sys directly. Any
+        // These commands refer to sys directly, which the engine's session imports. Any
         // failure is swallowed, leaving just the heading lines.
-        string cmd = "print ', '.join(sys.modules.keys())";
+        string cmd = "print(', '.join(sys.modules.keys()))";
         m_ScriptEngine.Execute(cmd, ScriptEngine.SourceCodeKind.StatementsOrExpressions);
 
         writeStdOut("Built-in Modules:\r\n");
-        string cmdbi = "print ', '.join(sys.builtin_module_names)";
+        string cmdbi = "print(', '.join(sys.builtin_module_names))";
         m_ScriptEngine.Execute(cmdbi, ScriptEngine.SourceCodeKind.StatementsOrExpressions);
         
       }
@@ -466,7 +466,7 @@ namespace TelneVo.Extensions.RunScript2
         }
         else
         {
-          ErrMsgBox.Show(FindForm(), message, title, error.GetType().Name + ": " + error.Message);
+          ErrMsgBox.Show(FindForm(), message, title, error.GetType().Name + ": " + error.Message, null);
         }
       }
     }

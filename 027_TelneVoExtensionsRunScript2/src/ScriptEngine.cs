@@ -240,6 +240,8 @@ namespace TelneVo.Scripting
       }
 
       m_Scope = m_Engine.CreateScope();
+      // The panels' Modules commands refer to sys directly.
+      m_Engine.Execute("import sys", m_Scope);
     }
 
     private void flushOutput()

@@ -47,6 +47,9 @@ namespace TelneVo.Extensions.WP12_DEMO
             this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonReset, 0, 0);
             this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonExecute, 0, 1);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonUserBuffer, 0, 5);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonVariables, 0, 3);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonModules, 0, 4);
             this.m_TableLayoutPanelRoot.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_TableLayoutPanelRoot.Location = new System.Drawing.Point(0, 0);
             this.m_TableLayoutPanelRoot.Margin = new System.Windows.Forms.Padding(0);

@@ -48,6 +48,7 @@ namespace TelneVo.Extensions.WP12_DEMO
         public WP12_DEMO()
         {
             InitializeComponent();
+            m_EditorStdOutBox.SetBuffer(m_StdIOBuffer);
         }
 
         public override void Initialize()
@@ -55,6 +56,8 @@ namespace TelneVo.Extensions.WP12_DEMO
             base.Initialize();
 
             m_ScriptEngine.Debug = true;
+            m_ScriptEngine.OutputStringWritten += (_sender, _e) => writeStdOut(_e.Value);
+            m_ScriptEngine.OutputErrorStringWritten += (_sender, _e) => writeStdErr(_e.Value);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -84,7 +87,7 @@ namespace TelneVo.Extensions.WP12_DEMO
 
      
         /// <summary>
-        /// The text is used as a format string, so braces in it are read as placeholders.
+        /// With arguments the text is used as a format string, so braces in it are read as placeholders.
         /// </summary>
         void writeStdOut(String format, params Object[] args)
         {
@@ -284,11 +287,11 @@ namespace TelneVo.Extensions.WP12_DEMO
             try
             {
                 writeStdOut("Imported Modules:\r\n");
-                string code = "print ', '.join(sys.modules.keys())";
+                string code = "print(', '.join(sys.modules.keys()))";
                 m_ScriptEngine.Execute(code, ScriptEngine.SourceCodeKind.Statement);
                 
                 writeStdOut("Built-in Modules:\r\n");
-                code = "print ', '.join(sys.builtin_module_names)";
+                code = "print(', '.join(sys.builtin_module_names))";
                 m_ScriptEngine.Execute(code, ScriptEngine.SourceCodeKind.Statement);
             }
             catch
@@ -315,7 +318,7 @@ namespace TelneVo.Extensions.WP12_DEMO
                 // Disposing the flag clears the busy state even when Execute throws.
                 using (GetServerBusyOneTimeFlag())
                 {
-                    m_ScriptEngine.Execute(m_EditorTextBoxCode.Text, ScriptEngine.SourceCodeKind.Statement);
+                    m_ScriptEngine.Execute(m_EditorTextBoxCode.Text, ScriptEngine.SourceCodeKind.StatementsOrExpressions);
 
                     SetServerStatusMessage("Execution done");
                 }
@@ -427,6 +430,7 @@ namespace TelneVo.Extensions.WP12_DEMO
             this.m_EditorTableLayoutPanelRight.BackColor = System.Drawing.Color.White;
             this.m_EditorTableLayoutPanelRight.ColumnCount = 1;
             this.m_EditorTableLayoutPanelRight.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.m_EditorTableLayoutPanelRight.Controls.Add(this.m_EditorExecutionBox, 0, 1);
             this.m_EditorTableLayoutPanelRight.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_EditorTableLayoutPanelRight.Location = new System.Drawing.Point(674, 0);
             this.m_EditorTableLayoutPanelRight.Margin = new System.Windows.Forms.Padding(0);
@@ -451,13 +455,16 @@ namespace TelneVo.Extensions.WP12_DEMO
             this.m_EditorExecutionBox.TabIndex = 0;
             this.m_EditorExecutionBox.ExecuteClick += new System.EventHandler(this.EditorExecutionBox_ExecuteClick);
             this.m_EditorExecutionBox.ResetClick += new System.EventHandler(this.EditorExecutionBox_ResetClick);
+            this.m_EditorExecutionBox.VariablesClick += new System.EventHandler(this.EditorExecutionBox_VariablesClick);
+            this.m_EditorExecutionBox.ModulesClick += new System.EventHandler(this.EditorExecutionBox_ModulesClick);
             // 
             // m_EditorTableLayoutPanelLeft
             // 
             this.m_EditorTableLayoutPanelLeft.BackColor = System.Drawing.Color.White;
             this.m_EditorTableLayoutPanelLeft.ColumnCount = 1;
             this.m_EditorTableLayoutPanelLeft.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.m_EditorTableLayoutPanelLeft.Controls.Add(this.m_EditorExecutionBox, 0, 0);
+            this.m_EditorTableLayoutPanelLeft.Controls.Add(this.m_EditorTextBoxCode, 0, 0);
+            this.m_EditorTableLayoutPanelLeft.Controls.Add(this.m_EditorStdOutBox, 0, 1);
             this.m_EditorTableLayoutPanelLeft.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_EditorTableLayoutPanelLeft.Location = new System.Drawing.Point(0, 0);
             this.m_EditorTableLayoutPanelLeft.Margin = new System.Windows.Forms.Padding(0);
@@ -487,6 +494,7 @@ namespace TelneVo.Extensions.WP12_DEMO
             this.m_EditorTextBoxCode.TabIndex = 0;
             this.m_EditorTextBoxCode.TabStop = false;
             this.m_EditorTextBoxCode.WordWrap = true;
+            this.m_EditorStdOutBox.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // m_TabControlRoot
             // 
