@@ -7,17 +7,17 @@ using System.Windows.Forms;
 
 using TelneVo.Library;
 using TelneVo.Extensions.ADC;
-//using TelneVo.Extensions.BatchCmds2; // joins when 002 builds
+using TelneVo.Extensions.BatchCmds2;
 using TelneVo.Extensions.CL30_ADC;
 using TelneVo.Extensions.CL30_LDCTL;
-//using TelneVo.Extensions.CL40_PROFILE; // joins when 008 builds
+using TelneVo.Extensions.CL40_PROFILE;
 using TelneVo.Extensions.CL52_GPIO;
 using TelneVo.Extensions.CL52_LDCTL;
-//using TelneVo.Extensions.CL68; // joins when 014 builds
+using TelneVo.Extensions.CL68;
 using TelneVo.Extensions.CMODAdvUI;
 using TelneVo.Extensions.CMODPinMon;
 using TelneVo.Extensions.LDCTL;
-//using TelneVo.Extensions.ModelGauge; // joins when 018 builds
+using TelneVo.Extensions.ModelGauge;
 using TelneVo.Extensions.MQ81_UIC;
 using TelneVo.Extensions.MQ81FPGA_UIC;
 using TelneVo.Extensions.MD34_ADC;
@@ -25,12 +25,12 @@ using TelneVo.Extensions.MD34_LDCTL;
 using TelneVo.Extensions.MD14_LDCTL;
 using TelneVo.Extensions.MD03_LDCTL;
 using TelneVo.Extensions.UIC_MICOM;
-//using TelneVo.Extensions.PB38_AMOLED; // joins when 019 builds
+using TelneVo.Extensions.PB38_AMOLED;
 using TelneVo.Extensions.PB56_LDCTL;
 using TelneVo.Extensions.RegDashboard;
 using TelneVo.Extensions.RegExplorer2;
-//using TelneVo.Extensions.RunScript2; // joins when 027 builds
-//using TelneVo.Extensions.WP12_DEMO; // joins when 029 builds
+using TelneVo.Extensions.RunScript2;
+using TelneVo.Extensions.WP12_DEMO;
 
 namespace TelneVo.Extensions
 {
@@ -104,27 +104,27 @@ namespace TelneVo.Extensions
             typeof(CMODPinMon.CMODPinMon),
             typeof(RegExplorer2.RegExplorer2),
             typeof(RegDashboard.RegDashboard),
-            //typeof(RunScript2.RunScript2), // joins when 027 builds
-            //typeof(BatchCmds2.BatchCmds2), // joins when 002 builds
+            typeof(RunScript2.RunScript2),
+            typeof(BatchCmds2.BatchCmds2),
             typeof(ADC.ADC),
             typeof(LDCTL.LDCTL),
-            //typeof(ModelGauge.ModelGauge), // joins when 018 builds
+            typeof(ModelGauge.ModelGauge),
             typeof(UIC_MICOM.UIC_MAXQ),
             typeof(UIC_MICOM.UIC_8051)
         };
         private static readonly Type[] ProductOnlyClientTypes = {
             typeof(CL30_ADC.CL30_ADC),
             typeof(CL30_LDCTL.CL30_LDCTL),
-            //typeof(CL40_PROFILE.CL40_PROFILE), // joins when 008 builds
+            typeof(CL40_PROFILE.CL40_PROFILE),
             typeof(CL52_GPIO.CL52_GPIO),
             typeof(CL52_LDCTL.CL52_LDCTL),
-            //typeof(CL68.CL68), // joins when 014 builds
-            //typeof(PB38_AMOLED.PB38_AMOLED), // joins when 019 builds
+            typeof(CL68.CL68),
+            typeof(PB38_AMOLED.PB38_AMOLED),
             typeof(MQ81_UIC.MQ81_UIC),
             typeof(MQ81FPGA_UIC.MQ81FPGA_UIC),
             typeof(PB56_LDCTL.PB56_LDCTL),
             typeof(MD03_LDCTL.MD03_LDCTL),
-            //typeof(WP12_DEMO.WP12_DEMO), // joins when 029 builds
+            typeof(WP12_DEMO.WP12_DEMO),
             typeof(MD34_ADC.MD34_ADC),
             typeof(MD34_LDCTL.MD34_LDCTL),
             typeof(MD14_LDCTL.MD14_LDCTL)

@@ -45,8 +45,8 @@ namespace TelneVo.Data
             public Slave LookupSlave(string nameOrAddress)
             {
                 Slave slave = Slave(nameOrAddress);
-                int address;
-                if (slave == null && nameOrAddress.TryConvertSigned(out address)) slave = Slave(address);
+                uint address;
+                if (slave == null && nameOrAddress.TryConvertUnsigned(out address)) slave = Slave((int)address);
                 return slave;
             }
 

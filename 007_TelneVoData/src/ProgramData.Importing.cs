@@ -95,7 +95,7 @@ namespace TelneVo.Data
                     bit.Secret = !cell(row, "VISIBLE", "TRUE").StringToBool();
                     bit.Deprecated = cell(row, "DEPRECATED", "FALSE").StringToBool();
                     string values = cell(row, "VALUES", "");
-                    if (values.IsMeaningful()) bit.ValueDescriptor = new ValueDescriptor(values);
+                    if (values.IsMeaningful()) { bit.ValueDescriptor = new ValueDescriptor(values); bit.ValueDescriptor.AddSubstitutions(slave.EnvVars); }
                     bit.Attrs.SetValues(parseItems(cell(row, "ATTRS", "")), true);
                     register.AddBit(bit);
                 }

@@ -182,10 +182,10 @@ namespace TelneVo.Data
             }
 
             string name = parts.Last();
-            int address;
-            bool byAddress = name.TryConvertSigned(out address);
+            uint address;
+            bool byAddress = name.TryConvertUnsigned(out address);
             return slaves.SelectMany(_slave => _slave.Registers)
-                .FirstOrDefault(_register => _register.Name.InsensitivelyEquals(name) || (byAddress && _register.Address == address));
+                .FirstOrDefault(_register => _register.Name.InsensitivelyEquals(name) || (byAddress && _register.Address == (int)address));
         }
 
         #endregion

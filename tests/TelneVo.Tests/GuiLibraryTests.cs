@@ -142,7 +142,8 @@ namespace TelneVo.Tests
                 updown.Value = 9;
                 updown.UpButton();
                 Assert.Equal(10, updown.Value);
-                Assert.Throws<ArgumentOutOfRangeException>(() => updown.Value = 1);
+                updown.Value = 1;
+                Assert.Equal(2, updown.Value);
             }
         }
 

@@ -44,7 +44,7 @@ namespace TelneVo.Tests
                     MainForm form = Application.OpenForms.OfType<MainForm>().SingleOrDefault();
                     if (form == null || !form.Visible || Application.OpenForms.OfType<SplashScreenForm>().Any()) return;
                     stepper.Stop();
-                    try { steps(form); failure = null; } catch (Exception exc) { failure = exc; } finally { form.Close(); }
+                    try { steps(form); failure = null; } catch (Exception exc) { failure = exc; } finally { Cmod.ConnClose(); form.Close(); }
                 };
                 answerer.Tick += (_sender, _e) =>
                 {
@@ -74,7 +74,9 @@ namespace TelneVo.Tests
         {
             RunProgram(_form =>
             {
-                var client = (ExtClientExtUIDataBasedBitBoxAddable)_form.Clients.Single();
+                // PlainUI first, then the sample's other main client, ModelGauge
+                Assert.Equal(2, _form.Clients.Count());
+                var client = (ExtClientExtUIDataBasedBitBoxAddable)_form.Clients.First();
 
                 Assert.Equal(new[] { "Control", "Status" }, client.SubPageKeys);
                 Assert.Subset(new HashSet<string>(Find<BitControlIBitContained>(client).Select(_control => _control.Name)),

@@ -65,7 +65,7 @@ namespace TelneVo.Tests
 
             ProgramData data = Load(DataFileDescriptor.MatchType(configs.ProgramOpts.DataFileType), configs.ProgramOpts.DataFilePath);
 
-            Assert.Equal(new[] { "TOP", "CHARGER", "UIC", "CHGR" }, data.Device.Slaves.Select(_slave => _slave.Name));
+            Assert.Equal(new[] { "TOP", "CHARGER", "UIC", "CHGR", "FG" }, data.Device.Slaves.Select(_slave => _slave.Name));
             Register config = ParseRegisterExpression("CHARGER.CHG_CNFG", null);
             Assert.Equal(0x14, config.ResetValue);
             Assert.Equal(new[] { "CHG_EN", "ICHG" }, config.Bits.Select(_bit => _bit.Name).OrderBy(_name => _name));
@@ -78,7 +78,7 @@ namespace TelneVo.Tests
             Assert.False(command.Secret);
 
             configs.ProgramConsts.Override(data.Header.UsrCfgOvrs);
-            Assert.Equal("PLAINUI,UIC_MAXQ,MQ81FPGA_UIC,MQ81_UIC", configs.ProgramConsts["MAIN CLIENTS"]);
+            Assert.Equal("PLAINUI,MODELGAUGE", configs.ProgramConsts["MAIN CLIENTS"]);
         }
 
         [Fact]
