@@ -30,6 +30,16 @@ namespace TelneVo.Extensions
         #region Nested Types
 
         /// <summary>
+        /// The rows' list names its columns by DataSourceRow: Mono's grid would otherwise take them
+        /// from the first row's own type, and a register row and a bit row differ.
+        /// </summary>
+        private class DataSourceRowList : BindingList<DataSourceRow>, ITypedList
+        {
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(typeof(DataSourceRow)); }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return string.Empty; }
+        }
+
+        /// <summary>
         /// A binding item for one grid row. Its upper-case property names must match the COLUMN
         /// names, because each column's DataPropertyName is taken from them. Equals is not
         /// overridden, so Contains and Remove on lists of rows compare by reference. AddRegisterRow
@@ -399,7 +409,7 @@ namespace TelneVo.Extensions
 
                 // Register the source
                 m_DataGridViewEx.AutoGenerateColumns = false;
-                m_DataGridViewEx.DataSource = new BindingList<DataSourceRow>();
+                m_DataGridViewEx.DataSource = new DataSourceRowList();
             }
             // The handler is attached only after ShowBits = false above, so the initial assignment
             // does not run onShowBitsValueChanged.

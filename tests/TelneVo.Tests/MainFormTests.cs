@@ -100,7 +100,8 @@ namespace TelneVo.Tests
 
                 Assert.True(Cmod.IsConnected);
                 Assert.Equal(0x33, id.IntValue);
-                Assert.DoesNotContain(AppData.ProgramData.Device.Slaves.Registers(), _register => _register.IsValueDirty);
+                // the UIC panels buffer their request arguments in the UIC's registers
+                Assert.DoesNotContain(AppData.ProgramData.Device.Slaves.Where(_slave => _slave.Name != "UIC").Registers(), _register => _register.IsValueDirty);
             });
             Assert.Equal(new[] { "Connect:Yes", "Synchronize:Read" }, m_Answered);
         }
