@@ -117,6 +117,8 @@ namespace TelneVo.Tests
                 stepper.Start();
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location);
             }
+            // windows the program leaves hidden (e.g. the module log) would otherwise take later tests' messages
+            foreach (Form left in Application.OpenForms.Cast<Form>().ToArray()) left.Dispose();
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 

@@ -60,6 +60,8 @@ namespace TelneVo.Tests
                 answerer.Start();
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location);
             }
+            // windows the program leaves hidden (e.g. the module log) would otherwise take later tests' messages
+            foreach (Form left in Application.OpenForms.Cast<Form>().ToArray()) left.Dispose();
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
@@ -74,8 +76,8 @@ namespace TelneVo.Tests
         {
             RunProgram(_form =>
             {
-                // PlainUI first, then the sample's other main client, ModelGauge
-                Assert.Equal(2, _form.Clients.Count());
+                // PlainUI alone: the sample's other panels are tool windows
+                Assert.Single(_form.Clients);
                 var client = (ExtClientExtUIDataBasedBitBoxAddable)_form.Clients.First();
 
                 Assert.Equal(new[] { "Control", "Status" }, client.SubPageKeys);

@@ -78,7 +78,7 @@ namespace TelneVo.Tests
             Assert.False(command.Secret);
 
             configs.ProgramConsts.Override(data.Header.UsrCfgOvrs);
-            Assert.Equal("PLAINUI,MODELGAUGE", configs.ProgramConsts["MAIN CLIENTS"]);
+            Assert.Equal("PLAINUI", configs.ProgramConsts["MAIN CLIENTS"]);
         }
 
         [Fact]
