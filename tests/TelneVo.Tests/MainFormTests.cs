@@ -125,7 +125,9 @@ namespace TelneVo.Tests
                 ClickMenu(_form, "m_SynchronizeToolStripMenuItem");
 
                 Assert.Equal(0x07, control.IntValue);
-                Assert.All(AppData.ProgramData.Device.Slaves.Registers(), _register => Assert.Equal(_register.Slave.Name == "CHARGER", _register.IsValueDirty));
+                // TOP read, CHARGER not (the tool windows' own slaves are left out)
+                Assert.All(AppData.ProgramData.Device.Slaves.Where(_slave => _slave.Name == "TOP" || _slave.Name == "CHARGER").Registers(),
+                    _register => Assert.Equal(_register.Slave.Name == "CHARGER", _register.IsValueDirty));
             });
             Assert.Equal(new[] { "Synchronize:Read" }, m_Answered);
         }
