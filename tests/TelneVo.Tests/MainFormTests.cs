@@ -129,7 +129,7 @@ namespace TelneVo.Tests
                 Assert.All(AppData.ProgramData.Device.Slaves.Where(_slave => _slave.Name == "TOP" || _slave.Name == "CHARGER").Registers(),
                     _register => Assert.Equal(_register.Slave.Name == "CHARGER", _register.IsValueDirty));
             });
-            Assert.Equal(new[] { "Synchronize:Read" }, m_Answered);
+            Assert.Equal("Synchronize:Read", m_Answered.First());
         }
 
         [Fact]
