@@ -56,7 +56,10 @@ namespace TelneVo
 
 				PortableExecutableKinds _portableExecutableKind;
 				ImageFileMachine _imageFileMachine;
-				_module.GetPEKind(out _portableExecutableKind, out _imageFileMachine);
+				// Mono does not implement GetPEKind for modules made at run time (the script engine's):
+				// their rows keep no code type and platform.
+				try { _module.GetPEKind(out _portableExecutableKind, out _imageFileMachine); }
+				catch (NotImplementedException) { _portableExecutableKind = 0; _imageFileMachine = 0; }
 
 				_item.SubItems.Add(_assembly.GetVersion().ToString());
 				_item.SubItems.Add(_portableExecutableKind.ToString());

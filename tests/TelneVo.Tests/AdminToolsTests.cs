@@ -9,6 +9,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
 using System.Text;
@@ -184,16 +185,18 @@ namespace TelneVo.Tests
         }
 
         [Fact]
-        public void PEKind_ListsTheProgramAsILOnly()
+        public void PEKind_ListsTheProgramAsILOnly_AndModulesMadeAtRunTime()
         {
-            ListViewItem item = null;
+            AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("MadeAtRunTime"), AssemblyBuilderAccess.Run).DefineDynamicModule("MadeAtRunTime");
+            ListViewItem[] items = null;
             RunProgram(_form =>
             {
                 Click(_form, "m_PEKindToolStripMenuItem");
-                item = All(Application.OpenForms.OfType<PEKindForm>().Single()).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(_item => _item.Text == "TelneVo");
+                items = All(Application.OpenForms.OfType<PEKindForm>().Single()).OfType<ListView>().Single().Items.Cast<ListViewItem>().ToArray();
             });
 
-            Assert.Equal("ILOnly", item.SubItems[2].Text);
+            Assert.Equal("ILOnly", items.Single(_item => _item.Text == "TelneVo").SubItems[2].Text);
+            Assert.Contains(items, _item => _item.Text == "MadeAtRunTime");
         }
 
         [Fact]
