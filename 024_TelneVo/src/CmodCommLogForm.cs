@@ -50,7 +50,7 @@ namespace TelneVo
 
 			var logPath = AppData.UserConfigs.ProgramOpts.CmodCommLogAbsolutePath;
 			// Otherwise a new timestamped .txt file in the startup directory is used.
-			if (logPath.IsNotMeaningful() || !Directory.Exists(logPath))
+			if (logPath.IsNotMeaningful() || !File.Exists(logPath))
 			{
 				var fileName = "CmodCommLog_" + SyntaxTool.FilenameTimeStamp(DateTime.Now);
 				LogFilePath = FileTool.GetStartUpDirectoryPath(fileName + ".txt");

@@ -2791,7 +2791,12 @@ CmodComm);
             control.MoveFocusToParent();
             foreach (Tuple<Control, ToolStripMenuItem> tuple in tuples)
             {
+                // A hidden item (the log items) ignores PerformClick, so it is made available for
+                // the click.
+                bool available = tuple.Item2.Available;
+                tuple.Item2.Available = true;
                 tuple.Item2.PerformClick();
+                tuple.Item2.Available = available;
             }//foreach
         }
 
@@ -2890,11 +2895,12 @@ CmodComm);
             {
                 switch ((int)m.WParam)
                 {
+                    // The File items are hidden, and a hidden item ignores PerformClick.
                     case SYSMENU_SHOW_MENU_SHORTCUTS_ID:
-                        m_ShowMenuShortcutsToolStripMenuItem.PerformClick();
+                        MainForm_ShowMenuShortcutsMenuItemClick(m_ShowMenuShortcutsToolStripMenuItem, EventArgs.Empty);
                         return;
                     case SYSMENU_JOB_MANAGER_ID:
-                        m_JobManagerToolStripMenuItem.PerformClick();
+                        MainForm_JobManagerMenuItemClick(m_JobManagerToolStripMenuItem, EventArgs.Empty);
                         return;
                     case SYSMENU_INFO_ID:
                         new InfoForm().ShowDialog(this);

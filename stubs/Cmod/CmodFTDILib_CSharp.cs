@@ -15,7 +15,7 @@
 // - the firmware's pulse script (record 0xA7, run 0xA9) drives the pin it names;
 // - the firmware's low-level I2C commands (0xA0 start, 0xA1 write a byte, 0xA2 read a byte,
 //   0xA3 stop, 0xA4 nine clocks) reach the same devices a byte at a time;
-// - with logging on, every access is reported through LogUpdated.
+// - with logging on, every access is reported through LogUpdated, a line each.
 // The board (devices, pins, flash) outlives a connection, as the hardware does.
 using System;
 using System.Collections.Generic;
@@ -175,7 +175,7 @@ namespace TelneVo.Cmod
         void log(string format, params object[] args)
         {
             if (m_LogEnabled)
-                LogUpdated.SafeInvoke(this, new LogUpdatedEventArgs(new[] { string.Format(format, args) }));
+                LogUpdated.SafeInvoke(this, new LogUpdatedEventArgs(new[] { string.Format(format, args) + "\r\n" }));
         }
 
         #endregion

@@ -62,7 +62,7 @@ namespace TelneVo.Tests
         {
             Driver dac = Open(descriptor);
             var sent = new List<string>();
-            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => sent.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR")).Select(_l => _l.Substring(_l.IndexOf(": ") + 2)));
+            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => sent.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR")).Select(_l => _l.Substring(_l.IndexOf(": ") + 2).TrimEnd()));
             Cmod.LogEnabled = true;
             Cmod.LogUpdated += onLog;
             try

@@ -105,7 +105,7 @@ namespace TelneVo.Tests
             form.Controls.Add(panel);
             form.Show();
             Cmod.FTDIScan(CMOD.FTDIMPSSE);
-            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => writes?.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR ")).Select(_l => _l.Substring(7)));
+            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => writes?.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR ")).Select(_l => _l.Substring(7).TrimEnd()));
             Cmod.LogEnabled = writes != null;
             Cmod.LogUpdated += onLog;
             try
@@ -270,7 +270,7 @@ namespace TelneVo.Tests
             var writes = new List<string>();
             ExtClient panel = Open(typeof(TelneVo.Extensions.MD34_LDCTL.MD34_LDCTL), "MD34");
             Cmod.LogEnabled = true;
-            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => writes.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR 0x90")).Select(_l => _l.Substring(13)));
+            EventHandler<LogUpdatedEventArgs> onLog = (s, e) => writes.AddRange(e.Log.Where(_l => _l.StartsWith("I2C WR 0x90")).Select(_l => _l.Substring(13).TrimEnd()));
             Cmod.LogUpdated += onLog;
             try
             {

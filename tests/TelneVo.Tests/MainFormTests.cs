@@ -10,7 +10,9 @@ using System.Windows.Forms;
 using TelneVo.Cmod;
 using TelneVo.Data;
 using TelneVo.Extensions;
+using MenuShortcut = TelneVo.Library.GUI.MenuShortcut;
 using TelneVo.Setup;
+using TelneVo.User;
 using Xunit;
 using static TelneVo.Data.ProgramData;
 
@@ -155,6 +157,113 @@ namespace TelneVo.Tests
                 Assert.Equal(1, enable.IntValue);
             });
             Assert.Empty(m_Answered);
+        }
+
+        /// <summary>
+        /// The system menu's items, as Windows sends them (Mono has no system menu).
+        /// </summary>
+        static void SysMenu(MainForm form, int id) => typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(form, new object[] { Message.Create(form.Handle, 0x0112, (IntPtr)id, IntPtr.Zero) });
+
+        [Fact]
+        public void MenuShortcuts_FromTheSystemMenu_LogButtonsShowTheModulesTraffic_SaveWritesIt_ResetClearsIt()
+        {
+            var options = UserConfigs.Current.ProgramOpts;
+            options.ShowMenuShortcuts = options.UseCmodCommLogger = false;
+            string logPath = null;
+            RunProgram(_form =>
+            {
+                var bar = Find<MenuShortcut>(_form).Single();
+                Button Shortcut(string text) => Find<Button>(bar).Single(_button => _button.Text == text);
+
+                SysMenu(_form, 1);
+                Assert.True(bar.Visible && options.ShowMenuShortcuts);
+                Shortcut("Enable Log").PerformClick();
+                Shortcut("Show Log").PerformClick();
+                var log = Application.OpenForms.OfType<CmodCommLogForm>().Single();
+                Assert.True(log.Visible && Cmod.LogEnabled);
+                Assert.Equal("Hide Log", Shortcut("Hide Log").Text);
+
+                Connect();
+                WriteDev(ParseRegisterExpression("TOP.CONTROL", null), 0x07);
+                // held while a poller keeps the module's QoS, until the disconnect stops it
+                Cmod.ConnClose();
+                Application.DoEvents();
+                var text = Find<RichTextBox>(log).Single();
+                Assert.Contains("I2C WR 0x90: 0x05 0x07", text.Lines);
+
+                Find<Button>(log).Single(_button => _button.Text == "Save").PerformClick();
+                logPath = options.CmodCommLogAbsolutePath;
+                Assert.Contains("I2C WR 0x90: 0x05 0x07", System.IO.File.ReadAllText(logPath));
+                // the next run's log window goes on in the saved file
+                using (var next = new CmodCommLogForm())
+                {
+                    next.Show();
+                    Assert.Contains("I2C WR 0x90: 0x05 0x07", Find<RichTextBox>(next).Single().Lines);
+                }
+                Find<Button>(log).Single(_button => _button.Text == "Reset").PerformClick();
+                Assert.False(System.IO.File.Exists(logPath));
+                Assert.Equal("", text.Text);
+
+                Shortcut("Disable Log").PerformClick();
+                Assert.False(log.Visible || Cmod.LogEnabled);
+                SysMenu(_form, 1);
+                Assert.False(bar.Visible || options.ShowMenuShortcuts);
+            });
+            options.CmodCommLogPath = null;
+            Assert.Empty(m_Answered);
+        }
+
+        [Fact]
+        public void SystemMenu_JobManagerListsAndKillsTheAutoRead_InformationShowsTheDataFile()
+        {
+            string info = null;
+            m_Answer = _dialog =>
+            {
+                if (_dialog is InfoForm) info = Find<RichTextBox>(_dialog).Single().Text;
+                return "Yes";
+            };
+            RunProgram(_form =>
+            {
+                Connect();
+                Find<Button>(_form).First(_button => _button.Text == "Start Auto-Read").PerformClick();
+                SysMenu(_form, 2);
+                var jobs = Application.OpenForms.OfType<JobManagerForm>().Single();
+                var list = Find<ListView>(jobs).Single();
+                Application.DoEvents();
+                ListViewItem AutoRead() => list.Items.Cast<ListViewItem>().SingleOrDefault(_item => _item.SubItems[1].Text == "Auto-Read Control");
+                Assert.True(Find<CheckBox>(jobs).Single().Checked);
+
+                AutoRead().Selected = true;
+                Find<Button>(jobs).Single(_button => _button.Text == "Kill").PerformClick();
+                Application.DoEvents();
+                Assert.Null(AutoRead());
+
+                SysMenu(_form, 3);
+            });
+            Assert.Equal(new[] { "Kill Jobs:Yes", "Information:OK" }, m_Answered);
+            Assert.Contains("Data Version", info);
+            Assert.Contains(UserConfigs.Current.ProgramOpts.DataFilePath, info);
+        }
+
+        [Fact]
+        public void SyncFTDIDev_ListsTheAdapterWithTheFirstAnsweringSlave_ItsPortConnects()
+        {
+            RunProgram(_form =>
+            {
+                Cmod.FTDIScan(CMOD.FTDIMPSSE);
+                using (var sync = new SyncFTDIDevForm("FTDIMPSSE"))
+                {
+                    sync.Show(_form);
+                    ListViewItem adapter = Find<ListView>(sync).Single().Items.Cast<ListViewItem>().Single();
+                    Assert.Equal(new[] { "0", "A", "COM1, COM2", "0x90" }, adapter.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(_item => _item.Text));
+
+                    adapter.Checked = true;
+                    Find<Button>(sync).Single(_button => _button.Text == "Connect").PerformClick();
+                    Cmod.ConnOpen(CMOD.FTDIMPSSE, sync.FTDIPort);
+                }
+                Assert.True(Cmod.IsConnected);
+            });
         }
     }
 }
