@@ -78,7 +78,8 @@ namespace TelneVo.Setup
             {
                 return
                     "NPOI - Copyright (c) NPOI contributors, Apache License 2.0\r\n" +
-                    "SharpZipLib - Copyright (c) SharpZipLib contributors, MIT License";
+                    "SharpZipLib - Copyright (c) SharpZipLib contributors, MIT License\r\n" +
+                    "IronPython and the Dynamic Language Runtime - Copyright (c) .NET Foundation and Contributors, Apache License 2.0";
             }
         }
 
