@@ -85,14 +85,16 @@ namespace TelneVo.Library.GUI
         }
         
         /// <summary>
-        /// Runs on the GUI thread when the work starts, so the box is shown before any progress is
-        /// reported.
+        /// Runs on the worker thread when the work starts (its target is no Control), so the box
+        /// is shown, and its window belongs to the GUI thread, before any progress is reported.
         /// </summary>
         private void OnWorkStartedCallback(object sender, EventArgs e)
         {
             // This loop ensures that the progress box is visible on the screen when the user
-            // cancels background work too quickly before the progress box even shows.
-            while (!m_ProgressBox.Visible)
+            // cancels background work too quickly before the progress box even shows. Under Mono
+            // the box is Visible, and loads, before its window is owned by the GUI thread; until
+            // then the progress reports would not be marshalled and would race the load.
+            while (!m_ProgressBox.InvokeRequired)
             {
                 // Pumps messages until the box, opened by RunWorkerSync, is actually on screen.
                 Application.DoEvents();

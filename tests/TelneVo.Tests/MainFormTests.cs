@@ -130,8 +130,11 @@ namespace TelneVo.Tests
                 // TOP read, CHARGER not (the tool windows' own slaves are left out)
                 Assert.All(AppData.ProgramData.Device.Slaves.Where(_slave => _slave.Name == "TOP" || _slave.Name == "CHARGER").Registers(),
                     _register => Assert.Equal(_register.Slave.Name == "CHARGER", _register.IsValueDirty));
+
+                // the progress box's reports raced its load under Mono now and then
+                for (int i = 0; i < 40; i++) ClickMenu(_form, "m_SynchronizeToolStripMenuItem");
             });
-            Assert.Equal("Synchronize:Read", m_Answered.First());
+            Assert.Equal(Enumerable.Repeat("Synchronize:Read", 41), m_Answered);
         }
 
         [Fact]
