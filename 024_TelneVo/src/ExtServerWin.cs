@@ -119,10 +119,12 @@ namespace TelneVo
 
 		private void ExtServerWin_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Clients are suspended on every close. Only a user close is turned into a hide, so
-			// the window can be shown again; other close reasons really close it.
+			// Clients are suspended on every close. Only a user close of a modeless window is
+			// turned into a hide, so the window can be shown again; a modal window's close only
+			// hides it already (and Mono re-enables the owner only then), other close reasons
+			// really close it.
 			SuspendClients();
-			if (e.CloseReason != CloseReason.UserClosing)
+			if (e.CloseReason != CloseReason.UserClosing || Modal)
 				return;
 			Hide();
 			e.Cancel = true;

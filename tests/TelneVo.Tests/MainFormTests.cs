@@ -250,6 +250,29 @@ namespace TelneVo.Tests
         }
 
         [Fact]
+        public void ToolWindow_ClosedByTheWindowManager_GivesTheMainWindowBack_AndOpensAgain()
+        {
+            int closed = 0;
+            m_Answer = _dialog =>
+            {
+                if (!(_dialog is ExtServerWin)) return "OK";
+                closed++;
+                // the window manager's close (WM_CLOSE)
+                typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_dialog, new object[] { Message.Create(_dialog.Handle, 0x0010, IntPtr.Zero, IntPtr.Zero) });
+                return "OK";
+            };
+            RunProgram(_form =>
+            {
+                var tools = (ToolStripMenuItem)typeof(MainForm).GetField("m_ToolsToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form);
+                ToolStripItem explorer = tools.DropDownItems.Cast<ToolStripItem>().Single(_item => _item.Text == "Register Explorer...");
+                explorer.PerformClick();
+                Assert.True(_form.Enabled);
+                explorer.PerformClick();
+                Assert.Equal(2, closed);
+            });
+        }
+
+        [Fact]
         public void SyncFTDIDev_ListsTheAdapterWithTheFirstAnsweringSlave_ItsPortConnects()
         {
             RunProgram(_form =>
