@@ -85,6 +85,8 @@ namespace TelneVo.Tests
                 Assert.Equal(new[] { "Control", "Status" }, client.SubPageKeys);
                 Assert.Subset(new HashSet<string>(Find<BitControlIBitContained>(client).Select(_control => _control.Name)),
                     new HashSet<string> { "Enable", "Mode", "Charger Enable", "Charge Current" });
+                // the sample's product is one the update items show for
+                Assert.True(((ToolStripItem)typeof(MainForm).GetField("actionTableGenToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form)).Available);
             });
             Assert.Empty(m_Answered);
         }
