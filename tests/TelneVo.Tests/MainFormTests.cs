@@ -165,10 +165,12 @@ namespace TelneVo.Tests
         }
 
         /// <summary>
-        /// The system menu's items, as Windows sends them (Mono has no system menu).
+        /// A window message as Windows or the window manager sends it, e.g. the system menu's items
+        /// (Mono has no system menu).
         /// </summary>
-        static void SysMenu(MainForm form, int id) => typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(form, new object[] { Message.Create(form.Handle, 0x0112, (IntPtr)id, IntPtr.Zero) });
+        static void Send(Form form, int message, int wParam = 0) => typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(form, new object[] { Message.Create(form.Handle, message, (IntPtr)wParam, IntPtr.Zero) });
+        static void SysMenu(MainForm form, int id) => Send(form, 0x0112, id);
 
         [Fact]
         public void MenuShortcuts_FromTheSystemMenu_LogButtonsShowTheModulesTraffic_SaveWritesIt_ResetClearsIt()
@@ -260,7 +262,7 @@ namespace TelneVo.Tests
                 if (!(_dialog is ExtServerWin)) return "OK";
                 closed++;
                 // the window manager's close (WM_CLOSE)
-                typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_dialog, new object[] { Message.Create(_dialog.Handle, 0x0010, IntPtr.Zero, IntPtr.Zero) });
+                Send(_dialog, 0x0010);
                 return "OK";
             };
             RunProgram(_form =>
