@@ -173,15 +173,21 @@ namespace TelneVo.User
     public class ProgramOptsSection : UserConfigSection
     {
         /// <summary>
-        /// the sample data file beside the program
+        /// a published program's data file: the released data named after the program, beside it
         /// </summary>
-        public static string DefaultDataFilePath { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "SAMPLE.xls"); } }
+        static string PublishedDataFilePath { get { return Path.ChangeExtension(typeof(ProgramOptsSection).Assembly.Location, ".DAT"); } }
+
+        /// <summary>
+        /// the published program's data file when there is one, else the sample data file beside
+        /// the program
+        /// </summary>
+        public static string DefaultDataFilePath { get { return File.Exists(PublishedDataFilePath) ? PublishedDataFilePath : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "SAMPLE.xls"); } }
 
         /// <summary>
         /// data file to load at start, relative to the working directory
         /// </summary>
         public string DataFilePath { get { return ValueToString("DATA FILE PATH", DefaultDataFilePath); } set { this["DATA FILE PATH"] = value; } }
-        public string DataFileType { get { return ValueToString("DATA FILE TYPE", "Xls"); } set { this["DATA FILE TYPE"] = value; } }
+        public string DataFileType { get { return ValueToString("DATA FILE TYPE", File.Exists(PublishedDataFilePath) ? "EncZip2" : "Xls"); } set { this["DATA FILE TYPE"] = value; } }
         public string DataAbsolutePath { get { return Path.GetFullPath(DataFilePath); } }
         public bool NoDataFile { get { return ValueToBool("NO DATA FILE"); } set { SetBool("NO DATA FILE", value); } }
         public bool DisableSplashScreen { get { return ValueToBool("DISABLE SPLASH SCREEN"); } set { SetBool("DISABLE SPLASH SCREEN", value); } }

@@ -1,6 +1,7 @@
 // Tests of the program data files and the setup (007 TelneVo.Setup, 012 UserConfigs, 006 stream
 // extensions): the sample data file as MainForm loads it, conversion to the released form, the
-// error paths of unknown and headerless files, the command line and the kept user options.
+// error paths of unknown and headerless files, the command line and the kept user options, and a
+// published program's default data file.
 using System;
 using System.Data;
 using System.IO;
@@ -79,6 +80,24 @@ namespace TelneVo.Tests
 
             configs.ProgramConsts.Override(data.Header.UsrCfgOvrs);
             Assert.Equal("PLAINUI", configs.ProgramConsts["MAIN CLIENTS"]);
+        }
+
+        [Fact]
+        public void PublishedProgram_DefaultsToTheReleasedDataNamedAfterIt()
+        {
+            string published = Path.ChangeExtension(typeof(ProgramOptsSection).Assembly.Location, ".DAT");
+            DataLoad.Convert(DataFileDescriptor.Xls, NewConfigs().ProgramOpts.DataFilePath, DataFileDescriptor.EncZip2, m_Dir, out string[] inputFiles, out string[] outputFiles);
+            File.Copy(outputFiles.Single(), published);
+            try
+            {
+                ProgramOptsSection options = NewConfigs().ProgramOpts;
+                Assert.Equal(published, options.DataFilePath);
+                Assert.Same(DataFileDescriptor.EncZip2, DataFileDescriptor.MatchType(options.DataFileType));
+            }
+            finally
+            {
+                File.Delete(published);
+            }
         }
 
         [Fact]
