@@ -1807,8 +1807,9 @@ CmodComm);
         /// Lists the *.DAT files in the current working directory, which is not necessarily the
         /// executable's folder. Only the file name is stored as DataFilePath, so the File.Exists
         /// check in Load resolves it against the working directory of the next run. The file type
-        /// is taken from the selected file's header. Choosing nothing sets NoDataFile. Load reads
-        /// these options only at startup, so the change applies from the next run.
+        /// is taken from the selected file's header. Choosing nothing sets NoDataFile, choosing a
+        /// file clears it. Load reads these options only at startup, so the change applies from the
+        /// next run.
         /// </summary>
         private void MainForm_ChangeDefaultDataMenuItemClick(object sender, EventArgs e)
         {
@@ -1821,6 +1822,7 @@ CmodComm);
                 AppData.UserConfigs.ProgramOpts.DataFileType =
                     DataFileDescriptor.MatchFileHeader(dlg.SelectedDataFileFullPath).ToString();
                 AppData.UserConfigs.ProgramOpts.DataFilePath = dlg.SelectedDataFileName;
+                AppData.UserConfigs.ProgramOpts.NoDataFile = false;
             }
             else
             {
