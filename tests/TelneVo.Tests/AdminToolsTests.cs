@@ -3,6 +3,7 @@
 // form opened alone; a timer answers the dialogs as a user would (file dialogs get the next path
 // of m_Paths, the key dialog m_Key). The update forms talk to the command module stand-in, whose
 // device at 8-bit 0x4A (the UIC) and 0x4C (the dongle's target) keeps what is written.
+// On a release command line Program.Main runs the release tool instead.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,6 +21,7 @@ using TelneVo.Data;
 using TelneVo.Forms;
 using TelneVo.Release;
 using TelneVo.Setup;
+using TelneVo.User;
 using Xunit;
 using static TelneVo.Data.ProgramData;
 
@@ -243,6 +245,31 @@ namespace TelneVo.Tests
             Assert.Same(DataFileDescriptor.EncZip2, DataFileDescriptor.MatchFileHeader(In(name + ".DAT")));
             Assert.Contains("Source: \"{#SrcDir}\\" + name + ".EXE\"", File.ReadAllText(In("SETUP.ISS")));
             Assert.True(File.Exists(In("LICENSE.TXT")) && File.Exists(In("SETUPWIZ.BMP")) && File.Exists(In("SETUPWIZ_SMALL.BMP")));
+        }
+
+        [Fact]
+        public void ReleaseConfigOnTheCommandLine_ReleasesAndPublishesTheProgram_ThenEnds()
+        {
+            var exec = AppData.UserConfigs.ExecParams;
+            exec.Parse(new[] { "CONFIG=RELEASE", "DATASOURCEFILE=" + ProgramOptsSection.DefaultDataFilePath, "RELEASETARGETDIRECTORY=" + m_Dir,
+                "PUBLISHINGTARGETDIRECTORY=" + In("pub"), "IGNOREDEP=TRUE" });
+            bool ended = true;
+            using (var limit = new Timer { Interval = 60000 })
+            {
+                limit.Tick += (_sender, _e) => { limit.Stop(); ended = false; foreach (Form left in Application.OpenForms.Cast<Form>().ToArray()) left.Close(); };
+                limit.Start();
+                try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location); }
+                finally { exec.Clear(); exec.Parse(Environment.GetCommandLineArgs().Skip(1)); }
+            }
+
+            Assert.True(ended, "The release tool did not end by itself.");
+            Assert.Equal(new[] { "DalriRio.KEY", "SAMPLE.DAT" }, Directory.GetFiles(m_Dir).Select(Path.GetFileName).OrderBy(_name => _name));
+            Assert.Empty(File.ReadAllBytes(In("DalriRio.KEY")));
+            string exe = Directory.GetFiles(In("pub"), "*.EXE", SearchOption.AllDirectories).Single(), name = Path.GetFileNameWithoutExtension(exe);
+            Assert.Equal(File.ReadAllBytes(typeof(MainForm).Assembly.Location), File.ReadAllBytes(exe));
+            Assert.Equal(new[] { "LICENSE.TXT", name + ".DAT", name + ".EXE", name + ".KEY", "SETUP.ISS", "SETUPWIZ.BMP", "SETUPWIZ_SMALL.BMP" }.OrderBy(_name => _name),
+                Directory.GetFiles(Path.GetDirectoryName(exe)).Select(Path.GetFileName).OrderBy(_name => _name));
+            Assert.Empty(File.ReadAllBytes(Path.ChangeExtension(exe, ".KEY")));
         }
 
         [Fact]
