@@ -452,6 +452,10 @@ namespace TelneVo.Release
 		{
 			ThreadTool.SetDefaultLocale(Thread.CurrentThread);
 
+			// Created before the first write, as the publishing directory is; an existing
+			// directory is left as is.
+			Directory.CreateDirectory(getReleasePath());
+
 			if (!ReleaseStandaloneCmodTool)
 			{
 				removeOldDataFiles();

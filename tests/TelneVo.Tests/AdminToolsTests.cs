@@ -251,7 +251,7 @@ namespace TelneVo.Tests
         public void ReleaseConfigOnTheCommandLine_ReleasesAndPublishesTheProgram_ThenEnds()
         {
             var exec = AppData.UserConfigs.ExecParams;
-            exec.Parse(new[] { "CONFIG=RELEASE", "DATASOURCEFILE=" + ProgramOptsSection.DefaultDataFilePath, "RELEASETARGETDIRECTORY=" + m_Dir,
+            exec.Parse(new[] { "CONFIG=RELEASE", "DATASOURCEFILE=" + ProgramOptsSection.DefaultDataFilePath, "RELEASETARGETDIRECTORY=" + In("rel"),
                 "PUBLISHINGTARGETDIRECTORY=" + In("pub"), "IGNOREDEP=TRUE" });
             bool ended = true;
             using (var limit = new Timer { Interval = 60000 })
@@ -263,8 +263,8 @@ namespace TelneVo.Tests
             }
 
             Assert.True(ended, "The release tool did not end by itself.");
-            Assert.Equal(new[] { "DalriRio.KEY", "SAMPLE.DAT" }, Directory.GetFiles(m_Dir).Select(Path.GetFileName).OrderBy(_name => _name));
-            Assert.Empty(File.ReadAllBytes(In("DalriRio.KEY")));
+            Assert.Equal(new[] { "DalriRio.KEY", "SAMPLE.DAT" }, Directory.GetFiles(In("rel")).Select(Path.GetFileName).OrderBy(_name => _name));
+            Assert.Empty(File.ReadAllBytes(In("rel/DalriRio.KEY")));
             string exe = Directory.GetFiles(In("pub"), "*.EXE", SearchOption.AllDirectories).Single(), name = Path.GetFileNameWithoutExtension(exe);
             Assert.Equal(File.ReadAllBytes(typeof(MainForm).Assembly.Location), File.ReadAllBytes(exe));
             Assert.Equal(new[] { "LICENSE.TXT", name + ".DAT", name + ".EXE", name + ".KEY", "SETUP.ISS", "SETUPWIZ.BMP", "SETUPWIZ_SMALL.BMP" }.OrderBy(_name => _name),
