@@ -87,6 +87,13 @@ namespace TelneVo.Tests
                     new HashSet<string> { "Enable", "Mode", "Charger Enable", "Charge Current" });
                 // the sample's product is one the update items show for
                 Assert.True(((ToolStripItem)typeof(MainForm).GetField("actionTableGenToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form)).Available);
+                // the tool windows: the load-control panels without their base (it makes no channel tabs itself),
+                // the UIC panels each opening on its Command tab (a VERSION row put a nameless tab first)
+                var tools = ((List<ExtServerWin>)typeof(MainForm).GetField("m_ToolClientWins", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form)).ToDictionary(_win => _win.Text);
+                Assert.Contains("CL30 Load Control", tools.Keys);
+                Assert.DoesNotContain("Load Control", tools.Keys);
+                Assert.All(new[] { "UIC (MAXQ)", "UIC (FPGA)", "USB-C" },
+                    _title => Assert.Equal("Command", Find<TabControl>(tools[_title]).First().TabPages[0].Text));
             });
             Assert.Empty(m_Answered);
         }
