@@ -92,7 +92,7 @@ namespace TelneVo.Tests
                 var tools = ((List<ExtServerWin>)typeof(MainForm).GetField("m_ToolClientWins", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form)).ToDictionary(_win => _win.Text);
                 Assert.Contains("CL30 Load Control", tools.Keys);
                 Assert.DoesNotContain("Load Control", tools.Keys);
-                Assert.All(new[] { "UIC (MAXQ)", "UIC (FPGA)", "USB-C" },
+                Assert.All(new[] { "UIC (MAXQ)", "UIC (8051)", "UIC (FPGA)", "USB-C" },
                     _title => Assert.Equal("Command", Find<TabControl>(tools[_title]).First().TabPages[0].Text));
             });
             Assert.Empty(m_Answered);
