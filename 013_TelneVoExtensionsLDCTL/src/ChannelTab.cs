@@ -21,13 +21,16 @@ namespace TelneVo.Extensions.LDCTL
     {
         #region Nested types
         /// <summary>
-        /// The DAC control of a channel whose tab gives no other: DACControl as configured.
+        /// The DAC control of a channel whose tab gives no other: DACControl as configured, without
+        /// the gain and offset codes (they hold whole numbers only, so a gain of 0.98 would become 0).
         /// </summary>
         private class PlainDACControl : DACControl
         {
             public PlainDACControl( string name, IEnumerable< KeyValuePair< string, object > > configs )
                 : base( name, configs )
             {
+                this.GainHexVisible = false;
+                this.OfstHexVisible = false;
             }
         }
         #endregion

@@ -219,6 +219,22 @@ namespace TelneVo.Tests
         }
 
         [Fact]
+        public void PlainDACControl_KeepsAFractionalGain()
+        {
+            ExtClient panel = Open(typeof(TelneVo.Extensions.CL30_LDCTL.CL30_LDCTL), "CL30");
+            DACControl dac = One<DACControl>(panel);
+            dac.GainDec = 0.98;
+            Assert.Equal(0.98, dac.GainDec);
+
+            LoadControlSteady steady = One<LoadControlSteady>(panel);
+            steady.LoadCurrentLowerLimit_mA = 100;
+            Click(One<TelneVo.Library.GUI.CheckBox>(steady));
+            WaitFor(() => DACCode(1) != 0);
+            Assert.Equal(417, DACCode(1));                         // 4096 * 0.1 A / 0.98 = 417.9
+            Click(One<TelneVo.Library.GUI.CheckBox>(steady));
+        }
+
+        [Fact]
         public void MD14GainOffset_LoadedFromItsEEPROMOnConnect_SavedBackThere()
         {
             Cmod.FTDIScan(CMOD.FTDIMPSSE);
