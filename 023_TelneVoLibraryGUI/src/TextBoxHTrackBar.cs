@@ -33,6 +33,7 @@ namespace TelneVo.Library.GUI
         private string m_Unit;
         private bool m_IsUnitHidden;
         private Tap m_TrackBarEventTap = new Tap();
+        private Func<TextBoxHTrackBar, int, string> m_ValueToTextCallback;
 
         #endregion
 
@@ -71,7 +72,8 @@ namespace TelneVo.Library.GUI
         #region Properties
 
         /// <summary>
-        /// A change raises ValueChanged and shows the new value in both parts.
+        /// A change raises ValueChanged and shows the new value in both parts. It is kept within the
+        /// track bar's range: 1100 in a 0..500 box becomes 500.
         /// </summary>
         [DefaultValue(0)]
         public int Value
@@ -79,6 +81,7 @@ namespace TelneVo.Library.GUI
             get { return m_Value; }
             set
             {
+                value = PositionToValue(ValueToPosition(value).Limit(m_TrackBar.Minimum, m_TrackBar.Maximum));
                 if (m_Value == value)
                     return;
                 m_Value = value;
@@ -154,11 +157,16 @@ namespace TelneVo.Library.GUI
         }
 
         /// <summary>
-        /// The text of a value; null shows the value as a decimal number.
+        /// The text of a value; null (or a null text) shows the value as a decimal number. Setting it
+        /// shows Value through it.
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Func<TextBoxHTrackBar, int, string> ValueToTextCallback { get; set; }
+        public Func<TextBoxHTrackBar, int, string> ValueToTextCallback
+        {
+            get { return m_ValueToTextCallback; }
+            set { m_ValueToTextCallback = value; UpdateText(); }
+        }
 
         [Browsable(true)]
         public override string Text
@@ -176,7 +184,7 @@ namespace TelneVo.Library.GUI
         /// </summary>
         public void UpdateText()
         {
-            string text = ValueToTextCallback != null ? ValueToTextCallback(this, Value) : Value.ToString();
+            string text = (ValueToTextCallback != null ? ValueToTextCallback(this, Value) : null) ?? Value.ToString();
             if (!IsUnitHidden && Unit.IsMeaningful())
                 text = text + " " + Unit;
             m_TextBox.Text = text;
@@ -214,6 +222,7 @@ namespace TelneVo.Library.GUI
                 m_TrackBar.Maximum = Math.Max(m_Minimum, m_Maximum);
             }
             updateTrackBarValue();
+            Value = m_Value;
         }
 
         private void updateTrackBarValue()

@@ -214,6 +214,24 @@ namespace TelneVo.Tests
         }
 
         [Fact]
+        public void TextBoxHTrackBar_KeepsValueInRange_TextFollowsTheCallback()
+        {
+            using (var box = new TextBoxHTrackBarRW { Maximum = 500, Unit = "mA" })
+            {
+                box.Text = "1100 mA";
+                box.UpdateValue();
+                Assert.Equal(500, box.Value);
+                Assert.Equal("500 mA", box.Text);
+
+                box.Maximum = 100;
+                Assert.Equal(100, box.Value);
+
+                box.ValueToTextCallback = (_box, _value) => (_value + 2) * 10 + "";
+                Assert.Equal("1020 mA", box.Text);
+            }
+        }
+
+        [Fact]
         public void ProgressBoxWorker_RunsWorkWhileBoxShows()
         {
             var worker = new ProgressBoxWorker(null) { Caption = "Update" };
