@@ -132,9 +132,10 @@ namespace TelneVo.Library.GUI
                 return new EmptyAsyncResult(null);
             }
 
-            // Null tells the caller it is already on the owning thread (or no handle exists yet)
-            // and should run the delegate itself.
-            if (!target.InvokeRequired)
+            // Null tells the caller it is already on the owning thread (or no handle exists yet, or
+            // no more: Mono still answers InvokeRequired for a control whose window was destroyed,
+            // and BeginInvoke would throw) and should run the delegate itself.
+            if (!target.IsHandleCreated || !target.InvokeRequired)
             {
               return null;
             }

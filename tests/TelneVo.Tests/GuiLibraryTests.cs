@@ -232,6 +232,19 @@ namespace TelneVo.Tests
         }
 
         [Fact]
+        public void BestInvokeSync_FromAWorker_RunsForAControlWhoseWindowIsGone()
+        {
+            using (var form = new Form())
+            {
+                form.Show();
+                typeof(Control).GetMethod("DestroyHandle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, null);
+                bool ran = false;
+                System.Threading.Tasks.Task.Run(() => form.BestInvokeSync(() => ran = true)).Wait();
+                Assert.True(ran);
+            }
+        }
+
+        [Fact]
         public void ProgressBoxWorker_RunsWorkWhileBoxShows()
         {
             var worker = new ProgressBoxWorker(null) { Caption = "Update" };
