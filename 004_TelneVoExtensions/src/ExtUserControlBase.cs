@@ -30,7 +30,9 @@ namespace TelneVo.Extensions
 
         /// <summary>
         /// The handlers are attached here and detached on Dispose. Controls created earlier hear
-        /// an event earlier, so the window (created before its panels) handles a connection first.
+        /// an event earlier, so the window (created before its panels) handles a connection first;
+        /// a control given a child attaches Connected again, behind the child's, so a panel handles
+        /// a connection after the controls it is built of.
         /// </summary>
         public ExtUserControlBase()
         {
@@ -134,6 +136,13 @@ namespace TelneVo.Extensions
                     return client.Server;
             }
             return FindForm() as ExtServerForm;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            CmodComm.Connected -= onCmodCommConnected;
+            CmodComm.Connected += onCmodCommConnected;
         }
 
         protected override void Dispose(bool disposing)

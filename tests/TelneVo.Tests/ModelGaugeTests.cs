@@ -212,6 +212,37 @@ namespace TelneVo.Tests
         }
 
         [Fact]
+        public void Panel_OnConnect_ShowsThePORNotice()
+        {
+            Load();
+            Connect();
+            Poke(0x00, 0x0002);
+            Cmod.ConnClose();
+            var consts = TelneVo.Setup.AppData.UserConfigs.ProgramConsts;
+            consts.Override(new[] { new KeyValuePair<string, string>("DISABLE SMART CHARGING", "TRUE") });
+            try
+            {
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var panel = new ModelGauge();
+                    Assert.True(panel.Prereq("ModelGauge"));
+                    form.Controls.Add(panel);
+                    panel.Initialize();
+                    Connect();
+                    Assert.Equal(0x0000, Peek(0x00));
+                    var label = (System.Windows.Forms.Label)typeof(HAL).Assembly.GetType("TelneVo.Extensions.ModelGauge.BottomControl")
+                        .GetField("m_LabelConfigured", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel.Controls.Find("m_BottomControl", true).Single());
+                    Assert.StartsWith("Power-on reset", label.Text);
+                    panel.Deinitialize();
+                }
+            }
+            finally
+            {
+                consts.Override(new[] { new KeyValuePair<string, string>("DISABLE SMART CHARGING", "FALSE") });
+            }
+        }
+
+        [Fact]
         public void HAL_ResolvesGroupsAndResetsTheDevice()
         {
             Load();
