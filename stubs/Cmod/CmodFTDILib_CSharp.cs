@@ -5,7 +5,10 @@
 // - I2C: each answering 7-bit address has 256 byte registers that keep what is written; a write
 //   sets the register pointer with its first byte and stores the rest from there on, a read
 //   continues from the pointer. Only the addresses named in CmodFTDILib_CSharp.cfg beside the
-//   program answer (a line "I2C = 0x48, 0x6C"); without the file the sample data's slaves answer;
+//   program answer (a line "I2C = 0x48, 0x6C"); without the file the sample data's slaves answer.
+//   The addresses of its line "I2C16" (without it the sample's fuel gauge, 0x36) have 16-bit
+//   registers instead, a word per register address, low byte first as the program's 16-bit
+//   transfers send it;
 // - SPI: 128 byte registers; the first byte sent names the register (bit 7 set: read), the
 //   bytes after it are written there or clock the registers out;
 // - GPIO: two banks of pins that keep their direction and level (a read makes a pin an input,
@@ -32,6 +35,8 @@ namespace TelneVo.Cmod
 
         // the sample data's slaves: TOP 0x90, CHARGER 0xD8, UIC 0x4A, CHGR 0xD2 and the fuel gauge 0x6C
         static readonly int[] SETTINGS_I2C_DEFAULTS = { 0x48, 0x6C, 0x25, 0x69, 0x36 };
+        // the sample data's fuel gauge
+        static readonly int[] SETTINGS_I2C16_DEFAULTS = { 0x36 };
         const string SETTINGS_FILE_NAME = "CmodFTDILib_CSharp.cfg";
         const string ADAPTER_PORT_NAME = "A";
         const string ADAPTER_COM_PORT = "COM1";
@@ -41,10 +46,36 @@ namespace TelneVo.Cmod
         const int GPIO_BANKS = 2;
         const int GPIO_PINS = 16;
 
+        /// <summary>
+        /// The registers as bytes, Width (1 or 2) to a register address; an access takes the byte
+        /// at the pointer and moves it on.
+        /// </summary>
         class I2CDevice
         {
-            public byte[] Registers = new byte[256];
-            public byte Pointer;
+            public readonly int Width;
+            byte[] m_Bytes;
+            int m_At;
+
+            public I2CDevice(int width)
+            {
+                Width = width;
+                m_Bytes = new byte[256 * width];
+            }
+
+            public byte Pointer { set { m_At = value * Width; } }
+
+            public byte Take()
+            {
+                byte b = m_Bytes[m_At];
+                m_At = (m_At + 1) % m_Bytes.Length;
+                return b;
+            }
+
+            public void Put(byte b)
+            {
+                m_Bytes[m_At] = b;
+                m_At = (m_At + 1) % m_Bytes.Length;
+            }
         }
 
         static readonly Dictionary<int, I2CDevice> s_I2CDevices = new Dictionary<int, I2CDevice>();
@@ -61,9 +92,9 @@ namespace TelneVo.Cmod
         }
 
         /// <summary>
-        /// The answering 7-bit addresses: every number on the I2C line of the settings file.
+        /// 7-bit addresses: every number on the settings file's line of the key, else the defaults.
         /// </summary>
-        static int[] readI2CAddresses()
+        static int[] readI2CAddresses(string key, int[] defaults)
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SETTINGS_FILE_NAME);
             if (File.Exists(path))
@@ -71,12 +102,12 @@ namespace TelneVo.Cmod
                 foreach (string line in File.ReadAllLines(path))
                 {
                     string[] kv = line.Split('=');
-                    if (kv.Length == 2 && kv[0].Trim().InsensitivelyEquals("I2C"))
+                    if (kv.Length == 2 && kv[0].Trim().InsensitivelyEquals(key))
                         return kv[1].Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)
                             .Select(_s => (int)_s.ConvertUnsigned() & 0x7F).ToArray();
                 }
             }
-            return SETTINGS_I2C_DEFAULTS;
+            return defaults;
         }
 
         #endregion
@@ -114,10 +145,14 @@ namespace TelneVo.Cmod
             if (!isAdapterOfKind(cmod) || (portIndex != 0 && portIndex != ADAPTER_DEV_ID))
                 throw Exceptions.New<IOException>("No {0} command module at port {1}.", cmod, portIndex);
 
-            m_AnsweringAddresses = readI2CAddresses();
+            m_AnsweringAddresses = readI2CAddresses("I2C", SETTINGS_I2C_DEFAULTS);
+            int[] wordAddresses = readI2CAddresses("I2C16", SETTINGS_I2C16_DEFAULTS);
             foreach (int address in m_AnsweringAddresses)
-                if (!s_I2CDevices.ContainsKey(address))
-                    s_I2CDevices[address] = new I2CDevice();
+            {
+                int width = wordAddresses.Contains(address) ? 2 : 1;
+                if (!s_I2CDevices.ContainsKey(address) || s_I2CDevices[address].Width != width)
+                    s_I2CDevices[address] = new I2CDevice(width);
+            }
             m_SelectedBank = 0;
             IsConnected = true;
             log("CONNECT {0} port {1}", cmod, portIndex);
@@ -274,12 +309,12 @@ namespace TelneVo.Cmod
                         m_LowLevelPointerNext = false;
                     }
                     else if (m_LowLevelDevice != null)
-                        m_LowLevelDevice.Registers[m_LowLevelDevice.Pointer++] = arg;
+                        m_LowLevelDevice.Put(arg);
                     ack = m_LowLevelDevice != null;
                     break;
                 case CMD_I2C_READ:
                     ack = m_LowLevelDevice != null;
-                    resp.Add(ack ? m_LowLevelDevice.Registers[m_LowLevelDevice.Pointer++] : (byte)0xFF);
+                    resp.Add(ack ? m_LowLevelDevice.Take() : (byte)0xFF);
                     break;
                 default:   // stop, nine clocks: the bus is released
                     m_LowLevelAddressNext = false;
@@ -329,7 +364,7 @@ namespace TelneVo.Cmod
             if (bytes.Length > 0)
                 device.Pointer = bytes[0];
             foreach (byte b in bytes.Skip(1))
-                device.Registers[device.Pointer++] = b;
+                device.Put(b);
 
             log("I2C WR 0x{0:X2}: {1}", devAddr8 & 0xFE, SyntaxTool.ByteArrayToString(bytes));
             return true;
@@ -349,7 +384,7 @@ namespace TelneVo.Cmod
             if (device == null)
                 return false;
 
-            rBuf = Enumerable.Range(0, Math.Max(rLen, 1)).Select(_i => device.Registers[device.Pointer++]).ToArray();
+            rBuf = Enumerable.Range(0, Math.Max(rLen, 1)).Select(_i => device.Take()).ToArray();
             log("I2C RD 0x{0:X2}: {1}", devAddr8 & 0xFE, SyntaxTool.ByteArrayToString(rBuf));
             return true;
         }

@@ -18,6 +18,10 @@ namespace TelneVo.Tests
     {
         static CmodComm Cmod => CmodComm.Current;
 
+        static readonly string CfgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
+
+        readonly string m_SavedCfg = File.Exists(CfgPath) ? File.ReadAllText(CfgPath) : null;
+
         static void Connect()
         {
             if (Cmod.IsConnected)
@@ -30,6 +34,7 @@ namespace TelneVo.Tests
         {
             Cmod.ConnClose();
             Cmod.LogEnabled = false;
+            if (m_SavedCfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, m_SavedCfg);
         }
 
         [Fact]
@@ -86,6 +91,18 @@ namespace TelneVo.Tests
             Assert.True(Cmod.SMBusWriteWord(0xD8, new byte[] { 0x20 }, 0x1234));
             Assert.True(Cmod.SMBusReadWord(0xD8, new byte[] { 0x20 }, out ushort word));
             Assert.Equal(0x1234, word);
+        }
+
+        [Theory]
+        [InlineData(null, 0x6C)]                                  // the sample's fuel gauge
+        [InlineData("I2C = 0x48\nI2C16 = 0x48", 0x90)]
+        public void WordRegisters_OnePerAddress_LowByteFirst(string cfg, byte address)
+        {
+            if (cfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, cfg);
+            Connect();
+            Assert.True(Cmod.SMBusWriteWord(address, new byte[] { 0x09 }, 0x1234));
+            Assert.True(Cmod.SMBusWriteWord(address, new byte[] { 0x0A }, 0x5678));
+            Assert.Equal(new byte[] { 0x34, 0x12, 0x78, 0x56 }, Cmod.I2CReadBytes(address, new byte[] { 0x09 }, 4));
         }
 
         [Theory]
