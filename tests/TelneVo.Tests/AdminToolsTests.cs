@@ -272,20 +272,57 @@ namespace TelneVo.Tests
             Assert.Empty(File.ReadAllBytes(Path.ChangeExtension(exe, ".KEY")));
         }
 
-        [Fact]
-        public void CUSScriptGen_ConvertsAScriptToTheEventTableAndItsWords()
+        /// <summary>
+        /// Converts the script in CUS Script Gen opened alone; the message box's text, and the grid's words.
+        /// </summary>
+        static string ConvertScript(string script, out string[] words)
         {
             using (var table = new ActionTable())
             {
                 table.Show();
-                All(table).OfType<FastColoredTextBox>().Single().Text = ".event DET_SDP\n\tgpio_write(2, 1)\n\ti2c_write8(0, 0x16, 0x85)\n.end\n";
+                All(table).OfType<FastColoredTextBox>().Single().Text = script;
 
                 Find<Button>(table, "button_convert").PerformClick();
 
-                string[] words = Find<DataGridView>(table, "dgv_Data").Rows.Cast<DataGridViewRow>().Where(_row => !_row.IsNewRow).Select(_row => (string)_row.Cells[0].Value).ToArray();
-                Assert.Equal("0x0060", words[19]);
-                Assert.Equal(new[] { "0x1021", "0x0116", "0x8500", "0x0000" }, words.Skip(96));
+                words = Find<DataGridView>(table, "dgv_Data").Rows.Cast<DataGridViewRow>().Where(_row => !_row.IsNewRow).Select(_row => (string)_row.Cells[0].Value).ToArray();
+                return Find<RichTextBox>(table, "richTextBox_Message").Text;
             }
+        }
+
+        [Fact]
+        public void CUSScriptGen_ConvertsAScriptToTheEventTableAndItsWords()
+        {
+            ConvertScript(".event DET_SDP\n\tgpio_write(2, 1)\n\ti2c_write8(0, 0x16, 0x85)\n.end\n", out string[] words);
+
+            Assert.Equal("0x0060", words[19]);
+            Assert.Equal(new[] { "0x1021", "0x0116", "0x8500", "0x0000" }, words.Skip(96));
+        }
+
+        [Fact]
+        public void CUSScriptGen_ReportsAnErrorAtItsOwnLine()
+        {
+            string message = ConvertScript(".event DET_SDP\n\tgpio_write(2)\n.end\n", out _);
+
+            Assert.Contains("Error: Line[2]  Mismatch between cmd and encode cmd", message);
+        }
+
+        [Fact]
+        public void CUSScriptGen_ResolvesALabelOnTheEventsFirstLineToOffset0_AndAForwardGotoToItsLabel()
+        {
+            string message = ConvertScript(".event DET_SDP\n.label top\n\tgpio_write(2, 1)\n\tgoto(done)\n\tgpio_write(2, 0)\n.label done\n.end\n", out string[] words);
+
+            Assert.Contains("top : 0\n", message);
+            Assert.Contains("done : 4\n", message);
+            Assert.Equal(new[] { "0x1021", "0x3000", "0x0064", "0x1020", "0x0000" }, words.Skip(96));
+        }
+
+        [Fact]
+        public void CUSScriptGen_RefusesABackwardGoto_AtItsLine()
+        {
+            string message = ConvertScript(".event DET_SDP\n\tgpio_write(2, 1)\n.label again\n\tgpio_write(2, 0)\n\tgoto(again)\n.end\n", out string[] words);
+
+            Assert.Contains("Error: Line[5]  BackWard Goto is No Allowed. in Action DET_SDP", message);
+            Assert.Empty(words);
         }
 
         /// <summary>

@@ -1088,10 +1088,11 @@ namespace TelneVo.Forms
                             string labelName = act_item.pseudoCode[i].operands[1];
                             if (act_item.labelTable[labelName] < 0)
                             {
-                                // A .label moves its entry from -1 (registered) to 0 (waiting).
+                                // A .label moves its entry from -1 (registered) to -2 (waiting).
                                 // The loop in the next case gives every waiting label the offset
-                                // of the next instruction that emits words.
-                                act_item.labelTable[labelName] = 0;
+                                // of the next instruction that emits words, 0 on an event's first
+                                // line.
+                                act_item.labelTable[labelName] = -2;
                             }
                             if (act_item.labelTable[labelName] > 0)
                             {
@@ -1127,7 +1128,7 @@ namespace TelneVo.Forms
                                 String label = labels[iLabel];
                                 // An entry still at -1 belongs to a label further down the event
                                 // and is left alone.
-                                if (act_item.labelTable[label] == 0)
+                                if (act_item.labelTable[label] == -2)
                                 {   //not yet initialized
                                     act_item.labelTable[label] = offset;
                                 }
@@ -1137,14 +1138,14 @@ namespace TelneVo.Forms
                             {
                                 // The encoder prints its own error, and returning here leaves
                                 // Simulate, the event list and View CUS Data disabled.
-                                if ((nVal = pseudoCodes[key].Item3(act_item.pseudoCode[i].operands.ToArray(), act_item.labelTable, act_item.pseudoCode[i].line + 1, out act_item.pseudoCode[i].strHexCode)) < 0)
+                                if ((nVal = pseudoCodes[key].Item3(act_item.pseudoCode[i].operands.ToArray(), act_item.labelTable, act_item.pseudoCode[i].line, out act_item.pseudoCode[i].strHexCode)) < 0)
                                 {
                                     return;
                                 }
                             }
                             break;
                         default:
-                            richTextBox_Message_Error(" Unkown Pseudo Code.", act_item.pseudoCode[i].line + 1);
+                            richTextBox_Message_Error(" Unkown Pseudo Code.", act_item.pseudoCode[i].line);
                             return;
                     }
 
@@ -1174,7 +1175,6 @@ namespace TelneVo.Forms
                     continue;
                 }
 
-                int nPCCnt = 0;
                 // This absolute address is the value written into the event's table row.
                 act_item.offset_to_start = nTotalOffset;
 
@@ -1196,14 +1196,16 @@ namespace TelneVo.Forms
                             string[] tok2;
                             tok2 = pc_item.strHexCode[ihex].Split('%');
 
+                            // nTotalOffset is still the goto's own address: a label at or
+                            // before it is a backward jump.
                             if (!act_item.labelTable.ContainsKey(tok2[1]))
                             {
-                                richTextBox_Message_Error(" Jump Table Error. ", pc_item.line + 1);
+                                richTextBox_Message_Error(" Jump Table Error. ", pc_item.line);
                                 return;
                             }
-                            else if (nPCCnt >= act_item.labelTable[tok2[1]])
+                            else if (nTotalOffset - act_item.offset_to_start >= act_item.labelTable[tok2[1]])
                             {
-                                richTextBox_Message_Error(" BackWard Goto is No Allowed. in Action " + act_item.name, pc_item.line + 1);
+                                richTextBox_Message_Error(" BackWard Goto is No Allowed. in Action " + act_item.name, pc_item.line);
                                 return;
                             }
 
@@ -1213,7 +1215,6 @@ namespace TelneVo.Forms
                             // label at offset 5 in an event starting at 0x0060 becomes 0x0065,
                             // which the simulator later loads straight into sim_addr.
                             pc_item.strHexCode[ihex] = "0x" + (act_item.offset_to_start + offsetTmp).ToString("X4");
-                            nPCCnt++;
                         }
 
                     }
