@@ -127,7 +127,6 @@ namespace TelneVo
         {            
             // Clearing this flag is what breaks every ready-polling loop on the worker thread.
             m_worker_running = false;
-            RetryCount = 0;
             TelneVo.Library.GUI.Worker.SafeDestroy(ref m_ReadWorker);
         }
         /// <summary>
@@ -297,7 +296,7 @@ namespace TelneVo
                 if (bc58result == 0xff)
                     ret = true;
 
-                Array.Clear(rx, 0, rx.Length);
+                Array.Clear(pBuf, 0, pBuf.Length);
 
                 pBuf[0] = 0x21; //OPCode
                 pBuf[1] = 0x35;
@@ -473,8 +472,6 @@ namespace TelneVo
             // worker.
             m_btn_open.Enabled  = !running;   
             m_btn_start.Text    = running ? "Stop" : "Start";
-            
-            RetryCount = 0;
         }
         /// <summary>
         /// Start event for the read worker.
@@ -771,6 +768,9 @@ namespace TelneVo
                 }
                 else
                 {
+                    // Only the user's Start clears the count; a restart after a failed
+                    // verification keeps it, so the retries end at MaxRetryCount.
+                    RetryCount = 0;
                     startReadWorker();
                 }
             }

@@ -95,14 +95,12 @@ namespace TelneVo
         private void stopReadWorker()
         {
             m_worker_running = false;
-            RetryCount = 0;
 
             Worker.SafeDestroy(ref m_ReadWorker);
         }
 
         /// <summary>
-        /// The previous worker is always torn down first, which also clears m_worker_running and
-        /// RetryCount.
+        /// The previous worker is always torn down first, which also clears m_worker_running.
         /// </summary>
         private void startReadWorker()
         {
@@ -166,7 +164,6 @@ namespace TelneVo
         {
             m_btn_open.Enabled = !running;
             m_btn_start.Text = (running == true) ? "Stop" : "Start";
-            RetryCount = 0;
         }
 
         /// <summary>
@@ -412,6 +409,9 @@ namespace TelneVo
                 }
                 else
                 {
+                    // Only the user's Start clears the count; a restart after a failed
+                    // verification keeps it, so the retries end at MaxRetryCount.
+                    RetryCount = 0;
                     this.startReadWorker();
                 }
             }

@@ -33,6 +33,7 @@ namespace TelneVo.Tests
         static CmodComm Cmod => CmodComm.Current;
         static readonly string CfgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
         const int UIC = 0x4A;
+        const int Target = 0x4C;
 
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "TelneVoAdminTests_" + Guid.NewGuid().ToString("N"));
         readonly string m_SavedCfg = File.Exists(CfgPath) ? File.ReadAllText(CfgPath) : null;
@@ -431,6 +432,25 @@ namespace TelneVo.Tests
             Assert.DoesNotContain("Dongle Path Set Fail", log);
             Assert.DoesNotContain("Need to check the connect device", log);
             Assert.Equal(0x35, Reg(UIC, 0x21, 1)[0]);   // the last command sent: read the ID
+        }
+
+        [Theory]
+        [InlineData(typeof(FirmwareUpdateBC58Form))]
+        [InlineData(typeof(DGFirmwareUpdateForm))]
+        public void FirmwareUpdate_OnAVerifyMismatch_StartsOverUntilTheRetryCountIsPassed(Type form)
+        {
+            ConnectUIC();
+            Cmod.I2CWriteBytes(UIC, new byte[] { 0x00, 0x22, 0x05 });      // firmware 0x22 version 5
+            Cmod.I2CWriteBytes(UIC, new byte[] { 0x51, 0x00, 0x00 });      // status, not the image's
+            Cmod.I2CWriteBytes(Target, new byte[] { 0x02, 0xFF });         // the dongle's target waits for the image
+            Cmod.I2CWriteBytes(Target, new byte[] { 0x51, 0x00, 0x00 });
+            byte[] image = new byte[21974];
+            new byte[] { 0x58, 0x77, 0, 0, 1, 0, 0x22, 0x05, 0x03, 0x04, 0, 0, 0x12, 0x34 }.CopyTo(image, 0);
+
+            string log = RunUpdate((Form)Activator.CreateInstance(form), image);
+
+            Assert.Equal(5, log.Split(new[] { "Failed to update. (verification)" }, StringSplitOptions.None).Length - 1);
+            Assert.EndsWith("Failed to update. (exceed rety count)\r\n", log);
         }
     }
 }
