@@ -23,8 +23,8 @@ namespace TelneVo
         private int    m_actionwr_buffer_size;
         private int    m_actionwr_pos;
         /// <summary>
-        /// -15 has no case in onReadWorkerCompleted and reports the generic failure. Only
-        /// resetDevice sets the success code 0.
+        /// -15 has no case in onReadWorkerCompleted and reports the generic failure; each start
+        /// sets it back. Only resetDevice sets the success code 0.
         /// </summary>
         private int    m_actionwr_err = -15;
 
@@ -284,6 +284,7 @@ namespace TelneVo
                 m_progress.Maximum = File.ReadAllBytes(FileName).Length;
                 m_progress.Value = 0;
                 m_offset = 0;
+                m_actionwr_err = -15;
                 // One unit per 28 bytes plus one, e.g. a 1000-byte file gives 1 + 35 = 36.
                 m_actionwr_pos = 1 + (m_actionwr_buffer_size / 28);
                 m_textbox_log.AppendText("Write firmware data to the device....\n");
@@ -364,6 +365,8 @@ namespace TelneVo
 
         private void onReadWorkerDo(object sender, EventArgs e)
         {
+            Worker worker = (Worker)sender;
+
             // Only files of 33 to 2047 bytes go on to the device. Anything else ends with -2
             // before any I2C traffic.
             if (m_actionwr_buffer_size >= 2048 || m_actionwr_buffer_size <= 32) {
@@ -372,7 +375,7 @@ namespace TelneVo
             }
 
             // The path must be set before the update command is sent. -11 and -7 tell the two
-            // failures apart, and a full success leaves m_actionwr_err unchanged.
+            // failures apart.
             if (true == DonglePahtSet()) {
                 if (false == sendFirmwareUpdateCmd()) {
                     m_actionwr_err = -7;
@@ -384,6 +387,34 @@ namespace TelneVo
                 m_actionwr_err = -11;
                 return;
             }
+
+            // The table then goes to the updated chip as ActionTableUpdate writes it: 28-byte
+            // blocks, the first tagged 0xF0 and the others by their index, each run by
+            // ActionWrite; the chip's third answer byte accepts the block (0x01) or asks to start
+            // over (0xFF).
+            int i;
+            for (i = 0; !worker.Aborting && m_worker_running && i < m_actionwr_pos; i++)
+            {
+                byte[] wr_buffer = new byte[32];
+                Buffer.BlockCopy(m_actionwr_buffer, m_offset, wr_buffer, 3, (i == m_actionwr_pos - 1) ? (m_actionwr_buffer_size % 28) : 28);
+                wr_buffer[0] = 0x21; wr_buffer[1] = 0x60; wr_buffer[2] = (i > 0) ? (byte)i : (byte)0xF0;
+                AppData.CmodComm.I2CWriteBytes(bc58_slave_address, wr_buffer);
+                sendActionBlockUpdateEnd();
+                GUIThreading.Sleep(200);
+
+                byte action_flag = AppData.CmodComm.I2CReadBytes(bc58_slave_address, new byte[] { 0x51 }, 3)[2];
+                if (action_flag == 0xFF)
+                {
+                    m_actionwr_err = -3;
+                    return;
+                }
+                if (action_flag == 0x01)
+                    m_offset = Math.Min(m_offset + 28, m_actionwr_buffer_size);
+                worker.ReportProgressSync(0);
+            }
+
+            if (i == m_actionwr_pos)
+                resetDevice();
         }
 
         private void m_btn_open_Click(object sender, EventArgs e)

@@ -14,8 +14,8 @@ namespace TelneVo
         private int m_actionwr_buffer_size;
         private int m_actionwr_pos;
         /// <summary>
-        /// Only the failure paths, cancel and resetDevice write this; onReadWorkerCompleted reports
-        /// whatever value is held when the worker ends.
+        /// Each start sets it back; then only the failure paths, cancel and resetDevice write it.
+        /// onReadWorkerCompleted reports whatever value is held when the worker ends.
         /// </summary>
         private int m_actionwr_err = -13;
         private bool m_worker_running;
@@ -238,6 +238,7 @@ namespace TelneVo
                 m_progress.Value = (int)0;
 
                 m_offset = 0;
+                m_actionwr_err = -13;
                 // One write position per 28 bytes, plus one. For example, a 30-byte file gives 1 +
                 // 30/28 = 2.
                 m_actionwr_pos = 1 + (m_actionwr_buffer_size / 28);
@@ -320,9 +321,9 @@ namespace TelneVo
         private void onReadWorkerDo(object sender, EventArgs e) {
             Worker worker = (Worker)sender;
 
-            // Files of 33 bytes or more stop here, before any I2C traffic, and are reported as a
-            // Length error.
-            if (m_actionwr_buffer_size >= 33) {
+            // Empty files and files of 33 bytes or more stop here, before any I2C traffic, and are
+            // reported as a Length error.
+            if (m_actionwr_buffer_size == 0 || m_actionwr_buffer_size >= 33) {
                 m_actionwr_err = (int)CustomUpdateError.Length;
                 return;
             }
@@ -340,6 +341,22 @@ namespace TelneVo
                 return;
             }
 
+            // The block then goes to the updated chip as CustomDataUpdate writes it: the opcode
+            // register's address and the file, run by ActionWrite; the chip answers with the
+            // block's opcode at 0x51.
+            byte[] frame = new byte[33];
+            frame[0] = (byte)MAX77958C_FW_OPCode.DG;
+            Buffer.BlockCopy(m_actionwr_buffer, 0, frame, 1, m_actionwr_buffer_size);
+            AppData.CmodComm.I2CWriteBytes(bc58_slave_address, frame);
+            sendActionBlockUpdateEnd();
+            m_offset = m_actionwr_buffer_size;
+            worker.ReportProgressSync(0);
+
+            if (AppData.CmodComm.I2CReadBytes(bc58_slave_address, new byte[] { 0x51 }, 1)[0] == m_actionwr_buffer[0]) {
+                resetDevice();
+            } else {
+                m_actionwr_err = (int)CustomUpdateError.Unknown;
+            }
         }
 
         void m_btn_open_Click(object sender, EventArgs e) {

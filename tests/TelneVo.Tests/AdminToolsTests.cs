@@ -390,48 +390,47 @@ namespace TelneVo.Tests
             Assert.Equal(0x00, Reg(UIC, 0x21, 1)[0]);
         }
 
-        [Fact]
-        public void CUSScriptUpdate_WritesThe28ByteBlocks_WhileTheDeviceAcceptsThem()
+        /// <summary>
+        /// The dongle ready, its ID read naming the target (the dongle forms' handshake; the others read none of it).
+        /// </summary>
+        static void ReadyTheDongle()
         {
-            ConnectUIC();
-            Cmod.I2CWriteBytes(UIC, new byte[] { 0x53, 0x01 });   // block accepted
-            byte[] cus = Enumerable.Range(1, 40).Select(_i => (byte)_i).ToArray();
-
-            string log = RunUpdate(new ActionTableUpdate(), cus);
-
-            Assert.EndsWith("Completed.\r\n", log);
-            Assert.Equal(new byte[] { 0x60, 0x01 }.Concat(cus.Skip(28)).Concat(new byte[16]), Reg(UIC, 0x21, 30));
-        }
-
-        [Fact]
-        public void ConfigBlockUpdate_WritesTheOpcodeFrame_AndTakesTheDevicesAnswer()
-        {
-            ConnectUIC();
-            Cmod.I2CWriteBytes(UIC, new byte[] { 0x51, 0x56 });   // the device answers opcode 0x56
-            byte[] block = { 0x56, 1, 2, 3, 4 };
-
-            string log = RunUpdate(new CustomDataUpdate(), block);
-
-            Assert.EndsWith("Completed.\r\n", log);
-            Assert.Equal(block, Reg(UIC, 0x21, 5));
-        }
-
-        [Theory]
-        [InlineData(typeof(DGActionUpdateForm), 40)]
-        [InlineData(typeof(DGCustomUpdateForm), 5)]
-        public void ViaDongle_SetsThePath_ReadsTheIDAndFindsTheTarget(Type form, int size)
-        {
-            ConnectUIC();
             Cmod.I2CWriteBytes(UIC, new byte[] { 0x04, 0x80 });   // ready
             byte[] id = new byte[33];
             id[0] = 0x51; id[6] = 0x01; id[8] = 0x6A; id[9] = 0x0B;
             Cmod.I2CWriteBytes(UIC, id);
+        }
 
-            string log = RunUpdate((Form)Activator.CreateInstance(form), new byte[size]);
+        [Theory]
+        [InlineData(typeof(ActionTableUpdate), UIC)]
+        [InlineData(typeof(DGActionUpdateForm), Target)]
+        public void CUSScriptUpdate_WritesThe28ByteBlocks_WhileTheDeviceAcceptsThem(Type form, int chip)
+        {
+            ConnectUIC();
+            ReadyTheDongle();
+            Cmod.I2CWriteBytes(chip, new byte[] { 0x53, 0x01 });   // block accepted
+            byte[] cus = Enumerable.Range(1, 40).Select(_i => (byte)_i).ToArray();
 
-            Assert.DoesNotContain("Dongle Path Set Fail", log);
-            Assert.DoesNotContain("Need to check the connect device", log);
-            Assert.Equal(0x35, Reg(UIC, 0x21, 1)[0]);   // the last command sent: read the ID
+            string log = RunUpdate((Form)Activator.CreateInstance(form), cus);
+
+            Assert.EndsWith("Completed.\r\n", log);
+            Assert.Equal(new byte[] { 0x60, 0x01 }.Concat(cus.Skip(28)).Concat(new byte[16]), Reg(chip, 0x21, 30));
+        }
+
+        [Theory]
+        [InlineData(typeof(CustomDataUpdate), UIC)]
+        [InlineData(typeof(DGCustomUpdateForm), Target)]
+        public void ConfigBlockUpdate_WritesTheOpcodeFrame_AndTakesTheDevicesAnswer(Type form, int chip)
+        {
+            ConnectUIC();
+            ReadyTheDongle();
+            Cmod.I2CWriteBytes(chip, new byte[] { 0x51, 0x56 });   // the device answers opcode 0x56
+            byte[] block = { 0x56, 1, 2, 3, 4 };
+
+            string log = RunUpdate((Form)Activator.CreateInstance(form), block);
+
+            Assert.EndsWith("Completed.\r\n", log);
+            Assert.Equal(block, Reg(chip, 0x21, 5));
         }
 
         [Theory]
