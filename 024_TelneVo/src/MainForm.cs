@@ -18,6 +18,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 
 
@@ -32,12 +33,11 @@ namespace TelneVo
         #region Constants
         ////////////////////////////////////////////////////////////////////////
 
-        private const double LoadMessageShortDelay = 0.0; // ms
+        private const int LoadMessageShortDelay = 0; // ms
         /// <summary>
-        /// Passed to GUIThreading.Sleep between startup steps: 500 ms after the longer steps, 0 ms
-        /// after the short ones.
+        /// Waited between startup steps: 500 ms after the longer steps, 0 ms after the short ones.
         /// </summary>
-        private const double LoadMessageLongDelay = 500.0; // ms
+        private const int LoadMessageLongDelay = 500; // ms
 
         ////////////////////////////////////////////////////////////////////////
         #endregion
@@ -643,34 +643,36 @@ namespace TelneVo
         /// marshalled with Invoke; the progress calls and sleeps between them are not. The order
         /// matters: ExtClients_SetupMain reads the ext UI data imported by MainForm_LoadProgramData
         /// and may set CmodToolMode or RegExplorerMode, and ExtClients_SetupToolClients and
-        /// ExtClients_SetupCmodTools both read those flags, so they must run after it.
+        /// ExtClients_SetupCmodTools both read those flags, so they must run after it. The waits
+        /// pump no messages: under Mono a thread that calls Application.DoEvents reads the X events
+        /// of the GUI thread's windows and queues their exposes and moves itself.
         /// </summary>
         private void MainForm_DoStartupWork(object sender, EventArgs e)
         {
             Stopwatch stopWatch = Stopwatch.StartNew();
 
             MainForm_ShowStartupProgress("Opening data file ...");
-            GUIThreading.Sleep(LoadMessageShortDelay);
+            Thread.Sleep(LoadMessageShortDelay);
             Invoke(new Action<DataLoad>(MainForm_LoadProgramData), ((Worker)sender).Tag);
 
             AppData.DataLoadLog.ElapsedTime(stopWatch, "Startup: Data Open");
             MainForm_ShowStartupProgress("Postprocessing loaded data ...");
-            GUIThreading.Sleep(LoadMessageLongDelay);
+            Thread.Sleep(LoadMessageLongDelay);
 
             AppData.DataLoadLog.ElapsedTime(stopWatch, "Startup: Loaded Data Process");
             MainForm_ShowStartupProgress("Creating main window ...");
-            GUIThreading.Sleep(LoadMessageShortDelay);
+            Thread.Sleep(LoadMessageShortDelay);
             Invoke(new Action(ExtClients_SetupMain));
 
             AppData.DataLoadLog.ElapsedTime(stopWatch, "Startup: Main Window Creation");
             MainForm_ShowStartupProgress("Initializing tools ...");
-            GUIThreading.Sleep(LoadMessageShortDelay);
+            Thread.Sleep(LoadMessageShortDelay);
             Invoke(new Action(ExtClients_SetupToolClients));
             Invoke(new Action(ExtClients_SetupCmodTools));
 
             AppData.DataLoadLog.ElapsedTime(stopWatch, "Startup: Tool Initialization");
             MainForm_ShowStartupProgress("Starting up program ...");
-            GUIThreading.Sleep(LoadMessageLongDelay);
+            Thread.Sleep(LoadMessageLongDelay);
 
             Invoke(new Action(MainForm_EndStartupWork));
         }
