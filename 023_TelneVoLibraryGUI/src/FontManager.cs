@@ -4,11 +4,12 @@ namespace TelneVo.Resources
 {
     /// <summary>
     /// Makes the fonts of the font kinds. Monospace kinds use the system's monospace family, every
-    /// other kind the default sans-serif family; kinds whose name gives a size start from it.
+    /// other kind the default sans-serif family; kinds whose name gives a size start from it, the
+    /// others from the framework's default size, which the forms' layout assumes.
     /// </summary>
     public static class FontManager
     {
-        private const float DefaultSize = 9f;
+        private const float DefaultSize = 8.25f;
 
         public static FontFamily GetFontFamily(TelneVoFontType fontType)
         {
