@@ -31,12 +31,11 @@ namespace TelneVo.Tests
     public class AdminToolsTests : IDisposable
     {
         static CmodComm Cmod => CmodComm.Current;
-        static readonly string CfgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
         const int UIC = 0x4A;
         const int Target = 0x4C;
 
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "TelneVoAdminTests_" + Guid.NewGuid().ToString("N"));
-        readonly string m_SavedCfg = File.Exists(CfgPath) ? File.ReadAllText(CfgPath) : null;
+        readonly StandInSettingsFile m_Cfg = new StandInSettingsFile();
         readonly Queue<string> m_Paths = new Queue<string>();
         readonly List<string> m_Answered = new List<string>();
         readonly HashSet<Form> m_Handled = new HashSet<Form>();
@@ -53,7 +52,7 @@ namespace TelneVo.Tests
         public void Dispose()
         {
             Cmod.ConnClose();
-            if (m_SavedCfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, m_SavedCfg);
+            m_Cfg.Dispose();
             Directory.Delete(m_Dir, true);
         }
 
@@ -329,9 +328,9 @@ namespace TelneVo.Tests
         /// <summary>
         /// Connects the stand-in with the UIC and the dongle's target answering, as the update forms need.
         /// </summary>
-        static void ConnectUIC()
+        void ConnectUIC()
         {
-            File.WriteAllText(CfgPath, "I2C = 0x48, 0x6C, 0x25, 0x26");
+            m_Cfg.Write("I2C = 0x48, 0x6C, 0x25, 0x26");
             Cmod.FTDIScan(CMOD.FTDIMPSSE);
             Cmod.ConnOpen(CMOD.FTDIMPSSE, 0);
         }

@@ -18,9 +18,7 @@ namespace TelneVo.Tests
     {
         static CmodComm Cmod => CmodComm.Current;
 
-        static readonly string CfgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
-
-        readonly string m_SavedCfg = File.Exists(CfgPath) ? File.ReadAllText(CfgPath) : null;
+        readonly StandInSettingsFile m_Cfg = new StandInSettingsFile();
 
         static void Connect()
         {
@@ -34,7 +32,7 @@ namespace TelneVo.Tests
         {
             Cmod.ConnClose();
             Cmod.LogEnabled = false;
-            if (m_SavedCfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, m_SavedCfg);
+            m_Cfg.Dispose();
         }
 
         [Fact]
@@ -98,7 +96,7 @@ namespace TelneVo.Tests
         [InlineData("I2C = 0x48\nI2C16 = 0x48", 0x90)]
         public void WordRegisters_OnePerAddress_LowByteFirst(string cfg, byte address)
         {
-            if (cfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, cfg);
+            m_Cfg.Write(cfg);
             Connect();
             Assert.True(Cmod.SMBusWriteWord(address, new byte[] { 0x09 }, 0x1234));
             Assert.True(Cmod.SMBusWriteWord(address, new byte[] { 0x0A }, 0x5678));
@@ -230,5 +228,26 @@ namespace TelneVo.Tests
                 Cmod.LogUpdated -= onLog;
             }
         }
+    }
+
+    /// <summary>
+    /// The module stand-in's settings file beside the program (the I2C addresses that answer): a
+    /// test writes it, and Dispose puts back what was there.
+    /// </summary>
+    sealed class StandInSettingsFile : IDisposable
+    {
+        static readonly string s_Path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
+
+        readonly string m_Saved = File.Exists(s_Path) ? File.ReadAllText(s_Path) : null;
+
+        /// <summary>
+        /// null deletes the file, so the sample data's slaves answer.
+        /// </summary>
+        public void Write(string text)
+        {
+            if (text == null) File.Delete(s_Path); else File.WriteAllText(s_Path, text);
+        }
+
+        public void Dispose() => Write(m_Saved);
     }
 }

@@ -28,15 +28,12 @@ namespace TelneVo.Tests
     {
         static CmodComm Cmod => CmodComm.Current;
 
-        // The stand-in's answering 7-bit addresses: UIC, fuel gauge, charger.
-        static readonly string CfgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CmodFTDILib_CSharp.cfg");
-
         static readonly string[] SWire = { "CONFIG|SWI_NEGEDGE=TRUE", "CONFIG|SWI_T_INIT=200", "CONFIG|SWI_T_RESET=100",
             "CONFIG|SWI_T_LO=10", "CONFIG|SWI_T_HI=10", "CONFIG|SWI_T_SHDN=50" };
 
         readonly List<Form> m_Forms = new List<Form>();
         readonly List<string> m_Log = new List<string>();
-        readonly string m_SavedCfg = File.Exists(CfgPath) ? File.ReadAllText(CfgPath) : null;
+        readonly StandInSettingsFile m_Cfg = new StandInSettingsFile();
 
         static DataTable Table(string name, string columns, IEnumerable<string> rows)
         {
@@ -95,7 +92,7 @@ namespace TelneVo.Tests
             m_Forms.Add(form);
             form.Controls.Add(panel);
             form.Show();
-            File.WriteAllText(CfgPath, "I2C = 0x25, 0x36, 0x69");
+            m_Cfg.Write("I2C = 0x25, 0x36, 0x69");   // UIC, fuel gauge, charger
             Cmod.FTDIScan(CMOD.FTDIMPSSE);
             Cmod.ConnOpen(CMOD.FTDIMPSSE, 0);
             Cmod.LogUpdated += onLog;
@@ -112,7 +109,7 @@ namespace TelneVo.Tests
             m_Forms.ForEach(_form => ((ExtClient)_form.Controls[0]).Deinitialize());
             Cmod.ConnClose();
             m_Forms.ForEach(_form => _form.Dispose());
-            if (m_SavedCfg == null) File.Delete(CfgPath); else File.WriteAllText(CfgPath, m_SavedCfg);
+            m_Cfg.Dispose();
         }
 
         [Fact]
