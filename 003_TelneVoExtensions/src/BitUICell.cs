@@ -76,6 +76,10 @@ namespace TelneVo.Extensions
             // Bind observable properties
             this.m_ObservableProperties.AddKey(() => this.ShowOvr, false);
             this.m_ObservableProperties.AddKey(() => this.ShowDirty, false);
+            this.m_ObservableProperties.AddKey(() => this.VisibleIfExpr, (string)null);
+            this.m_ObservableProperties.AddKey(() => this.EnableIfExpr, (string)null);
+            this.m_ObservableProperties.AddKey(() => this.VisibleByIf, true);
+            this.m_ObservableProperties.AddKey(() => this.EnabledByIf, true);
         }
 
         /// <summary>
