@@ -135,9 +135,10 @@ namespace TelneVo.Extensions
                if (BodyControl == value)
                    return;
  
-               if(BodyControl != null) {
+               Control oldBodyControl = BodyControl;
+               if(oldBodyControl != null) {
                    base.Controls.Clear();
-                   BodyControl.Dispose();
+                   oldBodyControl.Dispose();
                } else {
                    base.Controls.Clear();
                }
