@@ -421,6 +421,7 @@ namespace TelneVo.Extensions
             ((BindingList<DataSourceRow>)m_DataGridViewEx.DataSource).Clear();
             // Stored rows are dropped along with the bound ones, so a later FilterList cannot
             // bring them back.
+            RegisterRowStore.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
             m_AllRowStore.Clear();
         }
 
@@ -767,6 +768,7 @@ namespace TelneVo.Extensions
             bindingSrc.Remove(regRowsToBeRemoved);
             m_AllRowStore.Remove(bitRowsToBeRemoved);
             m_AllRowStore.Remove(regRowsToBeRemoved);
+            regRowsToBeRemoved.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
         }
 
         public void FilterList(Slave slave, string location)
@@ -1512,6 +1514,10 @@ namespace TelneVo.Extensions
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                RegisterRowStore.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
