@@ -31,6 +31,11 @@ namespace TelneVo.Extensions
         private int TargetOriginalValue { get; set; }
 
         /// <summary>
+        ///     ターゲットレジスタの値変更通知の購読を解除する処理。
+        /// </summary>
+        private Action UnhookRegister { get; set; }
+
+        /// <summary>
         ///     編集対象となるレジスタ:
         ///     レジスタだけでなくビットを直接指定することも出来る。
         /// </summary>
@@ -144,6 +149,7 @@ namespace TelneVo.Extensions
             var _register = bits.Registers().Single();
             // A change to the register from any source refreshes every bit row.
             _register.ValueChanged += OnRegisterBufferChanged;
+            UnhookRegister = () => _register.ValueChanged -= OnRegisterBufferChanged;
             BitControls = bits
                 .Select(CreateBitControl)
                 .ToArray();
@@ -269,6 +275,7 @@ namespace TelneVo.Extensions
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && UnhookRegister != null) UnhookRegister();
             if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
         }
