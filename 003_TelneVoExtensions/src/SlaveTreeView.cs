@@ -18,6 +18,7 @@ namespace TelneVo.Extensions
 
         private bool m_SourceChanged;
         private string m_LastSelectedNodePath;
+        private TreeNode m_TopNode;
 
         public event EventHandler<TreeViewEventArgs> AfterSelect;
         public event EventHandler<CancelEventArgs> ContextMenuItemPrompt
@@ -124,7 +125,8 @@ namespace TelneVo.Extensions
         {
             TreeNode topNode = m_TreeView.Nodes.Add(topNodeName, topNodeName, 0, 1);
             topNode.Tag = null;
-            // FindNode and SyncTreeNodes start from m_TreeView.TopNode.
+            // FindNode and SyncTreeNodes start from m_TopNode.
+            m_TopNode = topNode;
             m_TreeView.TopNode = topNode;
             m_TreeView.SelectedNode = topNode;
         }
@@ -196,13 +198,13 @@ namespace TelneVo.Extensions
         #region Node
         public TreeNode FindNode(string path)
         {
-            if (m_TreeView.TopNode == null)
+            if (m_TopNode == null)
             {
                 return null;
             }
             // The comparison ignores case. Paths come from GetNodePath, so a location under slave
             // "S1" is "S1/L", with no root prefix.
-            return m_TreeView.TopNode.SelfAndDescendants().FirstOrDefault
+            return m_TopNode.SelfAndDescendants().FirstOrDefault
             (
                 _treeNode => GetNodePath(_treeNode).InsensitivelyEquals(path)
             );
@@ -210,13 +212,13 @@ namespace TelneVo.Extensions
 
         public TreeNode FindNode(Slave slave)
         {
-            if (m_TreeView.TopNode == null)
+            if (m_TopNode == null)
             {
                 return null;
             }
             // Only direct children of the top node are searched, by the key given when the slave
             // node was added (slave.Name).
-            return m_TreeView.TopNode.Nodes.Find(slave.Name, false).FirstOrDefault();
+            return m_TopNode.Nodes.Find(slave.Name, false).FirstOrDefault();
         }
 
         public TreeNode FindNode(Slave slave, string location)
@@ -317,7 +319,7 @@ namespace TelneVo.Extensions
         {
             // The nodes hang under the node created by TopNode(string); before that call there is
             // nothing to sync.
-            if (m_TreeView.TopNode == null)
+            if (m_TopNode == null)
             {
                 return;
             }
@@ -327,11 +329,11 @@ namespace TelneVo.Extensions
             // ---------------------------------------
             Slave[] slaves = m_SourceRegisters.Slaves().ToArray();
             // The collection is copied first because nodes are removed from it inside the loop.
-            foreach (TreeNode treeNode in m_TreeView.TopNode.Nodes.Cast<TreeNode>().ToArray())
+            foreach (TreeNode treeNode in m_TopNode.Nodes.Cast<TreeNode>().ToArray())
             {
                 if (slaves.Contains((Slave)treeNode.Tag) == false)
                 {
-                    m_TreeView.TopNode.Nodes.Remove(treeNode);
+                    m_TopNode.Nodes.Remove(treeNode);
                 }
             }
 
@@ -343,7 +345,7 @@ namespace TelneVo.Extensions
                 TreeNode treeNode = FindNode(slave);
                 if (treeNode == null)
                 {
-                    treeNode = m_TreeView.TopNode.Nodes.Add(slave.Name, slave.Name);
+                    treeNode = m_TopNode.Nodes.Add(slave.Name, slave.Name);
                     treeNode.Tag = slave;
                 }
                 // ---------------------------------------
