@@ -22,15 +22,13 @@ namespace TelneVo.Extensions
       #region Public Properties
 
       /// <summary>
-      /// These accessors read positions 0-2 of the compacted list, so they match the constructor
-      /// arguments only when every earlier bit is present. For example, with no interrupt bit,
-      /// IntBit returns the mask bit and ClrBit is null.
+      /// These accessors return the constructor arguments as given, so a missing bit reads as null.
       /// </summary>
-      public ProgramData.Bit IntBit => Bits.ElementAtOrDefault( 0 );
+      public ProgramData.Bit IntBit { get; private set; }
 
-      public ProgramData.Bit MaskBit => Bits.ElementAtOrDefault( 1 );
+      public ProgramData.Bit MaskBit { get; private set; }
 
-      public ProgramData.Bit ClrBit => Bits.ElementAtOrDefault( 2 );
+      public ProgramData.Bit ClrBit { get; private set; }
 
       public int IntVal { get; private set; }
 
@@ -59,6 +57,9 @@ namespace TelneVo.Extensions
       /// </summary>
       public IntBitTuple( string displayName, ProgramData.Bit intBit, ProgramData.Bit maskBit, ProgramData.Bit clrBit, int intVal = 1, int maskVal = 1, int clrVal = 1 ) : base( displayName, null, interruptBitSet( intBit, maskBit, clrBit ).ToArray() )
       {
+        IntBit = intBit;
+        MaskBit = maskBit;
+        ClrBit = clrBit;
         IntVal = intVal;
         MaskVal = maskVal;
         ClrVal = clrVal;
@@ -94,7 +95,7 @@ namespace TelneVo.Extensions
 
     #region Private Fields
 
-    private InterruptBitControl[] m_BitControls;
+    private InterruptBitControl[] m_BitControls = new InterruptBitControl[0];
 
     private MaximButton m_ButtonMaskAll = new MaximButton();
 
@@ -108,8 +109,8 @@ namespace TelneVo.Extensions
 
     /// <summary>
     /// Field initializers run before the base constructor, so the tuple list and buttons already
-    /// exist if it calls overrides. m_BitControls is read below, so InstallBitsPanel must have
-    /// filled it before this body runs.
+    /// exist if it calls overrides. m_BitControls is read below; it stays empty unless
+    /// InstallBitsPanel filled it before this body runs.
     /// </summary>
     protected
     InterruptTypeBitBox( UIBoxProperty property, IEnumerable<ExtUIDataItem> extUIDataItems ) : base( null, false, false, false, false, property, extUIDataItems )
