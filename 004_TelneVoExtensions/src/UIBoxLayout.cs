@@ -4,6 +4,7 @@ using TelneVo.Library.GUI;
 using TelneVo.Setup;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using INameable = TelneVo.Library.INameable;
@@ -212,7 +213,43 @@ namespace TelneVo.Extensions
             /// <summary>
             /// Key must be RowIndex
             /// </summary>
-            private SortedDictionary<string, TRow> m_Rows = new SortedDictionary<string, TRow>(StringComparer.InvariantCultureIgnoreCase);
+            private SortedDictionary<string, TRow> m_Rows = new SortedDictionary<string, TRow>(new RowKeyComparer());
+
+            /// <summary>
+            /// Orders auto keys by hex value, then numeric keys by value, then other keys as text.
+            /// </summary>
+            private sealed class RowKeyComparer : IComparer<string>
+            {
+                public int Compare(string x, string y)
+                {
+                    long valueX, valueY;
+                    int rankX = getRank(x, out valueX);
+                    int rankY = getRank(y, out valueY);
+                    if (rankX != rankY)
+                    {
+                        return rankX.CompareTo(rankY);
+                    }
+                    if (rankX < 2 && valueX != valueY)
+                    {
+                        return valueX.CompareTo(valueY);
+                    }
+                    return StringComparer.InvariantCultureIgnoreCase.Compare(x, y);
+                }
+
+                private static int getRank(string key, out long value)
+                {
+                    if (key != null && key.StartsWith(NewIndexKeyWord) && long.TryParse(key.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
+                    {
+                        return 0;
+                    }
+                    if (long.TryParse(key, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+                    {
+                        return 1;
+                    }
+                    value = 0;
+                    return 2;
+                }
+            }
 
             /// <summary>
             /// Attributes are copied only when some are given.
