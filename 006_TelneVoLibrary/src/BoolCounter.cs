@@ -22,7 +22,7 @@ namespace TelneVo.Library
                 // The event fires only on the 0 to 1 and 1 to 0 transitions. Two trues then one
                 // false keep the value true and raise no event.
                 if (value) { if (this.m_Counter++ == 0) OnStatusChanged(EventArgs.Empty); }
-                else { if (--this.m_Counter == 0) OnStatusChanged(EventArgs.Empty); }
+                else { if (this.m_Counter > 0 && --this.m_Counter == 0) OnStatusChanged(EventArgs.Empty); }
             }
         }
 
