@@ -154,7 +154,7 @@ namespace TelneVo.Library
             // least one byte.
             if (bytes.Count() <= offset)
                 throw new ArgumentOutOfRangeException();
-            return (isLittleEndian ? bytes.Take(bytes.Count() - offset) : bytes.Skip(offset)).
+            return (isLittleEndian ? bytes.Skip(offset) : bytes.Take(bytes.Count() - offset)).
                 Resize(length, isLittleEndian);
         }
             public static byte[] Resize(this IEnumerable<byte> bytes, int offset, int length)
