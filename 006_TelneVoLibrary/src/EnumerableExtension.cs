@@ -144,7 +144,7 @@ namespace TelneVo.Library
         public static T ElementAtCircularly<T>(this IEnumerable<T> sources, int index)
             => sources.NullOrEmpty() ? throw Exceptions.New<IndexOutOfRangeException>() : index >= 0
             ? sources.ElementAt(index % sources.Count())
-            : sources.Reverse().ElementAt(-index % sources.Count());
+            : sources.Reverse().ElementAt((-index - 1) % sources.Count());
 
         /// <summary>
         /// Concatenations nest once per inner sequence, so very many groups build a deep chain of
