@@ -137,7 +137,7 @@ namespace TelneVo.Library
         public static string BinaryString(this int x, int bitLength = 0)
         {
             if (bitLength <= 0)
-                bitLength = x.MinimumBitsToRepresent();
+                bitLength = x == 0 ? 1 : x.MinimumBitsToRepresent();
 
             var _sb = new StringBuilder();
             for (int i = 0; i < bitLength; i++)
