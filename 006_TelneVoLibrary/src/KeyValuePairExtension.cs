@@ -27,9 +27,9 @@ namespace TelneVo.Library
                 return Enumerable.Empty<TKey>();
             }
 
-            // Equality is decided by each stored value's Equals, not the argument's. The filter is
-            // deferred, and every matching key is returned.
-            return sources.Where(_source => _source.Value.Equals(value)).Keys();
+            // Equality is decided by the default comparer, which calls each non-null stored value's
+            // Equals, not the argument's. The filter is deferred, and every matching key is returned.
+            return sources.Where(_source => EqualityComparer<TValue>.Default.Equals(_source.Value, value)).Keys();
         }
 
         /// <summary>
