@@ -29,7 +29,7 @@ namespace TelneVo.Library
 
         public static Boolean Colinear(Double x1, Double y1, Double x2, Double y2, Double x3, Double y3)
         {
-            return Math.Abs(((y1 - y2) / (x1 - x2)) - ((y1 - y3) / (x1 - x3))) <= 0.00000001;
+            return Math.Abs(((y1 - y2) * (x1 - x3)) - ((y1 - y3) * (x1 - x2))) <= 0.00000001;
         }
 
         public static int MinFactor(int x, int lower = 2)
