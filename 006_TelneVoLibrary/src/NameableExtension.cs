@@ -61,9 +61,9 @@ namespace TelneVo.Library
         /// if not found or more than one found then is null.</returns>
         public static T NamedSingle<T>(this IEnumerable<T> nameables, string name) where T : INameable
         {
-            // SingleOrDefault returns default(T) when nothing matches, and throws
-            // InvalidOperationException when two or more names are equal ignoring case.
-            return nameables.SingleOrDefault(_nameable => _nameable.HasName() && _nameable.Name.InsensitivelyEquals(name));
+            // Returns default(T) when nothing matches, or when two or more names are equal ignoring case.
+            var matches = nameables.Where(_nameable => _nameable.HasName() && _nameable.Name.InsensitivelyEquals(name)).Take(2).ToList();
+            return matches.Count == 1 ? matches[0] : default(T);
         }
 
         /// <summary>
