@@ -42,9 +42,9 @@ namespace TelneVo.Library
             get { return this.m_Value; }
             set
             {
-                // Compared against the current value before the assignment. The flag is
-                // overwritten on each set.
-                this.IsValueDirty = this.CheckIfValueNotEquals(value);
+                // Compared against the current value before the assignment. A pending flag
+                // stays set until the event is raised or discarded.
+                this.IsValueDirty = this.CheckIfValueNotEquals(value) || this.IsValueDirty;
                 this.m_Value = value;
                 // If the tap is suspended, the dirty flag stays set and the event is raised on
                 // resume.
