@@ -294,7 +294,7 @@ namespace TelneVo.Library
         /// 首字符变大写
         /// </summary>
         public static string FirstCharToUpper(this string str)
-            => str.First().ToString().ToUpperInvariant() + str.Substring(1);
+            => str.Length == 0 ? str : str.First().ToString().ToUpperInvariant() + str.Substring(1);
 
         /// <summary>
         /// 每个单词的首字符变大写
@@ -983,13 +983,13 @@ namespace TelneVo.Library
                 {
                 case Radix.Hex:
                     length    = value.Length * 4;
-                    // Convert.ToUInt32 throws OverflowException for more than 8 hex digits, which
-                    // only the padded sized form can reach.
-                    converted = Convert.ToUInt32(value, 16); // 无符号补码大数操作, 结果符号反映在转换类型中
+                    // Convert.ToUInt32 would throw OverflowException for more than 8 hex digits, so
+                    // longer values skip it and fail the length checks below.
+                    converted = length <= 32 ? Convert.ToUInt32(value, 16) : 0; // 无符号补码大数操作, 结果符号反映在转换类型中
                     break;
                 case Radix.Bin:
                     length    = value.Length;
-                    converted = Convert.ToUInt32(value, 2);
+                    converted = length <= 32 ? Convert.ToUInt32(value, 2) : 0;
                     break;
                 default:
                     result = default;
