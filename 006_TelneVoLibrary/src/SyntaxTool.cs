@@ -204,7 +204,7 @@ namespace TelneVo.Library
         {
             var bitIndexStart = str.IndexOf('[');
             var bitIndexEnd = str.LastIndexOf(']');
-            if (bitIndexStart >= bitIndexEnd)
+            if (bitIndexStart < 0 || bitIndexStart >= bitIndexEnd)
             {
                 return str;
             }
@@ -514,8 +514,11 @@ namespace TelneVo.Library
                         throw Exceptions.New<FormatException>("Odd ANSI C style comments");
                     }
 
-                    resultBuilder.Append(text.Substring(ansiCCommentStarts[pairCount] + 2, ansiCCommentEnds[pairCount] - ansiCCommentStarts[pairCount] - 2));
+                    resultBuilder.Append(text.Substring(forwardTextPointer, ansiCCommentStarts[pairCount] - forwardTextPointer));
+                    forwardTextPointer = ansiCCommentEnds[pairCount] + 2;
                 }
+
+                resultBuilder.Append(text.Substring(forwardTextPointer));
 
                 return resultBuilder.ToString();
             }
