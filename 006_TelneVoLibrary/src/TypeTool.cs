@@ -56,9 +56,11 @@ namespace TelneVo.Library
         {
             // A null instance returns null instead of throwing.
             if (instance == null) { return null; }
-            var methodInfo = instance.GetType().GetMethods(bindingFlags | BindingFlags.Instance).
-                SingleOrDefault(_methodInfo => 
-                    _methodInfo.Name.InsensitivelyPrefixed(methodName));
+            var candidates = instance.GetType().GetMethods(bindingFlags | BindingFlags.Instance).
+                Where(_methodInfo => 
+                    _methodInfo.Name.InsensitivelyEquals(methodName)).ToArray();
+            var methodInfo = candidates.FirstOrDefault(_methodInfo =>
+                Delegate.CreateDelegate(typeof(TDelegate), instance, _methodInfo, false) != null) ?? candidates.FirstOrDefault();
             if (methodInfo == default(MethodInfo)) { return null; }
             // CreateDelegate throws ArgumentException if the method signature does not fit
             // TDelegate.
