@@ -105,8 +105,8 @@ namespace TelneVo.Extensions.CL40_PROFILE
             byte cid;
 
             rbuf_uic = AppData.CmodComm.I2CReadBytes(SlaveAddressUIC, new byte[] { 0x02 }, 1); // Read register value from UIC
-            // A cid of 0 blocks the start with a message; every other value lets it proceed.
-            cid = (byte)(rbuf_uic[0] & 0x03);
+            // A cid of 0 or 7 blocks the start with a message; every other value lets it proceed.
+            cid = (byte)(rbuf_uic[0] & 0x07);
 
             // Error when charger is not connected or type 7
             switch (cid)
