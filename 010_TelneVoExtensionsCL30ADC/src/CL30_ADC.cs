@@ -184,7 +184,7 @@ namespace TelneVo.Extensions.CL30_ADC
 
         protected override void HandleGroupConvCompleted()
         {
-            selectAMux(CL30_ADC.AMUX.OFF);
+            selectAMux(m_Head.AMux.SafeCast(CL30_ADC.AMUX.OFF));
             MuxSelBit.ValueChangedEventTap.Resume();
             m_Head.Enabled = true;
         }
