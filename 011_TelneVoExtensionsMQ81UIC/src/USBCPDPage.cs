@@ -1133,6 +1133,7 @@ namespace TelneVo.Extensions.MQ81_UIC
             // 
             // m_CheckBoxAutoGetUICOpCodeResp
             // 
+            m_CheckBoxAutoGetUICOpCodeResp.AutoCheck = false;
             m_CheckBoxAutoGetUICOpCodeResp.AutoSize = true;
             m_CheckBoxAutoGetUICOpCodeResp.Checked = true;
             m_CheckBoxAutoGetUICOpCodeResp.CheckState = CheckState.Checked;
