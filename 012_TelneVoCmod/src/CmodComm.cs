@@ -1397,8 +1397,8 @@ namespace TelneVo.Cmod
 
         /// <summary>
         /// Used for message sequences that I2CTransfer cannot fold into one transaction. Each
-        /// message goes out as its own stop-terminated transaction, in order. Only an exception
-        /// makes this return false; it is logged, not rethrown.
+        /// message goes out as its own stop-terminated transaction, in order. A failed message or
+        /// an exception makes this return false; an exception is logged, not rethrown.
         /// </summary>
         bool i2c_xfer(IEnumerable<I2CMsg> msgs)
         {
@@ -1417,7 +1417,9 @@ namespace TelneVo.Cmod
                         byte[] wBuf = new byte[] { };
                         int rLen = msg.RdLen;
                         byte[] rBuf = new byte[rLen];
-                        CmodCommLib.I2CWriteReadStop(devAddr8, wBuf, rLen, out rBuf);
+                        if (!CmodCommLib.I2CWriteReadStop(devAddr8, wBuf, rLen, out rBuf))
+                            return false;
+                        msg.Buf = rBuf;
                     }
                     else
                     {
@@ -1426,7 +1428,8 @@ namespace TelneVo.Cmod
                         byte[] wBuf = msg.Buf;
                         int rLen = msg.RdLen;
                         byte[] rBuf = new byte[] { };
-                        CmodCommLib.I2CWriteStop(devAddr8, wBuf, rLen);
+                        if (!CmodCommLib.I2CWriteStop(devAddr8, wBuf, rLen))
+                            return false;
                     }
                 }
 
@@ -1578,9 +1581,9 @@ namespace TelneVo.Cmod
                 I2CMsg.RdMsg(slave, len)};
 
             // On failure, the fixed writes and probes below run with their exceptions swallowed.
-            // Then whichever of 0x4A or 0x4C answers is read once more, and any value but 0x58
-            // ends in IOException naming the requested slave. The nested I2CReadBytes calls take
-            // this same path again if they fail.
+            // Then whichever of 0x4A or 0x4C answers is read once more; any value but 0x58, or no
+            // answer from either, ends in IOException naming the requested slave. The probe reads
+            // do not take this path again; a failed one throws.
             if (!I2CTransfer(msgs))
             {
                 // For DS4424
@@ -1591,11 +1594,11 @@ namespace TelneVo.Cmod
                     I2CWriteBytes(0xE4, new byte[] { 0x13, 0x25 });      
                     if (this.I2CExists(0x4A))
                     {
-                        this.I2CReadBytes(0x4A, new byte[1], 1);
+                        this.i2cReadOnce(0x4A, new byte[1], 1);
                     }
                     else if (this.I2CExists(0x4c))
                     {
-                        this.I2CReadBytes(0x4c, new byte[1], 1);
+                        this.i2cReadOnce(0x4c, new byte[1], 1);
                     }
                 }
                 catch
@@ -1606,7 +1609,7 @@ namespace TelneVo.Cmod
                     //DS4424 0x58
                     if (this.I2CExists(0x4A))
                     {
-                        if (this.I2CReadBytes(0x4A, new byte[1], 1)[0] == 0x58)
+                        if (this.i2cReadOnce(0x4A, new byte[1], 1)[0] == 0x58)
                         {
                             Console.WriteLine("Slave Address is Aavilable : 0x58");
                         }
@@ -1618,7 +1621,7 @@ namespace TelneVo.Cmod
                     }
                     else if (this.I2CExists(0x4c))
                     {
-                        if (this.I2CReadBytes(0x4c, new byte[1], 1)[0] == 0x58)
+                        if (this.i2cReadOnce(0x4c, new byte[1], 1)[0] == 0x58)
                         {
                             Console.WriteLine("Slave Address is Aavilable : 0x58");
                         }
@@ -1628,12 +1631,27 @@ namespace TelneVo.Cmod
                             throw Exceptions.New<IOException>("Can't read data from CMOD or slave 0x{0:X2} on I2C bus.", (slave & 0xFE));
                         }
                     }
+                    else
+                    {
+                        throw Exceptions.New<IOException>("Can't read data from CMOD or slave 0x{0:X2} on I2C bus.", (slave & 0xFE));
+                    }
                     
                 }
             }
 
             // The result is the buffer of the last message, which is the read.
             return msgs.Last().Buf;
+        }
+
+        /// <summary>
+        /// One write-read-stop without the recovery path above; throws IOException on failure.
+        /// </summary>
+        private byte[] i2cReadOnce(int slave, byte[] wbuf, int len)
+        {
+            byte[] rbuf;
+            if (!I2CWriteReadStop((byte)slave, wbuf, len, out rbuf))
+                throw Exceptions.New<IOException>("Can't read data from CMOD or slave 0x{0:X2} on I2C bus.", (slave & 0xFE));
+            return rbuf;
         }
 
         /// <summary>
@@ -1703,7 +1721,7 @@ namespace TelneVo.Cmod
             {
                 byte[] b;
                 // No command byte is sent; the byte comes straight from the slave.
-                if (!CmodCommLib.I2CWriteReadStop(address, null, 0, out b))
+                if (!CmodCommLib.I2CWriteReadStop(address, null, 1, out b))
                 {
                     rdata = 0;
                     return false;
@@ -1868,7 +1886,7 @@ namespace TelneVo.Cmod
                 byte[] wbuf = cmd.Concat(new byte[] { data.LowerByte(), data.UpperByte() }).ToArray();
                 // Two separate transactions: cmd plus the data word, then a 2-byte read with no
                 // command. For example, cmd [0x05] and data 0x1234 send 05 34 12.
-                if (!CmodCommLib.I2CHostWriteStop(address, wbuf, 2))
+                if (!CmodCommLib.I2CHostWriteStop(address, wbuf, wbuf.Length))
                     return false;
 
                 byte[] rbuf;
@@ -2384,7 +2402,7 @@ namespace TelneVo.Cmod
                 return;
 
             byte[] rdata; 
-            NVMEMRead(memaddr, HWInfo.MemoryPageWordLength, out rdata);
+            NVMEMRead(memaddr, NVMEMPageByteLength, out rdata);
             if (rdata.SequenceEqual(data))
                 return;
 
@@ -2400,12 +2418,12 @@ namespace TelneVo.Cmod
             int memaddr = page * HWInfo.MemoryPageWordLength;
 
             byte[] b;
-            NVMEMRead(memaddr, HWInfo.MemoryPageWordLength, out b);
+            NVMEMRead(memaddr, NVMEMPageByteLength, out b);
 
             var left = b.Take(offset);
             var right = b.Skip((offset + data.Count()).LimitMax(b.Length));
             
-            return left.Concat(data).Concat(right).Take(HWInfo.MemoryPageWordLength).ToArray();
+            return left.Concat(data).Concat(right).Take(NVMEMPageByteLength).ToArray();
         }
 
         /// <summary>
