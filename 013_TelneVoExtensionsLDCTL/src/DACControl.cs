@@ -833,13 +833,14 @@ namespace TelneVo.Extensions.LDCTL {
     }
     
     /// <summary>
-    /// Code = Ciout × I[A] / Gain − Offset, truncated toward zero by the int cast and then passed
-    /// through GetMasked(numOfBits); no clamping to the DAC range happens here. A zero gain gives
-    /// code 0 instead of a division by zero. Example: Ciout 40, 0.5 A, gain 1.0 and offset 0 give
-    /// 20; an offset of 2 gives 18.
+    /// Code = Ciout × I[A] / Gain − Offset, limited to the DAC range 0 to 2^numOfBits − 1,
+    /// truncated toward zero by the int cast and then passed through GetMasked(numOfBits). A zero
+    /// gain gives code 0 instead of a division by zero. Example: Ciout 40, 0.5 A, gain 1.0 and
+    /// offset 0 give 20; an offset of 2 gives 18.
     /// </summary>
     protected virtual int GetDACCode(double i_A, int numOfBits) {
-      return ((GainDec == 0) ? 0 : (int)(CioutDec * i_A / GainDec - OfstDec)).GetMasked(numOfBits);
+      double _code = (GainDec == 0) ? 0.0 : (CioutDec * i_A / GainDec - OfstDec);
+      return ((int)Math.Max(0.0, Math.Min(_code, (double)((1 << numOfBits) - 1)))).GetMasked(numOfBits);
     }
     
     protected virtual void NotifyEnableChecked(LoadControlAlgo algo) {
