@@ -237,11 +237,11 @@ namespace TelneVo.Extensions.LDCTL
 			{
 				if( this.HasOffValue ) 
 				{
-					this.m_DualTextToggleButton.Checked = false;
+					this.m_DualTextToggleButton.Checked = value;
 				}
 				else 
 				{
-					this.m_CheckBox.Checked = false;
+					this.m_CheckBox.Checked = value;
 				}
 			}
 		}
