@@ -257,7 +257,7 @@ namespace TelneVo.Extensions.LDCTL
         public override void UpdateHTrackBar()
         {
             m_TextBoxHTrackBarLow.UpdateText();
-            m_TextBoxHTrackBarHigh.UpdateValue();
+            m_TextBoxHTrackBarHigh.UpdateText();
         }
 
         /// <summary>
