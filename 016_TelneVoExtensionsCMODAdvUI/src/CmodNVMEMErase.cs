@@ -205,7 +205,7 @@ namespace TelneVo.Extensions.CMODAdvUI
                 {
                     throw worker.Error;
                 }
-                if (NumOfPagesToErase >= 2)
+                if (NumOfPagesToErase >= 2 && !worker.CancellationPending)
                 {
                     // Erasing for 2 or more pages may block the user for some seconds.
                     // So notify that erasing is done.
