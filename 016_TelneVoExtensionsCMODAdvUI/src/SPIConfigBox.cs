@@ -71,7 +71,7 @@ namespace TelneVo.Extensions.CMODAdvUI
         private void UpdateCSProperties()
         {
             if (!Setup.AppData.IsCmodConnected) { return; }
-            CSPropertiesEnabled = false;
+            CSPropertiesEnabled = true;
 
             m_ToggleButtonCSActive.Checked = Setup.AppData.CmodComm.SPIConfigCSActiveHigh;
             // The items are enum names from Enum.GetNames, so the value is matched by its ToString
@@ -93,13 +93,13 @@ namespace TelneVo.Extensions.CMODAdvUI
 
         private void SetComboBoxCLKModeIndex()
         {
-            // Mode index is built as bit 1 from CPOL and bit 0 from CPHA unchecked. For example,
-            // CPOL checked and CPHA unchecked gives 0x02 | 0x01 = 3, "Mode 3". Setting the index
+            // Mode index is built as bit 1 from CPOL and bit 0 from CPHA. For example,
+            // CPOL checked and CPHA unchecked gives 0x02 | 0x00 = 2, "Mode 2". Setting the index
             // raises SelectedIndexChanged, which parses the index back into the same toggle
             // states, so the two handlers do not loop.
             m_ComboBoxMode.SelectedIndex =
                 (m_ToggleButtonCPOL.Checked ? 0x02 : 0x00) |
-                (m_ToggleButtonCPHA.Checked ? 0x00 : 0x01);
+                (m_ToggleButtonCPHA.Checked ? 0x01 : 0x00);
         }
 
         private void ParseComboBoxCLKModeIndex()
@@ -107,7 +107,7 @@ namespace TelneVo.Extensions.CMODAdvUI
             m_ToggleButtonCPOL.Checked = ((m_ComboBoxMode.SelectedIndex & 0x02) != 0);
             // This must stay the exact inverse of SetComboBoxCLKModeIndex, or a mode chosen in the
             // list and the toggles will drift apart.
-            m_ToggleButtonCPHA.Checked = ((m_ComboBoxMode.SelectedIndex & 0x01) == 0);
+            m_ToggleButtonCPHA.Checked = ((m_ComboBoxMode.SelectedIndex & 0x01) != 0);
         }
 
         private void UpdateToggleButtonCSActiveText()
