@@ -171,9 +171,9 @@ namespace TelneVo.Extensions.CMODAdvUI
 			{
 				m_ComboBoxTarget.BeginUpdate();
 
-				foreach (var _f in ComboBoxTargetItem.ClockSpeeds)
+				for (var _i = 0; _i < ComboBoxTargetItem.ClockSpeeds.Length; _i++)
 				{
-					m_ComboBoxTarget.Items.Add(_f);
+					m_ComboBoxTarget.Items.Add(new ComboBoxTargetItem(false, _i));
 				}
 				m_ComboBoxTarget.SelectedIndex = 0;
 
@@ -504,8 +504,12 @@ namespace TelneVo.Extensions.CMODAdvUI
 			this.Controls.Add(this.m_TableLayoutPanelRoot);
 			this.Name = "SpeedByteBox";
 			this.Size = new System.Drawing.Size(703, 214);
+			this.m_TableLayoutPanelLabels.ResumeLayout(false);
+			this.m_TableLayoutPanelLabels.PerformLayout();
 			this.m_TableLayoutPanelComboBoxes.ResumeLayout(false);
 			this.m_TableLayoutPanelComboBoxes.PerformLayout();
+			this.m_TableLayoutPanelRoot.ResumeLayout(false);
+			this.m_TableLayoutPanelRoot.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
