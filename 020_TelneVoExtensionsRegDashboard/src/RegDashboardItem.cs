@@ -122,6 +122,7 @@ namespace TelneVo.Extensions.RegDashboard
 
         void StartTimer()
         {
+            StopTimer();
             m_Timer = new Timer(components);
             m_Timer.Tick += timer_Tick;
             m_Timer.Interval = 100;
