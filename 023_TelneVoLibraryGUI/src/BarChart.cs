@@ -181,7 +181,7 @@ namespace TelneVo.Library.GUI
 
             // Ends up as the height of the tallest X label, which is the strip kept free at the
             // bottom.
-            float labelBoxHeight = Single.MinValue;
+            float labelBoxHeight = 0;
 
             for (int i = 0; i < AxisX.Data.Count; i++)
             {
@@ -220,6 +220,7 @@ namespace TelneVo.Library.GUI
             // Leaves room for the X labels below and a value label above the tallest bar, plus 3
             // pixels. Height 200 with 15-pixel labels gives 167.
             Single barMaximumHeight = Height - (labelBoxHeight * 2 + 3);
+            if (AxisY.Data.Count == 0) return;
             YData maxValue = AxisY.MaxData;
 
             for (int i = 0; i < AxisY.Data.Count; i++)
