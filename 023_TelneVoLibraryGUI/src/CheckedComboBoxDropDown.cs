@@ -388,10 +388,9 @@ namespace TelneVo.Library.GUI
         {
             for (int i = 0; i < m_Tuples.Count; i++)
             {
-                // == on object compares references, so a boxed value or an equal but separate
-                // string is not found. The item overloads then throw ArgumentOutOfRangeException
-                // on the -1.
-                if (m_Tuples[i].Item1 == item)
+                // Equals compares values, so a boxed value or an equal but separate string is
+                // found. The item overloads throw ArgumentOutOfRangeException on a -1.
+                if (object.Equals(m_Tuples[i].Item1, item))
                 {
                     return i;
                 }
