@@ -91,7 +91,7 @@ namespace TelneVo.Library.GUI
 
         public static void DestroyChildren(this Control control)
         {
-            foreach (Control childControl in control.Controls)
+            foreach (Control childControl in control.Controls.Cast<Control>().ToList())
             {
                 // Only the children are disposed; the control itself stays alive.
                 childControl.DestroyFamily();
