@@ -19,7 +19,7 @@ namespace TelneVo.Library.GUI
             Byte = 0,   // << 0
             Word = 1,   // << 1
             DWord = 2,  // << 2
-            QWord = 4   // << 4
+            QWord = 3   // << 3
         }
 
         int m_AddressWidth = 16;
