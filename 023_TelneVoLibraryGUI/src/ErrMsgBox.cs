@@ -26,7 +26,7 @@ namespace TelneVo.Library.GUI
         {
             // Left-aligns the item name in a 20-character column so values line up. For example,
             // "Source" is followed by 14 spaces before the value.
-            appendErrDetails(errDetailBuilder, "{0,-20}{1}", item, string.Format(format, args));
+            appendErrDetails(errDetailBuilder, "{0,-20}{1}", item, args.Length == 0 ? format : string.Format(format, args));
         }
 
         private static void appendErrItems(this StringBuilder errDetailBuilder, Exception exception, bool showStackTrace = true)
