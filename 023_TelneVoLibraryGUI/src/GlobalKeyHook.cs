@@ -135,7 +135,7 @@ namespace TelneVo.Library.GUI
             }
 
             Keys key = (Keys)lParam.vkCode;
-            System.Diagnostics.Trace.WriteLine(string.Format("[{0:X8}] VK = {1:X8} Keys = {2}", wParam, lParam.vkCode, key.ToString()));
+            System.Diagnostics.Trace.WriteLine(string.Format("[{0:X8}]", wParam));
             System.Diagnostics.Trace.Flush();
 
             // Control keys only update the tracked state and are passed on.
