@@ -27,6 +27,9 @@ namespace TelneVo.Library.GUI
         [DllImport("user32.dll")]
         private static extern IntPtr PostMessage(IntPtr hWnd, int Msg, uint wParam, ref Point lParam);
 
+        [DllImport("user32.dll")]
+        private static extern IntPtr PostMessage(IntPtr hWnd, int Msg, uint wParam, IntPtr lParam);
+
         [DllImport("kernel32.dll")]
         private static extern IntPtr LoadLibrary(string lpFileName);
 
@@ -118,7 +121,8 @@ namespace TelneVo.Library.GUI
         {
             // The high word of mouseData carries the wheel delta. The low word, which holds key
             // flags in the message, is sent as 0.
-            PostMessage(control.Handle, WM_MOUSEWHEEL, mouseData & 0xFFFF0000, ref mouseLocation);
+            IntPtr packedLocation = (IntPtr)((mouseLocation.Y << 16) | (mouseLocation.X & 0xFFFF));
+            PostMessage(control.Handle, WM_MOUSEWHEEL, mouseData & 0xFFFF0000, packedLocation);
         }
     }
 }
