@@ -153,7 +153,11 @@ namespace TelneVo.Library.GUI
 		public bool NavigationAutoWidth
 		{
 			get { return m_NavigationWidth.Value <= 0; }
-			set { m_NavigationWidth.Value = 0; }
+			set
+			{
+				if (value) m_NavigationWidth.Value = 0;
+				else if (m_NavigationWidth.Value <= 0) m_NavigationWidth.Value = m_SplitContainer.SplitterDistance;
+			}
 		}
 
 		/// <summary>
