@@ -383,8 +383,6 @@ public partial class MsgBox : TelneVoFormBase
 				break;
 		}
 
-		MsgIcon = null;
-
 		// The caption falls back to the format's default title when left empty or at its
 		// placeholder.
 		if (Text.IsNotMeaningful() || Text.StartsWith("$"))
