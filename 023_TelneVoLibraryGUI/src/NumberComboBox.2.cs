@@ -87,9 +87,11 @@ namespace TelneVo.Library.GUI {
           var prev_validflag = IsValidNumber;
           // forcedly state is changed
           IsValidNumber = false;
-          // Saves the current colour as the no-error colour before switching, so a second invalid
-          // entry saves ErrorBackColor as the no-error colour.
-          NoErrorBackColor = BackColor;
+          // Saves the current colour as the no-error colour before switching, only when leaving
+          // the valid state.
+          if (prev_validflag) {
+            NoErrorBackColor = BackColor;
+          }
           BackColor        = ErrorBackColor;
           if (prev_validflag) {
             RaiseSelectedNumberChangedEvent(this, EventArgs.Empty);
@@ -168,7 +170,7 @@ namespace TelneVo.Library.GUI {
       }
       // Removes from the front until there is room; a max of 0 or less empties the list and still
       // adds one item.
-      while (base.Items.Count >= DropDownNumbersCountMax) {
+      while (base.Items.Count > 0 && base.Items.Count >= DropDownNumbersCountMax) {
         base.Items.RemoveAt(0);  // remove the oldest one
       }
       // add
