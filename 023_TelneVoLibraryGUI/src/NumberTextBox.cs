@@ -73,6 +73,7 @@ namespace TelneVo.Library.GUI {
         if (isValid) {
           // for DisplayFormat
           DisplayingText = ConvertNumberToString(number);
+          IsValidNumber = true;
           Number = number;
         }
         else {
