@@ -74,7 +74,7 @@ namespace TelneVo.Library.GUI
         /// </summary>
         public static void DistributeRows(this TableLayoutPanel tableLayoutPanel, int start, int count)
         {
-            int maximumPreferredSize = Int32.MinValue;
+            int maximumPreferredSize = 0;
             for (int row = start; row < Math.Min(tableLayoutPanel.RowCount, start + count); row++)
             {
                 for (int column = 0; column < tableLayoutPanel.ColumnCount; column++)
