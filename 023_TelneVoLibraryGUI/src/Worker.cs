@@ -392,6 +392,7 @@ namespace TelneVo.Library.GUI
             // Runs synchronously on the GUI thread before the work itself starts.
             GUIThreading.InvokeEvent(WorkStarted, this);
             DoWork.SafeInvoke(this);
+            e.Cancel = Aborting;
         }
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
