@@ -96,7 +96,8 @@ namespace TelneVo
             this.m_btn_open.Enabled = !running;
             this.m_btn_start.Text = running ? "Stop" : "Start";
 
-            this.RetryCount = -0;
+            if (!running)
+                this.RetryCount = -0;
         }
 
         private void adapteActionWriteData(byte[] src_buffer, int src_size)
@@ -161,10 +162,17 @@ namespace TelneVo
 
                 case -3:
                     m_textbox_log.AppendText("Failed to update. (verification)\r\n");
-                    // A verification failure restarts the update and returns early. The buttons
-                    // are left in their running state, and WorkerCompleted is not raised.
-                    this.startReadWorker();
-                    return;
+                    // A verification failure restarts the update and returns early, until the
+                    // retries are used up. The buttons are left in their running state, and
+                    // WorkerCompleted is not raised.
+                    if (this.RetryCount < this.MaxRetryCount)
+                    {
+                        int retries = this.RetryCount + 1;
+                        this.startReadWorker();
+                        this.RetryCount = retries;
+                        return;
+                    }
+                    goto case -4;
 
                 case -4:
                     m_textbox_log.AppendText("Failed to update. (exceed rety count)\r\n");
@@ -249,18 +257,20 @@ namespace TelneVo
                     GUIThreading.Sleep(200);
 
                     // The third byte of the 0x51 read is the block status. 0x01 accepts the block
-                    // and advances the source offset by 28. 0xFF starts the whole update over from
-                    // block 0.
+                    // and advances the source offset by 28. 0xFF ends the run with -3, on which the
+                    // completion handler starts the whole update over from block 0. The worker
+                    // cannot restart itself: destroying a worker waits for its work to end.
                     action_flag = AppData.CmodComm.I2CReadBytes(this.m_slave_address, new byte[] { 0x51 }, 3);
                     if (action_flag[2] == 0x01)
                         m_offset += 28;
                     else if (action_flag[2] == 0xFF)
                     {
-                        // stopReadWorker clears m_worker_running and RetryCount. The -3 code must
-                        // therefore be set after it and before the new worker starts.
-                        this.stopReadWorker();
                         m_actionwr_err = -3;
-                        this.startReadWorker();
+                        return;
+                    }
+                    else
+                    {
+                        m_actionwr_err = -1;
                         return;
                     }
 
