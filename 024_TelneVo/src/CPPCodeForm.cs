@@ -53,7 +53,7 @@ namespace TelneVo
         {
             // Computing scrap wrt register names to justify column in text box
             int valueScrap = AppData.ProgramData.Device.Slaves.Registers()
-                                .Max(_reg => _reg.Name.Length + (_reg.Bits.NullOrEmpty() ? 0 : _reg.Bits.Max(_bit => _bit.Name.Length))) + 2;
+                                .Select(_reg => _reg.Name.Length + (_reg.Bits.NullOrEmpty() ? 0 : _reg.Bits.Max(_bit => _bit.Name.Length))).DefaultIfEmpty(0).Max() + 2;
 
             StringBuilder builder = new StringBuilder();
 
