@@ -135,7 +135,10 @@ namespace TelneVo
 		{
 			this.m_btn_open.Enabled = !running;
 			this.m_btn_start.Text = running ? "Stop" : "Start";
-			this.RetryCount = 0;
+			if (!running)
+			{
+				this.RetryCount = 0;
+			}
 		}
 
 		private void onReadWorkerStarted(object sender, EventArgs e)
@@ -183,7 +186,9 @@ namespace TelneVo
 				this.m_textbox_log.AppendText("Failed to update. (verification)\r\n");
 				// Restarts from offset 0 and returns early, so the buttons stay in the running
 				// state and WorkerCompleted is not raised.
+				int retries = this.RetryCount;
 				this.startReadWorker();
+				this.RetryCount = retries;
 				return;
 			case -4:
 				this.m_textbox_log.AppendText("Failed to update. (exceed rety count)\r\n");
@@ -322,13 +327,20 @@ namespace TelneVo
 				this.m_textbox_log.Text = "";
 				this.m_text_selected_filename.Text = this.m_file_dialog.FileName;
 
-				this.m_firmware_buffer = File.ReadAllBytes(this.FileName);
-				this.m_firmware_buffer_size = m_firmware_buffer.Length;
-				this.m_firmware_version = m_firmware_buffer[4];
-				this.m_progress.Maximum = File.ReadAllBytes(this.FileName).Length;
+				try
+				{
+					this.m_firmware_buffer = File.ReadAllBytes(this.FileName);
+					this.m_firmware_buffer_size = m_firmware_buffer.Length;
+					this.m_firmware_version = m_firmware_buffer[4];
+					this.m_progress.Maximum = File.ReadAllBytes(this.FileName).Length;
 
-				this.m_textbox_log.AppendText("Firmware size : " + this.m_firmware_buffer_size + "\r\n");
-				m_textbox_log.AppendText("Firmware version : " + this.m_firmware_version + "\r\n");
+					this.m_textbox_log.AppendText("Firmware size : " + this.m_firmware_buffer_size + "\r\n");
+					m_textbox_log.AppendText("Firmware version : " + this.m_firmware_version + "\r\n");
+				}
+				catch (Exception ex)
+				{
+					ErrMsgBox.Show(this, ex, "Error", TelneVoFontType.WelrevexDefault);
+				}
 			}
 		}
 
