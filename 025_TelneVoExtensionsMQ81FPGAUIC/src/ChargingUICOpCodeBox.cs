@@ -44,6 +44,7 @@ namespace TelneVo.Extensions.MQ81FPGA_UIC
 
 
 
+		private int m_AddedOpCodeCount;
 		private void updateUICOpCodeList()
 		{
 			this.SuspendLayout();
@@ -53,10 +54,11 @@ namespace TelneVo.Extensions.MQ81FPGA_UIC
 			m_VRadioButtonBox.SuspendLayout();
 
 			using (m_VRadioButtonBox.ItemUpdateTap.GetOneTimeFlag())
-				foreach (int opCode in UICOpCodes)
+				foreach (int opCode in UICOpCodes.Skip(m_AddedOpCodeCount).ToList())
 				{
 					UICOpCodeRadioButtonItem radioButtonItem = new UICOpCodeRadioButtonItem(opCode);
 					m_VRadioButtonBox.AddItem(radioButtonItem);
+					m_AddedOpCodeCount++;
 				}
 
 			m_VRadioButtonBox.SelectedIndex = 0;
