@@ -309,7 +309,7 @@ namespace TelneVo.Release
 				return;
 			}
 
-			WriteLog(log);
+			WriteLog("{0}", log);
 
 			m_RichTextBox.SelectionStart = m_RichTextBox.TextLength;
 			m_RichTextBox.SelectionLength = 0;
@@ -673,7 +673,7 @@ namespace TelneVo.Release
 				{
 					var text = "Publishing data source path was not specified.";
 					text += "\r\n\r\nDo you want to release Contoso CMod Tool, a standalone tool of Contoso Command Module?";
-					if (YesNoMsgBox.Show(this, text, Text))
+					if ((bool)Invoke(new Func<bool>(() => YesNoMsgBox.Show(this, text, Text))))
 					{
 						ReleaseStandaloneCmodTool = true;
 					}
