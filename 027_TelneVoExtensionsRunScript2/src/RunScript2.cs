@@ -145,7 +145,7 @@ namespace TelneVo.Extensions.RunScript2
 
         // Restoring the stashed text re-hashes it, making the restored text the new unsaved-change
         // baseline.
-        if (m_UserScriptCodeBackup.IsMeaningful())
+        if (m_UserScriptCodeBackup != null)
         {
           m_EditorTextBoxCode.Text = m_UserScriptCodeBackup;
           m_UserScriptCodeBackup = null;
@@ -159,7 +159,10 @@ namespace TelneVo.Extensions.RunScript2
 
         // Switching to a reference script stashes the user text and drops the hash, so an Open
         // from here prompts for any non-empty reference text.
-        m_UserScriptCodeBackup = m_EditorTextBoxCode.Text;
+        if (m_UserScriptCodeBackup == null)
+        {
+          m_UserScriptCodeBackup = m_EditorTextBoxCode.Text;
+        }
         m_EditorTextBoxCode.Text = m_FileBox.SelectedBatchCmd;
         m_UserScriptSourceHashCode = null;
       }
@@ -295,6 +298,11 @@ namespace TelneVo.Extensions.RunScript2
 
           // Update.
           m_UserScriptFileName = dialog.FileName;
+
+          if (m_FileBox.IsUserScript)
+          {
+            m_FileBox.SaveButtonEnabled = m_UserScriptFileName.IsMeaningful();
+          }
 
           if (ParentForm != null)
           {
