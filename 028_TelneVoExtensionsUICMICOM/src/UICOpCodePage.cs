@@ -29,7 +29,7 @@ namespace TelneVo.Extensions.UIC_MICOM
         /// </summary>
         private byte[] m_UICCustomDataTmp = new byte[40];
         /// <summary>
-        /// Byte 0 is the last opcode sent, followed by the arguments of the last config command.
+        /// Byte 0 is the opcode of the last config command sent, followed by its arguments.
         /// </summary>
         private byte[] m_UICCustomData = new byte[40];
         private UICOpCodeRespPolling m_UICOpCodeRespPolling;
@@ -258,13 +258,13 @@ namespace TelneVo.Extensions.UIC_MICOM
                     m_UICCustomDataTmp[i] = Convert.ToByte(reqArgs[i] & 0xFF);
                 }
 
-                // Byte 0 always takes the opcode just sent. The payload and size change only for
-                // customer config (0x56) and device config (0x58), so the saved file holds the
-                // last config command. For example, 0x56 with 3 args gives 4 bytes: the opcode,
-                // then the 3 arg bytes.
-                m_UICCustomData[0] = Convert.ToByte(reqOpCode.ForceToUnsigned(8));
-                if ((m_UICCustomData[0] == 0x56) || (m_UICCustomData[0] == 0x58))
+                // Byte 0, the payload and size change only for customer config (0x56) and
+                // device config (0x58), so the saved file holds the last config command. For
+                // example, 0x56 with 3 args gives 4 bytes: the opcode, then the 3 arg bytes.
+                byte reqOpCodeByte = Convert.ToByte(reqOpCode.ForceToUnsigned(8));
+                if ((reqOpCodeByte == 0x56) || (reqOpCodeByte == 0x58))
                 {
+                    m_UICCustomData[0] = reqOpCodeByte;
                     Buffer.BlockCopy(m_UICCustomDataTmp, 0, m_UICCustomData, 1, reqArgs.Length);
                     m_UICCustomDataSize = 1 + reqArgs.Length;
                 }
