@@ -242,12 +242,13 @@ namespace TelneVo
 
         private void handleReadWorkerStatusChanged(bool running)
         {
-            // The file cannot be changed while a run is active. The retry count is reset on every
-            // state change.
+            // The file cannot be changed while a run is active. The retry count is reset when the
+            // run ends.
             m_btn_open.Enabled = (running == false);
             m_btn_start.Text = running ? "Stop" : "Start";
 
-            RetryCount = 0;
+            if (!running)
+                RetryCount = 0;
         }
 
         private void sendActionBlockUpdateEnd()
@@ -313,9 +314,16 @@ namespace TelneVo
                 case -3:
                     m_textbox_log.AppendText("Failed to update. (verification)\r\n");
                     // A verification failure restarts the worker and returns early, skipping the
-                    // button reset, WorkerCompleted and the teardown below.
-                    startReadWorker();
-                    return;
+                    // button reset, WorkerCompleted and the teardown below, until the retries are
+                    // used up.
+                    if (RetryCount < MaxRetryCount)
+                    {
+                        int retries = RetryCount + 1;
+                        startReadWorker();
+                        RetryCount = retries;
+                        return;
+                    }
+                    goto case -4;
                 case -4:
                     m_textbox_log.AppendText("Failed to update. (exceed rety count)\r\n");
                     break;
@@ -410,6 +418,11 @@ namespace TelneVo
                 }
                 if (action_flag == 0x01)
                     m_offset = Math.Min(m_offset + 28, m_actionwr_buffer_size);
+                else
+                {
+                    m_actionwr_err = -1;
+                    return;
+                }
                 worker.ReportProgressSync(0);
             }
 
