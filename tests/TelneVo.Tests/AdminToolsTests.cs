@@ -417,6 +417,22 @@ namespace TelneVo.Tests
         }
 
         [Theory]
+        [InlineData(typeof(ActionTableUpdate), UIC)]
+        [InlineData(typeof(DGActionUpdateForm), Target)]
+        public void CUSScriptUpdate_OnARefusedBlock_StartsOverUntilTheRetryCountIsPassed(Type form, int chip)
+        {
+            ConnectUIC();
+            ReadyTheDongle();
+            Cmod.I2CWriteBytes(chip, new byte[] { 0x53, 0xFF });   // block refused
+
+            string log = RunUpdate((Form)Activator.CreateInstance(form), new byte[40]);
+
+            // the first run and its five retries
+            Assert.Equal(6, log.Split(new[] { "Failed to update. (verification)" }, StringSplitOptions.None).Length - 1);
+            Assert.EndsWith("Failed to update. (exceed rety count)\r\n", log);
+        }
+
+        [Theory]
         [InlineData(typeof(CustomDataUpdate), UIC)]
         [InlineData(typeof(DGCustomUpdateForm), Target)]
         public void ConfigBlockUpdate_WritesTheOpcodeFrame_AndTakesTheDevicesAnswer(Type form, int chip)

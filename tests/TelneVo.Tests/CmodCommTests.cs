@@ -122,6 +122,10 @@ namespace TelneVo.Tests
             Assert.Throws<IOException>(() => Cmod.I2CReadBytes(0xA0, new byte[] { 0x00 }, 1));
             var e = Assert.Throws<IOException>(() => Cmod.I2CWriteBytes(0xA0, new byte[] { 0x00, 0x01 }));
             Assert.Contains("0xA0", e.Message);
+            // with no DS4424 at 0x4A or 0x4C to probe, the read fails all the same
+            m_Cfg.Write("I2C = 0x48");
+            Connect();
+            Assert.Throws<IOException>(() => Cmod.I2CReadBytes(0xA0, new byte[] { 0x00 }, 1));
         }
 
         [Fact]

@@ -241,6 +241,11 @@ namespace TelneVo.Tests
             All(panel).OfType<Button>().Single(_b => _b.Text == "VDM Discover ID (0x41)").PerformClick();
             Assert.Equal(new[] { "PDUSB Peripheral", "0x0B6A", "0x5678" },
                 new[] { "m_TextBoxProductType", "m_TextBoxVendor", "m_TextBoxProduct" }.Select(_n => Named<TextBox>(panel, _n).Text));
+
+            // A click clears "Automatically", so the next response is got with Get.
+            CheckBox automatically = Named<CheckBox>(panel, "m_CheckBoxAutoGetUICOpCodeResp");
+            Click(automatically);
+            Assert.False(automatically.Checked);
         }
 
         [Theory]
