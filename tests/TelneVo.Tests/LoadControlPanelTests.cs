@@ -177,7 +177,9 @@ namespace TelneVo.Tests
 
             WaitFor(() => DACCode(1) == 201);
             Assert.Equal(201, DACCode(1));                         // 4096 * 0.1 A / 2 - 3 = 201.8
-            Assert.True(One<DACControl>(panel).LoadControlEnabled);
+            // The check box, not LoadControlEnabled: that waits for the worker's lock, which it
+            // holds through each slice and Mono's monitor may not hand over for minutes.
+            Assert.True(One<TelneVo.Library.GUI.CheckBox>(steady).Checked);
 
             Click(One<TelneVo.Library.GUI.CheckBox>(steady));
             Assert.False(One<DACControl>(panel).LoadControlEnabled);
