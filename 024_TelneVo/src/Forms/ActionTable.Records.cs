@@ -1,4 +1,4 @@
-// ActionTable, second part: one event's script block (ACTION) and one of its script lines
+// ActionTable's records: one event's script block (ACTION) and one of its script lines
 // (PSEUDO_CODE), as the converter in ActionTable.cs fills and reads them.
 using System.Collections.Generic;
 
