@@ -1,6 +1,6 @@
 // Stand-in for System.Windows.Forms.DataVisualization.Charting (the framework's chart control;
 // Mono's copy throws on ChartAreas.Add): the enums and small setting types its callers use
-// (003 TimeBitDataChart, 008 CL40_PROFILE). The chart itself is in Chart.cs.
+// (TimeBitDataChart, CL40_PROFILE). The chart itself is in Chart.cs.
 using System;
 using System.Drawing;
 

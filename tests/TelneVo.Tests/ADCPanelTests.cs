@@ -1,4 +1,4 @@
-// Tests of the ADC panels (001 ADC, MD34_ADC; 010 CL30_ADC) against the memory-backed command
+// Tests of the ADC panels (ADC, MD34_ADC; CL30_ADC) against the memory-backed command
 // module stand-in: the PMIC (MUX_SEL at 0x1E) at 8-bit 0x90, the external converter at 0xD8
 // whose words at 0x00 and 0x02 are the codes of its inputs 0 and 2. Run under a display.
 using System;

@@ -1,5 +1,5 @@
 // Tests of the main window's admin tools, data conversion, release tool, CUS script editor and
-// update forms (024, 026): the program run as Program.Main starts it on the sample data, or the
+// update forms (TelneVo, TelneVo.Release): the program run as Program.Main starts it on the sample data, or the
 // form opened alone; a timer answers the dialogs as a user would (file dialogs get the next path
 // of m_Paths, the key dialog m_Key). The update forms talk to the command module stand-in, whose
 // device at 8-bit 0x4A (the UIC) and 0x4C (the dongle's target) keeps what is written.

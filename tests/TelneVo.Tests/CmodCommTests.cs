@@ -1,4 +1,4 @@
-// Tests of the command module connection (012_TelneVoCmod) through CmodComm.Current as the program
+// Tests of the command module connection (TelneVo.Cmod) through CmodComm.Current as the program
 // uses it, against the memory-backed module stand-in (answering I2C addresses 0x48 and 0x6C,
 // 8-bit 0x90 and 0xD8).
 using System;

@@ -1,4 +1,4 @@
-// Tests of the command-module tools (016 Advanced UI, 015 GPIO Monitor) as a user drives them on
+// Tests of the command-module tools (Advanced UI, GPIO Monitor) as a user drives them on
 // screen, against the memory-backed module stand-in (the sample data's I2C slaves answer). Run under a
 // display (xvfb-run).
 using System;

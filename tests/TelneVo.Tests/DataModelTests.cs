@@ -1,4 +1,4 @@
-// Tests of the register model (007_TelneVoData) as the program loads and uses it, on the
+// Tests of the register model (TelneVo.Data) as the program loads and uses it, on the
 // memory-backed command module stand-in through CmodComm.Current (I2C slave 0x48, 8-bit 0x90).
 using System;
 using System.Data;

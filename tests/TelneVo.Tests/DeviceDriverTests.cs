@@ -1,4 +1,4 @@
-// Tests of the chip drivers (TelneVo.Devices in 012_TelneVoCmod) through CmodComm.Current, against
+// Tests of the chip drivers (TelneVo.Devices in TelneVo.Cmod) through CmodComm.Current, against
 // the memory-backed module stand-in: its answering I2C addresses 0x48 and 0x6C (8-bit 0x90 and
 // 0xD8) keep what the drivers write.
 using System;

@@ -1,4 +1,4 @@
-// Tests of the extension framework (004) and the register views (003) as the program hosts them,
+// Tests of the extension framework and the register views (TelneVo.Extensions) as the program hosts them,
 // on the sample data file and the command module stand-in (TOP at 8-bit 0x90: CONTROL 0x05 is
 // MODE [3:1] and EN [0]).
 using System;
@@ -25,7 +25,7 @@ namespace TelneVo.Tests
         static CmodComm Cmod => CmodComm.Current;
 
         /// <summary>
-        /// The sample's PlainUI, built as 005's PlainUI builds itself.
+        /// The sample's PlainUI, built as PlainUI builds itself.
         /// </summary>
         class BitBoxPanel : ExtClientExtUIDataBasedBitBoxAddable
         {

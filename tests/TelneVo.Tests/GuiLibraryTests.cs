@@ -1,4 +1,4 @@
-// Tests of the GUI library's rules (023_TelneVoLibraryGUI) that the panels and forms rest on:
+// Tests of the GUI library's rules (TelneVo.Library.GUI) that the panels and forms rest on:
 // number text boxes, spinners, the page control's navigation styles, message boxes, hooks.
 // Run under a display (xvfb-run).
 using System;

@@ -1,4 +1,4 @@
-// Tests of the base library's number and bit rules (006_TelneVoLibrary) that register values,
+// Tests of the base library's number and bit rules (TelneVo.Library) that register values,
 // bit fields and the script and data parsers rest on.
 using System;
 using TelneVo.Library;

@@ -1,5 +1,5 @@
-// Tests of the load-control panels (013 LDCTL and CL30/PB56/MD03_LDCTL, 009 MD14_LDCTL, 017
-// MD34_LDCTL, 021 CL52_LDCTL and CL52_GPIO) against the memory-backed command module stand-in:
+// Tests of the load-control panels (LDCTL and CL30/PB56/MD03_LDCTL, MD14_LDCTL,
+// MD34_LDCTL, CL52_LDCTL and CL52_GPIO) against the memory-backed command module stand-in:
 // the DAC (MAX5815) at 8-bit 0x90, the GPIO expander (SX1502) and MD14's EEPROM at 0xD8. Run under
 // a display.
 using System;

@@ -1,4 +1,4 @@
-// Tests of the start (024): the program run as Program.Main starts it, on the sample data file and
+// Tests of the start (TelneVo): the program run as Program.Main starts it, on the sample data file and
 // the command module stand-in (TOP at 8-bit 0x90, CHARGER at 0xD8); the steps run from the main
 // window's message loop once it is up, and a timer answers the dialogs as a user would.
 using System;

@@ -1,4 +1,4 @@
-// Tests of the fuel-gauge panel (018 ModelGauge): its hardware layer, the model INI file and the
+// Tests of the fuel-gauge panel (ModelGauge): its hardware layer, the model INI file and the
 // register snapshot, on the memory-backed command module stand-in (the gauge at 8-bit 0xD8, 16-bit
 // little-endian registers at even addresses). Run under a display.
 using System;

@@ -1,4 +1,4 @@
-// Tests of the product panels (008 CL40_PROFILE, 014 CL68, 019 PB38_AMOLED) against the
+// Tests of the product panels (CL40_PROFILE, CL68, PB38_AMOLED) against the
 // memory-backed command module stand-in: CL40 talks to the UIC at 8-bit 0x4A, the charger at 0xD2
 // and the fuel gauge at 0x6C; CL68 and PB38 send 1-Wire pulse trains on a module pin, whose
 // counts the stand-in's log shows. Run under a display.

@@ -1,4 +1,4 @@
-// Tests of the Register Dashboard (020) hosted in a window as the program hosts a tool panel, on
+// Tests of the Register Dashboard hosted in a window as the program hosts a tool panel, on
 // the sample data file and the command module stand-in (TOP at 8-bit 0x90: CONTROL 0x05 is MODE
 // [3:1] and EN [0]; CHARGER at 0xD8: CHG_CNFG 0x11).
 using System;

@@ -1,4 +1,4 @@
-// Tests of the Register Explorer (022) hosted in a window as the program hosts a panel, on the
+// Tests of the Register Explorer hosted in a window as the program hosts a panel, on the
 // sample data file and the command module stand-in (TOP at 8-bit 0x90: CONTROL 0x05; CHARGER at
 // 0xD8: CHG_CNFG 0x11, reset 0x14). Under Mono Excel is not registered, so Import/Export works on
 // CSV files.

@@ -1,4 +1,4 @@
-// Tests of the Python script panels (027 Run Script, 002 Batch Commands, 029 WP12 demo) created
+// Tests of the Python script panels (Run Script, Batch Commands, WP12 demo) created
 // by ExtensionManager and hosted in a window as the program does, on the sample data file and the
 // command module stand-in (TOP at 8-bit 0x90: CONTROL 0x05), and of the engine's error rule.
 using System;

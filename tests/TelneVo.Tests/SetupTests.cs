@@ -1,4 +1,4 @@
-// Tests of the program data files and the setup (007 TelneVo.Setup, 012 UserConfigs, 006 stream
+// Tests of the program data files and the setup (TelneVo.Setup, UserConfigs, the library's stream
 // extensions): the sample data file as MainForm loads it, conversion to the released form, the
 // error paths of unknown and headerless files, the command line and the kept user options, and a
 // published program's default data file.

@@ -1,4 +1,4 @@
-// Tests of the time chart (003 TimeBitDataChart) on the chart stand-in (stubs/Charting): it keeps
+// Tests of the time chart (TimeBitDataChart) on the chart stand-in (stubs/Charting): it keeps
 // a point per sample of its bound bits. Run under a display.
 using System;
 using System.Data;

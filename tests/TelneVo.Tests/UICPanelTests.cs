@@ -1,4 +1,4 @@
-// Tests of the UIC command panels (028 UIC_MICOM, 025 MQ81FPGA_UIC, 011 MQ81_UIC) and their
+// Tests of the UIC command panels (UIC_MICOM, MQ81FPGA_UIC, MQ81_UIC) and their
 // request/response protocol on the memory-backed command module stand-in: the UIC at 8-bit 0x90
 // (request registers 0x21.., response registers 0x51..), the charger at 0xD8. The stand-in keeps
 // what is written, so a test puts the UIC's answer into the response registers itself. Run under
