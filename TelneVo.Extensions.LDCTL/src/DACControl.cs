@@ -840,7 +840,7 @@ namespace TelneVo.Extensions.LDCTL {
     /// </summary>
     protected virtual int GetDACCode(double i_A, int numOfBits) {
       double _code = (GainDec == 0) ? 0.0 : (CioutDec * i_A / GainDec - OfstDec);
-      return ((int)Math.Max(0.0, Math.Min(_code, (double)((1 << numOfBits) - 1)))).GetMasked(numOfBits);
+      return ((int)Math.Max(0.0, Math.Min(_code, (1 << numOfBits) - 1))).GetMasked(numOfBits);
     }
     
     protected virtual void NotifyEnableChecked(LoadControlAlgo algo) {
