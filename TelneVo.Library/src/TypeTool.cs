@@ -59,12 +59,11 @@ namespace TelneVo.Library
             var candidates = instance.GetType().GetMethods(bindingFlags | BindingFlags.Instance).
                 Where(_methodInfo => 
                     _methodInfo.Name.InsensitivelyEquals(methodName)).ToArray();
-            var methodInfo = candidates.FirstOrDefault(_methodInfo =>
-                Delegate.CreateDelegate(typeof(TDelegate), instance, _methodInfo, false) != null) ?? candidates.FirstOrDefault();
-            if (methodInfo == default(MethodInfo)) { return null; }
-            // CreateDelegate throws ArgumentException if the method signature does not fit
-            // TDelegate.
-            return Delegate.CreateDelegate(typeof(TDelegate), instance, methodInfo);
+            if (candidates.Length == 0) { return null; }
+            // The first overload whose signature fits TDelegate is bound. When none fits,
+            // CreateDelegate throws ArgumentException for the first one.
+            return candidates.Select(_methodInfo => Delegate.CreateDelegate(typeof(TDelegate), instance, _methodInfo, false)).
+                FirstOrDefault(_delegate => _delegate != null) ?? Delegate.CreateDelegate(typeof(TDelegate), instance, candidates[0]);
         }
 
         public static Delegate CreateNonPublicDelegate<TDelegate>(Object instance, String methodName)
