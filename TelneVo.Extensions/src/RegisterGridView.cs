@@ -421,7 +421,7 @@ namespace TelneVo.Extensions
             ((BindingList<DataSourceRow>)m_DataGridViewEx.DataSource).Clear();
             // Stored rows are dropped along with the bound ones, so a later FilterList cannot
             // bring them back.
-            RegisterRowStore.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
+            UnhookRegisterRows(RegisterRowStore);
             m_AllRowStore.Clear();
         }
 
@@ -768,7 +768,7 @@ namespace TelneVo.Extensions
             bindingSrc.Remove(regRowsToBeRemoved);
             m_AllRowStore.Remove(bitRowsToBeRemoved);
             m_AllRowStore.Remove(regRowsToBeRemoved);
-            regRowsToBeRemoved.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
+            UnhookRegisterRows(regRowsToBeRemoved);
         }
 
         public void FilterList(Slave slave, string location)
@@ -964,6 +964,14 @@ namespace TelneVo.Extensions
             var sortedDataArray = bindingSrc.OrderBy(_bindingRow => _bindingRow, comparer).ToArray();
             bindingSrc.Clear();
             sortedDataArray.ForEach(_bindingRow => bindingSrc.Add(_bindingRow));
+        }
+
+        /// <summary>
+        /// Undoes AddRegisterRow's subscription for rows that leave the store.
+        /// </summary>
+        private void UnhookRegisterRows(IEnumerable<RegisterRow> regRows)
+        {
+            regRows.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
         }
 
         private RegisterRow AddRegisterRow(Register register)
@@ -1516,7 +1524,7 @@ namespace TelneVo.Extensions
         {
             if (disposing)
             {
-                RegisterRowStore.ForEach(_regRow => _regRow.Register.ValueChanged -= this.OnProgramDataRegisterBufferChanged);
+                UnhookRegisterRows(RegisterRowStore);
             }
             if (disposing && (components != null))
             {
