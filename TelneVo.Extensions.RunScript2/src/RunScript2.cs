@@ -299,10 +299,8 @@ namespace TelneVo.Extensions.RunScript2
           // Update.
           m_UserScriptFileName = dialog.FileName;
 
-          if (m_FileBox.IsUserScript)
-          {
-            m_FileBox.SaveButtonEnabled = m_UserScriptFileName.IsMeaningful();
-          }
+          // Open is enabled only on the user script, which now has a file name to save to.
+          m_FileBox.SaveButtonEnabled = true;
 
           if (ParentForm != null)
           {
