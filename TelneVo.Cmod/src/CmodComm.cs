@@ -2088,7 +2088,7 @@ namespace TelneVo.Cmod
             get
             {
                 lock (s_Mutex)
-                    return CmodCommLib == null ? SpeedConfigByte(SPI_SPEED_DEFAULT_HZ) : CmodCommLib.SPISpeed;
+                    return CmodCommLib == null ? default(byte) : CmodCommLib.SPISpeed;
             }
             set
             {

@@ -23,6 +23,9 @@ namespace TelneVo.Extensions.MQ81FPGA_UIC
 
     protected override void Dispose(bool disposing)
     {
+      // The log worker polls the controller until it is stopped, so it goes with the page.
+      if (disposing)
+        stopLogWorker();
       if (disposing && (components != null))
       {
         components.Dispose();

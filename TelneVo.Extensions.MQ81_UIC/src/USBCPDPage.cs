@@ -958,6 +958,9 @@ namespace TelneVo.Extensions.MQ81_UIC
 
         protected override void Dispose(bool disposing)
         {
+            // The status polling goes with the page.
+            if (disposing)
+                stopReadWorker();
             if (disposing && (components != null))
             {
                 components.Dispose();

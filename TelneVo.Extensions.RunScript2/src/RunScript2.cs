@@ -48,6 +48,7 @@ namespace TelneVo.Extensions.RunScript2
     private string m_UserScriptFileName;
     private byte[] m_UserScriptSourceHashCode;
     private string m_UserScriptCodeBackup;
+    private byte[] m_UserScriptSourceHashCodeBackup;
     private int m_ConsoleInputHistory;
 
     private StdIOBuffer m_StdIOBuffer = new StdIOBuffer();
@@ -143,13 +144,12 @@ namespace TelneVo.Extensions.RunScript2
         // Save needs a known file name; otherwise only Save As can write.
         m_FileBox.SaveButtonEnabled = m_UserScriptFileName.IsMeaningful();
 
-        // Restoring the stashed text re-hashes it, making the restored text the new unsaved-change
-        // baseline.
+        // The stashed text comes back with its unsaved-change baseline.
         if (m_UserScriptCodeBackup != null)
         {
           m_EditorTextBoxCode.Text = m_UserScriptCodeBackup;
           m_UserScriptCodeBackup = null;
-          m_UserScriptSourceHashCode = m_EditorTextBoxCode.Text.CalcMD5Hash(m_DefaultEncoding);
+          m_UserScriptSourceHashCode = m_UserScriptSourceHashCodeBackup;
         }
       }
       else
@@ -157,11 +157,12 @@ namespace TelneVo.Extensions.RunScript2
         // Reference.           
         m_FileBox.SaveButtonEnabled = false;
 
-        // Switching to a reference script stashes the user text and drops the hash, so an Open
-        // from here prompts for any non-empty reference text.
+        // Switching to a reference script stashes the user text with its hash and drops the
+        // hash, so an Open from here prompts for any non-empty reference text.
         if (m_UserScriptCodeBackup == null)
         {
           m_UserScriptCodeBackup = m_EditorTextBoxCode.Text;
+          m_UserScriptSourceHashCodeBackup = m_UserScriptSourceHashCode;
         }
         m_EditorTextBoxCode.Text = m_FileBox.SelectedBatchCmd;
         m_UserScriptSourceHashCode = null;

@@ -32,6 +32,11 @@ namespace TelneVo.Extensions.WP12_DEMO
 
         String m_UserScriptCodeBackup;
 
+        /// <summary>
+        /// The user script's baseline while a batch command is shown.
+        /// </summary>
+        Byte[] m_UserScriptSourceHashCodeBackup;
+
         private System.ComponentModel.IContainer components;
 
         String UserScriptTitle 
@@ -130,23 +135,27 @@ namespace TelneVo.Extensions.WP12_DEMO
                 // through Save As first.
                 m_FileBox.SaveButtonEnabled = m_UserScriptFileName.IsMeaningful();
 
-                if (m_UserScriptCodeBackup.IsMeaningful())
+                if (m_UserScriptCodeBackup != null)
                 {
                     m_EditorTextBoxCode.Text = m_UserScriptCodeBackup;
                     // The backup is cleared after restoring so a later switch cannot bring back
                     // stale text.
                     m_UserScriptCodeBackup = null;
 
-                    // The restored text becomes the new baseline for the unsaved-changes check.
-                    m_UserScriptSourceHashCode = m_EditorTextBoxCode.Text.CalcMD5Hash(m_DefaultEncoding);
+                    // The baseline of the unsaved-changes check comes back with the text.
+                    m_UserScriptSourceHashCode = m_UserScriptSourceHashCodeBackup;
                 }
             }
             else
             {
                 m_FileBox.SaveButtonEnabled = false;
                 // The user text must be stashed before the batch command replaces it, or it would
-                // be lost.
-                m_UserScriptCodeBackup = m_EditorTextBoxCode.Text;
+                // be lost; a switch from one batch command to another keeps the stash.
+                if (m_UserScriptCodeBackup == null)
+                {
+                    m_UserScriptCodeBackup = m_EditorTextBoxCode.Text;
+                    m_UserScriptSourceHashCodeBackup = m_UserScriptSourceHashCode;
+                }
                 m_EditorTextBoxCode.Text = m_FileBox.SelectedBatchCmd;
                 // Batch text has no saved baseline, so its hash is cleared.
                 m_UserScriptSourceHashCode = null;
@@ -230,6 +239,8 @@ namespace TelneVo.Extensions.WP12_DEMO
                     m_EditorTextBoxCode.Text = sourceCode;
                     m_UserScriptSourceHashCode = sourceHashCode;
                     m_UserScriptFileName = dlg.FileName;
+                    // The title, the user script's item and Save take the file's name.
+                    handleFileBoxCurrentScriptChanged();
                     this.SetServerStatusMessage("Script file loaded");
                 }
                 catch (Exception ex)

@@ -37,7 +37,8 @@ namespace TelneVo.Extensions
             this.m_TableLayoutPanelRoot.AutoSize = true;
             this.m_TableLayoutPanelRoot.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.m_TableLayoutPanelRoot.BackColor = System.Drawing.Color.White;
-            this.m_TableLayoutPanelRoot.ColumnCount = 6;
+            this.m_TableLayoutPanelRoot.ColumnCount = 7;
+            this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
@@ -48,9 +49,10 @@ namespace TelneVo.Extensions
             this.m_TableLayoutPanelRoot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonRead, 0, 0);
             this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonWrite, 1, 0);
-            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonChargerLock, 2, 0);
-            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonChargerUnlock, 3, 0);
-            this.m_TableLayoutPanelRoot.Controls.Add(this.m_TableLayoutPanelAutoRead, 5, 0);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonReset, 2, 0);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonChargerLock, 3, 0);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_ButtonChargerUnlock, 4, 0);
+            this.m_TableLayoutPanelRoot.Controls.Add(this.m_TableLayoutPanelAutoRead, 6, 0);
             this.m_TableLayoutPanelRoot.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_TableLayoutPanelRoot.Location = new System.Drawing.Point(0, 0);
             this.m_TableLayoutPanelRoot.Name = "m_TableLayoutPanelRoot";

@@ -31,10 +31,9 @@ namespace TelneVo.Library.GUI
         [DefaultValue(false)]
         public bool CheckBoxVisible
         {
-            // Control.Visible reads false while any parent is hidden, so this returns false until
-            // the control is shown, even after being set true.
-            get { return this.m_CheckBox.Visible; }
-            set { this.m_CheckBox.Visible = value; }
+            // Kept in a field: Control.Visible reads false while any parent is hidden.
+            get { return this.m_CheckBoxVisible; }
+            set { this.m_CheckBox.Visible = this.m_CheckBoxVisible = value; }
         }
 
         [DefaultValue("Every")]
@@ -343,6 +342,8 @@ namespace TelneVo.Library.GUI
         private MaximNumericUpDown m_NumericUpDownTime;
         private MaximCheckBox m_CheckBox;
         private System.Windows.Forms.TableLayoutPanel m_TableLayoutPanelTime;
+
+        private bool m_CheckBoxVisible;
 
         #endregion
     }

@@ -119,10 +119,10 @@ namespace TelneVo.Library.GUI
         {
             m_ProgressBox.BarStyle = ProgressBarStyle.Continuous;
 
-            // The value is set before the range, so it must already lie within the old range.
-            m_ProgressBox.BarValue = min;
+            // The value is set after the range, so it need not lie within the old range.
             m_ProgressBox.BarMinimum = min;
             m_ProgressBox.BarMaximum = max;
+            m_ProgressBox.BarValue = min;
             m_ProgressBox.BarStep = step;
         }
 

@@ -50,9 +50,8 @@ namespace TelneVo.Library
 
         public string ValueToString(string key, string returnValueIfKeyNotFound = default)
         {
-            // A missing key returns the fallback unchanged; a present key whose value is null
-            // throws on ToString.
-            if (!ContainsKey(key))
+            // A missing key, or a key whose value is null, returns the fallback unchanged.
+            if (!ContainsKey(key) || this[key] == null)
                 return returnValueIfKeyNotFound;
             return this[key].ToString();
         }

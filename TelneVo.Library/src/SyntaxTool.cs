@@ -484,13 +484,13 @@ namespace TelneVo.Library
                 return "";
             }
 
-            // The text before the first top-level marker is kept. Because FirstOrDefault of a
-            // split is usually not null, the block-comment path below is rarely reached.
+            // The text before the first top-level marker is kept, and its block comments are
+            // removed below.
             var result = text.NakedSplit(new[] { "#", ";", "//" }).FirstOrDefault();
 
             if (result != null)
             {
-                return result;
+                text = result;
             }
 
             var ansiCCommentStarts = text.NakedIndicesOf("/*");

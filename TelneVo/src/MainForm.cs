@@ -278,7 +278,8 @@ namespace TelneVo
                 };
             }//if-else
 
-            ExtClients_SetupMain(clients.ToArray());
+            // A mode's client that could not be created is left out.
+            ExtClients_SetupMain(clients.NotNull().ToArray());
         }
 
         private void ExtClients_DestroyMain()

@@ -304,6 +304,8 @@ namespace TelneVo.Tests
             string message = ConvertScript(".event DET_SDP\n\tgpio_write(2)\n.end\n", out _);
 
             Assert.Contains("Error: Line[2]  Mismatch between cmd and encode cmd", message);
+            // An event directive with no name is reported at its line.
+            Assert.Contains("Error: Line[1]  Unknown Custmoization Event.", ConvertScript(".event\n.end\n", out _));
         }
 
         [Fact]

@@ -135,6 +135,8 @@ namespace TelneVo.Tests
             Assert.Throws<Exceptions.CMODNotConnectedException>(() => Cmod.I2CReadBytes(0x90, new byte[] { 0 }, 1));
             Assert.Throws<Exceptions.CMODNotConnectedException>(() => Cmod.I2CWriteBytes(0x90, new byte[] { 0, 1 }));
             Assert.Throws<Exceptions.CMODNotConnectedException>(() => Cmod.SPIWriteBytes(new byte[] { 1 }));
+            // The SPI speed reads as a default without the module; it is no I2C rate.
+            Assert.Equal(0, Cmod.SPISpeed);
         }
 
         [Fact]

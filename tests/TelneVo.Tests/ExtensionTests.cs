@@ -119,6 +119,9 @@ namespace TelneVo.Tests
                 Assert.Equal(0x05, ReadControl());
                 Header("Write").PerformClick();
                 Assert.Equal(0x03, ReadControl());
+                // The header's Reset puts the tab's bits back to their reset values.
+                Header("Reset").PerformClick();
+                Assert.Equal(0x00, ReadControl());
             }
         }
 

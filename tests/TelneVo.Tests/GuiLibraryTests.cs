@@ -118,6 +118,17 @@ namespace TelneVo.Tests
                 box.TimeValue = 1500;
                 box.MaxTime = 1200;
                 Assert.Equal(1200, box.TimeValue);
+                // A shown check box raises CheckedChanged also before its form is on screen.
+                using (var form = new Form())
+                {
+                    form.Controls.Add(box);
+                    int changes = 0;
+                    box.CheckedChanged += (_sender, _e) => changes++;
+                    box.CheckBoxVisible = true;
+                    box.Checked = true;
+                    Assert.True(box.CheckBoxVisible);
+                    Assert.Equal(1, changes);
+                }
             }
         }
 
@@ -248,6 +259,8 @@ namespace TelneVo.Tests
         public void ProgressBoxWorker_RunsWorkWhileBoxShows()
         {
             var worker = new ProgressBoxWorker(null) { Caption = "Update" };
+            // A block range above the bar's old maximum is taken as it is.
+            worker.SetProgressBarBlockStyle(200, 300, 1);
             bool ran = false;
             worker.DoWork += (s, e) => { ((ProgressBoxWorker)s).UpdateProgress(50, "{0}", "half"); ran = true; };
             worker.RunWorkerSync();

@@ -99,5 +99,23 @@ namespace TelneVo.Tests
             Assert.Equal(new ushort[] { 0x0201, 0x0403 }, new byte[] { 1, 2, 3, 4 }.ToUInt16Array(true));
             Assert.Throws<ArgumentException>(() => System.Linq.Enumerable.ToArray(new byte[] { 1, 2, 3 }.ToUInt16Array(true)));
         }
+
+        [Fact]
+        public void RemoveComment_DropsLineAndBlockComments()
+        {
+            Assert.Equal("", SyntaxTool.RemoveComment("# note"));
+            Assert.Equal("a = 1", SyntaxTool.RemoveComment("a = 1 ; note"));
+            Assert.Equal("a =  1", SyntaxTool.RemoveComment("a = /* one */ 1"));
+        }
+
+        [Fact]
+        public void DictionaryConversions_FallBackForANullValue()
+        {
+            var values = new PublicStringIndexedDictionaryType<string>();
+            values.SetValue("KEY", null);
+            Assert.Equal("none", values.ValueToString("KEY", "none"));
+            Assert.True(values.ValueToBool("KEY", true));
+            Assert.Equal(7, values.ValueToInt32("KEY", 7));
+        }
     }
 }

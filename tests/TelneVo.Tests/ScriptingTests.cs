@@ -98,6 +98,26 @@ namespace TelneVo.Tests
             Assert.Contains("total 6", ((Control)Field(Field(client, "m_EditorStdOutBox"), "m_TextBox")).Text);
         }
 
+        [Theory]
+        [InlineData("RUNSCRIPT2")]
+        [InlineData("WP12_DEMO")]
+        public void UserScript_KeepsItsTextAndBaselineAcrossBatchCommands(string id)
+        {
+            ExtClient client = Open(id);
+            var editor = (Control)Field(client, "m_EditorTextBoxCode");
+            var scripts = (ComboBox)Field(Field(client, "m_FileBox"), "m_ComboBoxBatchCmds");
+
+            editor.Text = "print('mine')";
+            scripts.SelectedIndex = 1;
+            // The sample has one batch command; a switch to another runs the same handler again.
+            client.GetType().GetMethod("handleFileBoxCurrentScriptChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, null);
+            scripts.SelectedIndex = 0;
+
+            Assert.Equal("print('mine')", editor.Text);
+            // The edit is no clean baseline, so Open still asks before it is lost.
+            Assert.Null(Field(client, "m_UserScriptSourceHashCode"));
+        }
+
         [Fact]
         public void RunScript_ScriptReadsAndWritesTheDeviceThroughAppData()
         {

@@ -223,6 +223,13 @@ namespace TelneVo.Tests
             WaitFor(() => log.Text.Contains("8002:"));
             Click(enable);
             Assert.Contains("8002:ts=1234,elapsed=  100ms,iter= 3", log.Text);
+            Assert.False(Cmod.QoS);
+
+            // Closed while the log runs, the panel stops it and gives back the QoS.
+            Click(enable);
+            WaitFor(() => Cmod.QoS);
+            panel.Dispose();
+            Assert.False(Cmod.QoS);
         }
 
         [Fact]

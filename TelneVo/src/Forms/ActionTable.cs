@@ -1027,6 +1027,12 @@ namespace TelneVo.Forms
                     int number = -1;
                     String sAction="";
 
+                    // A directive with no name or number names no event.
+                    if (tok.Length < 2)
+                    {
+                        richTextBox_Message_Error(" Unknown Custmoization Event.", iPC);
+                        return;
+                    }
                     // A numeric ID is an index into the ActionItems key order. ".event 5" selects
                     // DET_ATTACHED_SRC and ".event 16" selects DET_SINKCCI_0P5.
                     if (Int32.TryParse(tok[1], out number))
